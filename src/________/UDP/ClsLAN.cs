@@ -1,0 +1,12 @@
+using System.Net.Sockets;
+
+namespace Lift
+{
+    public class ClsLAN
+    {
+        public ClsLAN()
+        { 
+
+        }
+    }
+}
