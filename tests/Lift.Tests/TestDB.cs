@@ -1,0 +1,25 @@
+using System;
+using System.IO;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Lift.Tests
+{
+    /// <summary>每个测试类用一个新的空数据库文件</summary>
+    public abstract class TestDB : IDisposable
+    {
+        protected TestDB()
+        {
+            clsmain.IniSysInfo();
+            ClsDataBase.CloseDataBase();
+            ClsDataBase.DBFile = Path.Combine(Path.GetTempPath(), "lift_test_" + Guid.NewGuid().ToString("N") + ".db");
+        }
+
+        public void Dispose()
+        {
+            ClsDataBase.CloseDataBase();
+            File.Delete(ClsDataBase.DBFile);
+        }
+    }
+}
