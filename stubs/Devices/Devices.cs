@@ -320,7 +320,7 @@ namespace LiftStubs
         public static byte[] Handle(string f)
         {
             string c = f.Substring(8, 2);
-            if (c.Length < 2 || c[0] != 'X' || c[1] < 'A' || c[1] > 'G') return null;
+            if (c[0] != 'X' || c[1] < 'A' || c[1] > 'G') return null;
             mode = c == "XA" || c == "XE" ? "" : c; job = f.Substring(10);
             return new byte[] { 0xAA };
         }
