@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.OleDb;
 using System.IO;
 using System.Data.Sql;
-using SqlCommom;
 
 namespace Lift
 {

@@ -339,7 +339,7 @@ namespace Lift
                     DR[0] = ExportDT.Rows[j][0].ToString();
                     TB.Rows.Add(DR);
                 }
-                ClsExImPort.SaveExcel(Owner, "organization", TB, false, false);
+                ClsExImPort.SaveExcel(Owner, "organization", TB, false, false, null);
             }
             catch
             {

@@ -1,0 +1,76 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace Lift
+{
+    /// <summary>
+    /// 自动关闭的提示窗口: 显示一会儿, 然后按 step 渐隐并关闭
+    /// </summary>
+    public class FrmNotice : Form
+    {
+        private Label LblText = new Label();
+        private Timer timer1 = new Timer();
+        private float Step;
+        private float Remain = 2f;  //大于1的部分为停留时间
+
+        private FrmNotice(string Text1, Color color, float step)
+        {
+            Step = step;
+            FormBorderStyle = FormBorderStyle.None;
+            ShowInTaskbar = false;
+            TopMost = true;
+            StartPosition = FormStartPosition.Manual;
+            BackColor = Color.FromArgb(255, 255, 225);
+            Padding = new Padding(1);
+            LblText.Dock = DockStyle.Fill;
+            LblText.BackColor = Color.White;
+            LblText.ForeColor = color;
+            LblText.Font = new Font(Font.FontFamily, 10.5f, FontStyle.Bold);
+            LblText.TextAlign = ContentAlignment.MiddleCenter;
+            LblText.Text = Text1;
+            Controls.Add(LblText);
+            Size size = TextRenderer.MeasureText(Text1, LblText.Font, new Size(400, 0), TextFormatFlags.WordBreak);
+            ClientSize = new Size(Math.Max(240, size.Width + 40), Math.Max(60, size.Height + 30));
+            timer1.Interval = 20;
+            timer1.Tick += new EventHandler(timer1_Tick);
+        }
+
+        /// <summary>
+        /// 显示提示, 不等待, 到时自动关闭
+        /// </summary>
+        /// <param name="owner">所属窗口, 可为 null</param>
+        /// <param name="Text1">提示内容</param>
+        /// <param name="color">文字颜色</param>
+        /// <param name="step">每 20ms 渐隐的幅度</param>
+        public static void ShowMe(IWin32Window owner, string Text1, Color color, float step = 0.01f)
+        {
+            FrmNotice frm = new FrmNotice(Text1, color, step);
+            Rectangle area = Screen.PrimaryScreen.WorkingArea;
+            Control ctl = owner as Control;
+            if (ctl != null && ctl.Visible)
+                area = ctl.RectangleToScreen(ctl.ClientRectangle);
+            frm.Location = new Point(area.X + (area.Width - frm.Width) / 2, area.Y + (area.Height - frm.Height) / 2);
+            frm.Show(owner);
+            frm.timer1.Start();
+        }
+
+        private void timer1_Tick(object sender, EventArgs e)
+        {
+            Remain -= Step;
+            if (Remain <= 0)
+            {
+                timer1.Stop();
+                Close();
+                return;
+            }
+            if (Remain < 1) Opacity = Remain;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) timer1.Dispose();
+            base.Dispose(disposing);
+        }
+    }
+}
