@@ -21,8 +21,8 @@ namespace Lift
             ShowInTaskbar = false;
             TopMost = true;
             StartPosition = FormStartPosition.Manual;
-            BackColor = Color.FromArgb(255, 255, 225);
-            Padding = new Padding(1);
+            BackColor = color;
+            Padding = new Padding(2);
             LblText.Dock = DockStyle.Fill;
             LblText.BackColor = Color.White;
             LblText.ForeColor = color;
