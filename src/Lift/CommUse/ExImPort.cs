@@ -1,8 +1,10 @@
 using System;
 using System.Windows.Forms;
 using System.Data;
-using System.Data.OleDb;
+using NPOI.HSSF.UserModel;
+using NPOI.SS.UserModel;
 using System.IO;
+using System.Collections.Generic;
 using System.Data.Sql;
 
 namespace Lift
@@ -74,24 +76,21 @@ namespace Lift
 
         try
         {
-            string connNiceString = @"Provider=Microsoft.Jet.OLEDB.4.0;Data Source="""+FileName+@""";Extended Properties=""Excel 8.0;HDR=YES""";
-            OleDbConnection conn_excel = new OleDbConnection();
-            conn_excel.ConnectionString = connNiceString;
-            OleDbCommand cmd_excel = new OleDbCommand();
-            string sqls=SqlCreate(TB, "Sheet1");
-
-            conn_excel.Open();
-            cmd_excel.Connection=conn_excel;
-            cmd_excel.CommandText=sqls;
-            cmd_excel.ExecuteNonQuery();
-            conn_excel.Close();
-
-            OleDbDataAdapter da=new OleDbDataAdapter("Select * From [Sheet1$]",conn_excel);
-            da.Fill(TB);//此步是必须的，否则掉不出InsertComman
-            da.InsertCommand=SqlInsert("Sheet1",TB,conn_excel);//绑定InsertCommand属性
-            da.Update(TB);//此句得到的执行结果是在此数据库中插入步骤中“SqlInsert”所定义的那条sqlInsert语句
-            //关闭数据库
-            if (conn_excel.State==ConnectionState.Open) conn_excel.Close();
+            //用NPOI写入Sheet1:首行为列名,其余各行的值都以文字保存
+            HSSFWorkbook Book = new HSSFWorkbook();
+            ISheet Sheet = Book.CreateSheet("Sheet1");
+            IRow Row = Sheet.CreateRow(0);
+            for (int j = 0; j < TB.Columns.Count; j++)
+                Row.CreateCell(j).SetCellValue(TB.Columns[j].ColumnName);
+            for (int i = 0; i < TB.Rows.Count; i++)
+            {
+                Row = Sheet.CreateRow(i + 1);
+                for (int j = 0; j < TB.Columns.Count; j++)
+                    Row.CreateCell(j).SetCellValue(TB.Rows[i][j].ToString());
+                frm.iProgvalue = i;
+            }
+            using (FileStream FS = File.Create(FileName))
+                Book.Write(FS);
             frm.Close();
             return true;
         }
@@ -101,103 +100,6 @@ namespace Lift
             frm.Close();
             return false;
         }
-        }
-
-        // Excel 汇出用 Function //
-
-        //动态改变类型转成Excel表的列类型
-        private static string GetDataType(System.Type i)
-        {
-               switch (i.Name)
-               {
-                        case "String":
-                   return "Text";
-                       case "Int32":
-                   return "Int";
-                       case "Int64":
-                   return "Int";
-                       case "Int16":
-                   return "Int";
-                       case "Double":
-                   return "Double";
-                       case "Decimal":
-                   return "Double";
-                        case "Byte":
-                   return "TinyInt";
-                       default:
-                   return "Text";
-               }
-        }
-
-        //动态改变类型转成OleDb类型
-        private static OleDbType StringToOleDbType(System.Type i)
-        {
-               switch (i.Name)
-               {
-                       case "String":
-                   return OleDbType.LongVarChar;
-                       case "Int32":
-                   return OleDbType.Integer;
-                       case "Int64":
-                   return OleDbType.Integer;
-                       case "Int16":
-                   return OleDbType.Integer;
-                       case "Double":
-                   return OleDbType.Double ;
-                       case "Decimal":
-                   return OleDbType.Decimal;
-                        case "Byte":
-                   return OleDbType.TinyInt;
-                       default:
-                   return OleDbType.LongVarChar;
-               }
-        }
-
-        //动态生成新建表的Sql
-        private static string SqlCreate(DataTable dt, string SheetName)
-        {
-               string sql="CREATE TABLE "+SheetName+" (";
-               foreach (DataColumn dc in dt.Columns)
-               {
-                        sql = sql + "["+dc.ColumnName + "] " +GetDataType(dc.DataType)+ " ,";
-               }
-
-               //去掉后一"，"
-               sql=sql.Substring(0,sql.Length-1);
-               sql+=")";
-               return sql;
-        }
-
-        //动态生成插入对应的Sql
-        private static OleDbCommand SqlInsert(string SheetName, DataTable dt, OleDbConnection conn_excel)
-        {
-            OleDbCommand da;
-            string sql="INSERT INTO ["+SheetName+"$] (";
-            foreach (DataColumn dc in dt.Columns)
-            {
-                    sql = sql + "[" + dc.ColumnName+"] ";
-                    sql+=",";
-            }
-            //去掉后一"，"
-            sql = sql.Substring(0,sql.Length-1);
-            sql+=") VALUES (";
-            foreach (DataColumn dc in dt.Columns)
-            {
-                    sql+="?,";
-            }
-            //去掉后一"，"
-            sql=sql.Substring(0,sql.Length-1);
-            sql+=")";
-            //实例化OleDbCommand对象
-            da = new OleDbCommand( sql, conn_excel );
-            //循环增加da对象的命令
-            foreach (DataColumn dc in dt.Columns)
-            {
-                //将当前行添加到da命令中并绑定类型
-                da.Parameters.Add( "@"+dc.Caption,StringToOleDbType(dc.DataType), 0 ,dc.Caption);
-             }
-
-            return da;
         }
 
         public static DataTable ImportExcel(IWin32Window Owner)
@@ -220,8 +122,6 @@ namespace Lift
                 if(strFileName == "") return TB;
 
                 string fileExtend = Path.GetExtension(strFileName);//得到文件扩展名
-                string folderName = strFileName.Substring(0, strFileName.LastIndexOf('\\'));//得到文件夹名（适用于非Excel文件导入）
-
                 string fileName = Path.GetFileName(strFileName);//得到文件名
 
                 //确定文件类型(0:Excel文件; 1:文本文件)
@@ -230,27 +130,41 @@ namespace Lift
                 else
                     FileType = 1;//非Excel文件
 
-                OleDbDataAdapter da;
-                OleDbConnection conn;
+                //首行为列名(同Jet的HDR=YES),各值都读为文字
+                List<string[]> Lines = new List<string[]>();
                 if(FileType == 0)
                 {
-                    //Excel文件连接方法（目前所掌握的连接方法最多）
-                    //HDR=NO中的“NO”代表无抬头，此时，Query分析器显示查询结果的列名为F1，F2，……。也可将NO改为YES
-                    //IMEX参数:IMEX模式支持三个值0、1和2.模式0是默认的，相当于什么都不做；模式1表示导出模式;模式2表示链接模式【读取混合值确保一致性】
-
-                    conn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source="
-                        + strFileName + ";Extended Properties='Excel 8.0;HDR=YES;IMEX=1'");
-                    da = new OleDbDataAdapter("Select * from [Sheet1$]", conn);
+                    ISheet Sheet;
+                    using (FileStream FS = File.OpenRead(strFileName))
+                        Sheet = new HSSFWorkbook(FS).GetSheet("Sheet1");
+                    DataFormatter Fmt = new DataFormatter();
+                    for (int i = 0; i <= Sheet.LastRowNum; i++)
+                    {
+                        IRow Row = Sheet.GetRow(i);
+                        if (Row == null) continue;
+                        string[] Cells = new string[Math.Max((int)Row.LastCellNum, 0)];
+                        for (int j = 0; j < Cells.Length; j++)
+                            Cells[j] = Fmt.FormatCellValue(Row.GetCell(j));
+                        Lines.Add(Cells);
+                    }
                 }
                 else
                 {
-                    conn = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source="
-                    + folderName + ";Extended Properties='Text;HDR=NO;IMEX=1'");
-                    da = new OleDbDataAdapter("select  * from [" + fileName + "]", conn);
+                    foreach (string Line in File.ReadAllLines(strFileName, System.Text.Encoding.GetEncoding(0)))
+                        if (Line.Trim() != "") Lines.Add(Line.Split(','));
                 }
-                da.Fill(TB);
-
-                if (conn.State == ConnectionState.Open) conn.Close();
+                for (int j = 0; Lines.Count > 0 && j < Lines[0].Length; j++)
+                {
+                    string Name = Lines[0][j].Trim();
+                    TB.Columns.Add(Name == "" || TB.Columns.Contains(Name) ? "F" + (j + 1) : Name, typeof(string));
+                }
+                for (int i = 1; i < Lines.Count; i++)
+                {
+                    DataRow DR = TB.NewRow();
+                    for (int j = 0; j < TB.Columns.Count && j < Lines[i].Length; j++)
+                        DR[j] = Lines[i][j];
+                    TB.Rows.Add(DR);
+                }
 
                 if (TB.Rows.Count <= 0)
                 {
