@@ -149,6 +149,20 @@ namespace Lift
             return Convert.ToInt32(TB.Rows[0][0]) + 1;
         }
 
+        /// <summary>
+        /// 程序启动时在工作线程中载入控制器(并打开TCP连接)、区域码及系统检查记录;
+        /// 不在界面线程,所以不用 Owner 显示对话框
+        /// </summary>
+        public static void Ini_LoadTable(IWin32Window Owner)
+        {
+            string err = ClsDeviceTB.LoadAllData(null);
+            ClsDeviceTB.LoadRegionCodes(null);
+            ClsRegionCodeTB.LoadAllData(null);
+            ClsCheckTB.Alltable = ClsCheckTB.LoadAllData(null);
+            if (err != "")
+                MessageBox.Show(clsmain.SysInfo[64] + err, clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
         public static void CloseDataBase()
         {
             lock (DBLock)

@@ -4,8 +4,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Threading;
 using MySkins;
-using SqlCommom;
-using Lift.DAL;
 
 namespace Lift
 {
