@@ -235,6 +235,7 @@ namespace Lift
 					byte[] bytes=new byte[1024];
 					NetworkStream stream=this.MyClient.GetStream();
 					int length=stream.Read(bytes,0,bytes.Length);
+                    if (length == 0) { this.connected = false; this.Disconnect(); return; }
 					stream.Flush();
 
                     byte[] temBytes = new byte[length];
@@ -247,7 +248,7 @@ namespace Lift
                             break;
                         }
                     }
-                    Array.Copy(bytes,Index,temBytes,0,length);
+                    temBytes = new byte[length - Index]; Array.Copy(bytes,Index,temBytes,0,length - Index);
 					this.RevLstBytes.InsertRange(this.RevLstBytes.Count,temBytes);
 
                     this._RMessage = System.Text.Encoding.ASCII.GetString(RevLstBytes.ToArray(), 0, RevLstBytes.Count);
@@ -338,7 +339,7 @@ namespace Lift
                                 this.STC_RESULT.RESULT = enumCmdResult.R_SUCCESS;
                                 try
                                 {
-                                    this.STC_RESULT.DevIORecord.CardID = ClsConvert.DecodeCardIDB(RetByte, 6, 10, 10);
+                                    this.STC_RESULT.DevIORecord.CardID = ClsConvert.DecodeCardIDB(RetByte, 8, 10, 10);
 
                                     this.STC_RESULT.DevIORecord.InOutTime = clsmain.CDate(ClsConvert.DecodeDate(RetByte, 18));
 
@@ -411,6 +412,7 @@ namespace Lift
                             ClearRec();
                             break;
                         case "KB":
+                            ClsDeviceTB.ComPort.AlarmRegcode = Convert.ToInt32(this._RMessage.Substring(3, 2)+this._RMessage.Substring(1,2), 16);
                             ClsDeviceTB.ComPort.CARDID[7] = Convert.ToInt32(this._RMessage.Substring(5, 3), 16).ToString();
                             this.STC_RESULT.DevRQFAlarm = true;
                             AlarmLogTB.AddNewObj(null, this.DevPkId, 1, ref AlarmLogTB.ShowTable);
