@@ -33,13 +33,13 @@ namespace Lift
             TextBox[] Txts = new TextBox[6];
             for (int i = 0; i < 6; i++)
             {
+                if (i == 3) continue;     //通讯方式一行为两个单选按钮
                 Label Lbl = new Label();
                 Lbl.Location = new Point(-3, Tops[i] + 3);
                 Lbl.Size = new Size(182, 18);
                 Lbl.TextAlign = ContentAlignment.MiddleRight;
                 Lbl.Text = Labels[i];
                 GpDev.Controls.Add(Lbl);
-                if (i == 3) continue;
                 Txts[i] = new TextBox();
                 Txts[i].Location = new Point(185, Tops[i]);
                 Txts[i].Size = new Size(141, 23);
@@ -91,13 +91,12 @@ namespace Lift
                 DevObj.DeviceType = DevType;
                 DevObj.RegionCode = (DevType == 0) ? clsmain.MySet.RegeionCode1 : clsmain.MySet.RegeionCode2;
                 DevObj.ID = ClsDeviceTB.GetMaxID(this, DevObj.RegionCode, DevType);
-                DevObj.PortNo = 50000;
             }
             TxtID.Text = DevObj.ID.ToString();
             TxtAddress.Text = DevObj.Address;
             TxtRegionCode.Text = DevObj.RegionCode.ToString();
             TxtIP.Text = DevObj.IPAddress;
-            TxtPort.Text = DevObj.PortNo.ToString();
+            TxtPort.Text = (DevObj.PortNo == 0 ? 50000 : DevObj.PortNo).ToString();     //控制器默认端口
             RdComm1.Checked = (DevObj.CommType == 1 && DevType == 0);
             RdComm0.Checked = !RdComm1.Checked;
             RdComm_CheckedChanged(null, null);

@@ -1099,7 +1099,7 @@ namespace Lift
                 for (int ni = 0; ni < mCount; ni++)
                 {
                     mClsDevice.SetMeInfo(dr1[ni]);
-                    if (mClsDevice.CheckRepeatID(Owner, DevID, NReginCode)) continue;
+                    if (mClsDevice.CheckRepeatID(Owner, mClsDevice.ID, NReginCode)) continue;
                     if ((TCPDevices.ContainsKey(mClsDevice.PKid)) && (TCPDevices[mClsDevice.PKid].TCPClient != null))
                     {
                         if (TCPDevices[mClsDevice.PKid].TCPClient.STC_RESULT.RESULT == 0)

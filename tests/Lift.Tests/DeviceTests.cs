@@ -1,0 +1,146 @@
+using System;
+using System.Data;
+using System.Threading;
+using Xunit;
+
+namespace Lift.Tests
+{
+    /// <summary>
+    /// 控制器与发卡器, 通过 ClsDeviceTB、TCP_Client、UDP_Server、clscom 对 stubs/ 的设备替身
+    /// </summary>
+    public class DeviceTests : TestDB, IClassFixture<StandIn>
+    {
+        private readonly StandIn Dev;
+
+        public DeviceTests(StandIn StandIn)
+        {
+            Dev = StandIn;
+            ClsDeviceTB.LoadAllData(null);
+        }
+
+        private static ClsDevice AddDevice(int ID, byte CommType, uint Port)
+        {
+            ClsDevice Obj = new ClsDevice { ID = ID, RegionCode = 1, CommType = CommType, Address = "一号楼" };
+            if (CommType == 1) { Obj.IPAddress = "127.0.0.1"; Obj.PortNo = Port; }
+            Assert.True(ClsDeviceTB.AddNewObj(null, Obj, ref ClsDeviceTB.Alltable));
+            return CommType == 1 ? ClsDeviceTB.TCPDevices[Obj.PKid] : Obj;
+        }
+
+        private static void WaitTCP()
+        {
+            while (ClsDeviceTB.CheckTCPDevBusy()) Thread.Sleep(100);
+        }
+
+        private static clscom Com()
+        {
+            if (ClsDeviceTB.ComPort == null) ClsDeviceTB.ComPort = new clscom("COM1", 9600, 0, "COM2");
+            return ClsDeviceTB.ComPort;
+        }
+
+        private static string Field(string Sql)
+        {
+            string Err = "";
+            return ClsDataBase.LoadData(null, Sql, 0, ref Err).Rows[0][0].ToString();
+        }
+
+        [Fact]
+        public void TcpController_AddedAndFoundOnline()
+        {
+            ClsDevice D = AddDevice(1, 1, 50000);
+            DataRow[] Rows = ClsDeviceTB.Alltable.Select("PKid=" + D.PKid);
+            Assert.Equal("", ClsDeviceTB.DevicesCheckStatus(null, 0, ref Rows, ""));
+            Assert.Equal("1", Field("select Status from Devices where PKid=" + D.PKid));
+        }
+
+        [Fact]
+        public void TcpController_ParametersWrittenThenReadBack()
+        {
+            ClsDevice D = AddDevice(1, 1, 50000);
+            ClsDeviceTB.WriteLinkDev(null, 1, 1, 300, 5, 10, 0, 3000);
+            Assert.Equal("300", Field("select RegionCode from Devices where PKid=" + D.PKid));
+            D.TCPClient.ReadDevice(D);
+            WaitTCP();
+            Assert.Equal(enumCmdResult.R_SUCCESS, D.TCPClient.STC_RESULT.RESULT);
+            Assert.Equal(300, D.TCPClient.STC_RESULT.DevRegionCode);
+            Assert.Equal(5, D.TCPClient.STC_RESULT.DevSection);
+            Assert.Equal(10, D.TCPClient.STC_RESULT.DevOpenDelay);
+            Assert.True(Math.Abs((clsmain.CDate(D.TCPClient.STC_RESULT.DevDate) - DateTime.Now).TotalSeconds) < 10);
+        }
+
+        [Fact]
+        public void TcpController_DoorOpened()
+        {
+            ClsDevice D = AddDevice(2, 1, 50001);
+            D.TCPClient.OpenDoor(D, 30);
+            WaitTCP();
+            Assert.Equal(enumCmdResult.R_SUCCESS, D.TCPClient.STC_RESULT.RESULT);
+            DataRow[] Rows = ClsDeviceTB.Alltable.Select("PKid=" + D.PKid);
+            ClsDeviceTB.DevicesCheckStatus(null, 1, ref Rows, "");
+            Assert.Equal("1", Field("select OnOff from Devices where PKid=" + D.PKid));
+        }
+
+        [Fact]
+        public void TcpController_RecordsReadIntoInOutTable()
+        {
+            ClsDevice D = AddDevice(1, 1, 50000);
+            Dev.Send("swipe 1 1234567890");
+            Dev.Wait("controller 1: IOType 3");
+            Assert.Equal(1, clsInOutDoorTB.ReadRecords(ClsDeviceTB.Alltable, false));
+            Assert.Equal(0, clsInOutDoorTB.ReadRecords(ClsDeviceTB.Alltable, false));
+            Assert.Equal(enumCmdResult.R_SUCCESS_MEMORY, D.TCPClient.STC_RESULT.RESULT);
+            Assert.Equal("1234567890|1|3", Field("select CardID||'|'||DevID||'|'||IOType from InOutRecords"));
+        }
+
+        [Fact]
+        public void UdpSearch_ListsTheControllers()
+        {
+            ClsDeviceTB.ClearUDPRetTB();
+            ClsDeviceTB.UDPServer.GbIDAdress = "127.0.0.1";
+            ClsDeviceTB.UDPServer.IPProt = 50002;
+            for (int i = 0; i < 2; i++)      //第二次搜索也要收到
+            {
+                ClsDeviceTB.UDPServer.SearchDev();
+                DateTime St = DateTime.Now;
+                while (ClsDeviceTB.UDPSHTB.Rows.Count < 2 && (DateTime.Now - St).TotalSeconds < 3) Thread.Sleep(100);
+                ClsDeviceTB.UDPServer.ThStop = true;
+                Assert.Equal(2, ClsDeviceTB.UDPSHTB.Select("IP地址='127.0.0.1' and (端口=50000 or 端口=50001)").Length);
+                ClsDeviceTB.ClearUDPRetTB();
+            }
+        }
+
+        [Fact]
+        public void Issuer_CardAfterSysCheck_ReachesNotifyWithItsIndex()
+        {
+            int Index = -1;
+            string Card = "";
+            ManualResetEvent Got = new ManualResetEvent(false);
+            clscom.NotifyEventHandler H = (i, c) => { Index = i; Card = c; Got.Set(); };
+            Com().Notify += H;
+            try
+            {
+                Assert.True(Com().Isopen);
+                string Dt = DateTime.Now.ToString("yyMMddHHmmss") + Convert.ToInt32(DateTime.Now.DayOfWeek).ToString("00");
+                Assert.True(Com().SysCheck(1000, 1, 0, 0, 0, 1, 5, 1, Dt));
+                Dev.Send("card 12345");
+                Assert.True(Got.WaitOne(5000));
+                Assert.Equal(1, Index);
+                Assert.Equal("0000012345", Card);
+                Assert.Equal(Card, Com().CARDID[1]);
+            }
+            finally { Com().Notify -= H; }
+        }
+
+        [Fact]
+        public void BusController_Silent_EndsInTimeout()
+        {
+            Com();
+            AddDevice(3, 0, 0);
+            AddDevice(9, 0, 0);
+            DataRow[] Rows = ClsDeviceTB.Alltable.Select("CommType=0", "ID");
+            Assert.Equal("9、", ClsDeviceTB.DevicesCheckStatus(null, 0, ref Rows, ""));
+            Assert.Equal(4, ClsDeviceTB.ComPort.STC_RESULT.RESULT);
+            Assert.Equal("1", Field("select Status from Devices where ID=3"));
+            Assert.Equal("0", Field("select Status from Devices where ID=9"));
+        }
+    }
+}

@@ -1,0 +1,69 @@
+using System;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Threading;
+
+namespace Lift.Tests
+{
+    /// <summary>
+    /// 启动 stubs/start.sh 的设备替身 (127.0.0.1 上的 TCP 控制器 1:50000、2:50001, UDP 50002,
+    /// 总线控制器 3, 发卡器; 串口链接 COM1/COM2 建在测试的工作目录), 测试结束时退出
+    /// </summary>
+    public class StandIn : IDisposable
+    {
+        private readonly Process P;
+        private readonly List<string> Lines = new List<string>();
+
+        public StandIn()
+        {
+            string Root = Environment.CurrentDirectory;
+            while (!File.Exists(Path.Combine(Root, "stubs", "start.sh"))) Root = Path.GetDirectoryName(Root);
+            ProcessStartInfo Psi = new ProcessStartInfo("bash", "\"" + Path.Combine(Root, "stubs", "start.sh") + "\" \""
+                + Environment.CurrentDirectory + "\" 50000:1:1 50001:1:2 bus:1:3");
+            Psi.UseShellExecute = false;
+            Psi.RedirectStandardInput = true;
+            Psi.RedirectStandardOutput = true;
+            P = Process.Start(Psi);
+            P.OutputDataReceived += (s, e) => { lock (Lines) Lines.Add(e.Data ?? ""); };
+            P.BeginOutputReadLine();
+            Wait("; ready", 180000);
+        }
+
+        /// <summary>一行标准输入: card CARD / swipe N CARD / fire N ...</summary>
+        public void Send(string Line)
+        {
+            P.StandardInput.WriteLine(Line);
+            P.StandardInput.Flush();
+        }
+
+        /// <summary>等到输出中出现 Text, 返回该行</summary>
+        public string Wait(string Text, int TimeOut = 5000)
+        {
+            DateTime St = DateTime.Now;
+            while ((DateTime.Now - St).TotalMilliseconds < TimeOut && !P.HasExited)
+            {
+                lock (Lines)
+                {
+                    int i = Lines.FindIndex(l => l.Contains(Text));
+                    if (i >= 0)
+                    {
+                        string l = Lines[i];
+                        Lines.RemoveRange(0, i + 1);
+                        return l;
+                    }
+                }
+                Thread.Sleep(50);
+            }
+            throw new TimeoutException("stand-in: no \"" + Text + "\"");
+        }
+
+        public void Dispose()
+        {
+            try { Send("quit"); } catch { }
+            if (!P.WaitForExit(10000))
+                Process.Start("kill", "-TERM " + P.Id).WaitForExit();
+            P.WaitForExit(5000);
+        }
+    }
+}
