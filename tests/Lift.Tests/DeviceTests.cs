@@ -8,7 +8,7 @@ namespace Lift.Tests
     /// <summary>
     /// 控制器与发卡器, 通过 ClsDeviceTB、TCP_Client、UDP_Server、clscom 对 stubs/ 的设备替身
     /// </summary>
-    public class DeviceTests : TestDB, IClassFixture<StandIn>
+    public class DeviceTests : TestDB, IClassFixture<StandIn>, IDisposable
     {
         private readonly StandIn Dev;
 
@@ -16,6 +16,12 @@ namespace Lift.Tests
         {
             Dev = StandIn;
             ClsDeviceTB.LoadAllData(null);
+        }
+
+        public new void Dispose()
+        {
+            ClsDeviceTB.CloseAllTcpDev();     //程序先断开, 替身的端口可以马上再用
+            base.Dispose();
         }
 
         private static ClsDevice AddDevice(int ID, byte CommType, uint Port)
