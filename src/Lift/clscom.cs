@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.IO.Ports;
 using System.Text;
 using System.Threading;
@@ -101,17 +102,19 @@ namespace Lift
         private void Receiver(object obj)
         {
             SerialPort Port = (SerialPort)obj;
+            Stream PortStream = Port.BaseStream;     //串口重新打开后由新线程读, 本线程在旧流关闭时结束
             List<byte> Buf = new List<byte>();
             byte[] Bytes = new byte[256];
-            while (Port.IsOpen)
+            while (true)
             {
                 int n;
                 try
                 {
-                    n = Port.Read(Bytes, 0, Bytes.Length);
+                    n = PortStream.Read(Bytes, 0, Bytes.Length);
                 }
                 catch (TimeoutException) { continue; }
                 catch { return; }
+                if (n == 0) return;     //对端已挂断
                 for (int i = 0; i < n; i++)
                 {
                     if (Buf.Count == 0 && Bytes[i] == 0xAA)
