@@ -52,7 +52,7 @@ namespace Lift.Tests
         [Fact]
         public void TcpController_AddedAndFoundOnline()
         {
-            ClsDevice D = AddDevice(1, 1, 50000);
+            ClsDevice D = AddDevice(1, 1, 50100);
             DataRow[] Rows = ClsDeviceTB.Alltable.Select("PKid=" + D.PKid);
             Assert.Equal("", ClsDeviceTB.DevicesCheckStatus(null, 0, ref Rows, ""));
             Assert.Equal("1", Field("select Status from Devices where PKid=" + D.PKid));
@@ -61,7 +61,7 @@ namespace Lift.Tests
         [Fact]
         public void TcpController_ParametersWrittenThenReadBack()
         {
-            ClsDevice D = AddDevice(1, 1, 50000);
+            ClsDevice D = AddDevice(1, 1, 50100);
             ClsDeviceTB.WriteLinkDev(null, 1, 1, 300, 5, 10, 0, 3000);
             Assert.Equal("300", Field("select RegionCode from Devices where PKid=" + D.PKid));
             D.TCPClient.ReadDevice(D);
@@ -76,7 +76,7 @@ namespace Lift.Tests
         [Fact]
         public void TcpController_DoorOpened()
         {
-            ClsDevice D = AddDevice(2, 1, 50001);
+            ClsDevice D = AddDevice(2, 1, 50101);
             D.TCPClient.OpenDoor(D, 30);
             WaitTCP();
             Assert.Equal(enumCmdResult.R_SUCCESS, D.TCPClient.STC_RESULT.RESULT);
@@ -88,7 +88,7 @@ namespace Lift.Tests
         [Fact]
         public void TcpController_RecordsReadIntoInOutTable()
         {
-            ClsDevice D = AddDevice(1, 1, 50000);
+            ClsDevice D = AddDevice(1, 1, 50100);
             Dev.Send("swipe 1 1234567890");
             Dev.Wait("controller 1: IOType 3");
             Assert.Equal(1, clsInOutDoorTB.ReadRecords(ClsDeviceTB.Alltable, false));
@@ -102,14 +102,14 @@ namespace Lift.Tests
         {
             ClsDeviceTB.ClearUDPRetTB();
             ClsDeviceTB.UDPServer.GbIDAdress = "127.0.0.1";
-            ClsDeviceTB.UDPServer.IPProt = 50002;
+            ClsDeviceTB.UDPServer.IPProt = 50102;
             for (int i = 0; i < 2; i++)      //第二次搜索也要收到
             {
                 ClsDeviceTB.UDPServer.SearchDev();
                 DateTime St = DateTime.Now;
                 while (ClsDeviceTB.UDPSHTB.Rows.Count < 2 && (DateTime.Now - St).TotalSeconds < 3) Thread.Sleep(100);
                 ClsDeviceTB.UDPServer.ThStop = true;
-                Assert.Equal(2, ClsDeviceTB.UDPSHTB.Select("IP地址='127.0.0.1' and (端口=50000 or 端口=50001)").Length);
+                Assert.Equal(2, ClsDeviceTB.UDPSHTB.Select("IP地址='127.0.0.1' and (端口=50100 or 端口=50101)").Length);
                 ClsDeviceTB.ClearUDPRetTB();
             }
         }

@@ -7,7 +7,7 @@ using System.Threading;
 namespace Lift.Tests
 {
     /// <summary>
-    /// 启动 stubs/start.sh 的设备替身 (127.0.0.1 上的 TCP 控制器 1:50000、2:50001, UDP 50002,
+    /// 启动 stubs/start.sh 的设备替身 (127.0.0.1 上的 TCP 控制器 1:50100、2:50101, UDP 50102 (不占用程序的默认端口),
     /// 总线控制器 3, 发卡器; 串口链接 COM1/COM2 建在测试的工作目录), 测试结束时退出
     /// </summary>
     public class StandIn : IDisposable
@@ -20,7 +20,7 @@ namespace Lift.Tests
             string Root = Environment.CurrentDirectory;
             while (!File.Exists(Path.Combine(Root, "stubs", "start.sh"))) Root = Path.GetDirectoryName(Root);
             ProcessStartInfo Psi = new ProcessStartInfo("bash", "\"" + Path.Combine(Root, "stubs", "start.sh") + "\" \""
-                + Environment.CurrentDirectory + "\" 50000:1:1 50001:1:2 bus:1:3");
+                + Environment.CurrentDirectory + "\" -udp 50102 50100:1:1 50101:1:2 bus:1:3");
             Psi.UseShellExecute = false;
             Psi.RedirectStandardInput = true;
             Psi.RedirectStandardOutput = true;
