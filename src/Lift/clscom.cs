@@ -234,6 +234,13 @@ namespace Lift
                 if (Frame[11] == 0x32) return enumCmdResult.R_CARD_FULL_STOP;
                 return enumCmdResult.R_SUCCESS_NULL;
             }
+            if ((STC_RESULT.SendCMD == "IA" || STC_RESULT.SendCMD == "IB") && Frame.Length > 35)
+            {
+                STC_RESULT.DevIORecord.CardID = ClsConvert.DecodeCardIDB(Frame, 8, 10, 10);
+                STC_RESULT.DevIORecord.InOutTime = clsmain.CDate(ClsConvert.DecodeDate(Frame, 18));
+                STC_RESULT.DevIORecord.WeekDay = (byte)(Frame[33] - 0x30);
+                STC_RESULT.DevIORecord.IOType = (byte)(Frame[35] - 0x30);
+            }
             if (STC_RESULT.SendCMD == "TA" && Frame.Length > 33)
             {
                 STC_RESULT.DevSection = ClsConvert.AscToDec(Frame, 10, 2);
@@ -328,6 +335,15 @@ namespace Lift
         public bool ReadDevice(int DevID, int TimeOut, int Tries)
         {
             return SendDev(DevID, "TA", "", TimeOut, Tries);
+        }
+
+        /// <summary>
+        /// 读一条进出记录(IA 存储记录 / IB 实时记录), 记录在 STC_RESULT.DevIORecord, 没有记录时卡号为空
+        /// </summary>
+        public bool GetInOutDoor(int DevID, bool RealTime, int TimeOut, int Tries)
+        {
+            STC_RESULT.DevIORecord.CardID = "";
+            return SendDev(DevID, RealTime ? "IB" : "IA", "", TimeOut, Tries);
         }
 
         public bool WriteDevice(int DevID, int TimeOut, int Tries, byte Section, int NewRegionCode, int Delay)

@@ -95,6 +95,13 @@ namespace Lift.Tests
             Assert.Equal(0, clsInOutDoorTB.ReadRecords(ClsDeviceTB.Alltable, false));
             Assert.Equal(enumCmdResult.R_SUCCESS_MEMORY, D.TCPClient.STC_RESULT.RESULT);
             Assert.Equal("1234567890|1|3", Field("select CardID||'|'||DevID||'|'||IOType from InOutRecords"));
+
+            Com();
+            AddDevice(3, 0, 0);      //RS485 总线设备
+            Dev.Send("swipe 3 0000000042");
+            Dev.Wait("controller 3: IOType 3");
+            Assert.Equal(1, clsInOutDoorTB.ReadRecords(ClsDeviceTB.LoadRegionDev(null, -1, 0, -1, 0), false));
+            Assert.Equal("0000000042|3|3", Field("select CardID||'|'||DevID||'|'||IOType from InOutRecords where DevID=3"));
         }
 
         [Fact]

@@ -24,6 +24,8 @@ namespace Lift
         public static DataTable[] ShowTable = new DataTable[2];
         public static DataTable[] ShowRealTable = new DataTable[2];
         public static bool StopRead = false;
+        //已应答的设备(PKid)
+        private static System.Collections.Generic.HashSet<int> Answered = new System.Collections.Generic.HashSet<int>();
 
         //显示的13列:记录号,姓名,卡号,进出时间,星期,区域码,设备号,设备安装地址,用户所属机构,用户住址,设备类型,记录类型,读取时间
         private const string BaseSql = "select R.ID,U.UserName,R.CardID,R.InOutTime,R.InOutDay,R.RegionCode,R.DevID,D.Address as DevAddress,"
@@ -105,7 +107,21 @@ namespace Lift
             {
                 ClsDevice Dev = new ClsDevice();
                 Dev.SetMeInfo(DevTB.Rows[i]);
-                if (Dev.CommType != 1 || !ClsDeviceTB.TCPDevices.ContainsKey(Dev.PKid))
+                if (Dev.CommType == 0)
+                {
+                    //RS485 总线设备
+                    if (ClsDeviceTB.ComPort == null || !ClsDeviceTB.ComPort.GetInOutDoor(Dev.ID, RealTime, 1000, 1))
+                        continue;
+                    Answered.Add(Dev.PKid);
+                    InOutRecord R = ClsDeviceTB.ComPort.STC_RESULT.DevIORecord;
+                    if (R.CardID != "" && R.IOType != 0)
+                    {
+                        AddNewObj(null, Dev.PKid, new clsInOutDoor { CardID = R.CardID, InOutTime = R.InOutTime, InOutDay = R.WeekDay, IOType = R.IOType }, RealTime);
+                        Count++;
+                    }
+                    continue;
+                }
+                if (!ClsDeviceTB.TCPDevices.ContainsKey(Dev.PKid))
                     continue;
                 TCP_Client Client = ClsDeviceTB.TCPDevices[Dev.PKid].TCPClient;
                 Client.GetInOutDoor(Dev, RealTime);
@@ -115,6 +131,8 @@ namespace Lift
                     if ((DateTime.Now - Client.STC_RESULT.SENDST).TotalMilliseconds > 1000)
                         Client.STC_RESULT.RESULT = 4;
                 }
+                if (Client.STC_RESULT.RESULT == enumCmdResult.R_SUCCESS || Client.STC_RESULT.RESULT == enumCmdResult.R_SUCCESS_MEMORY)
+                    Answered.Add(Dev.PKid);
                 if (Client.STC_RESULT.RESULT == enumCmdResult.R_SUCCESS && Client.STC_RESULT.DevIORecord.CardID != "")
                     Count++;
             }
@@ -211,6 +229,7 @@ namespace Lift
             Msg.Show(Owner);
             clsmain.AbortLoop = false;
             StopRead = false;
+            Answered.Clear();
             int Total = 0, Got;
             do
             {
@@ -220,15 +239,7 @@ namespace Lift
                 Application.DoEvents();
             } while (Got > 0 && !clsmain.AbortLoop);
             Msg.Close();
-            int DevOK = 0;
-            foreach (DataRow DR in DevTB.Rows)
-            {
-                int PKid = int.Parse(DR["PKid"].ToString());
-                if (ClsDeviceTB.TCPDevices.ContainsKey(PKid) && (ClsDeviceTB.TCPDevices[PKid].TCPClient.STC_RESULT.RESULT == enumCmdResult.R_SUCCESS
-                    || ClsDeviceTB.TCPDevices[PKid].TCPClient.STC_RESULT.RESULT == enumCmdResult.R_SUCCESS_MEMORY))
-                    DevOK++;
-            }
-            MessageBox.Show(Owner, clsmain.SysInfo[81] + DevOK + "\r\n" + clsmain.SysInfo[82] + Total, clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Information);
+            MessageBox.Show(Owner, clsmain.SysInfo[81] + Answered.Count + "\r\n" + clsmain.SysInfo[82] + Total, clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Information);
             ShowTable[DevType] = LoadData(Owner, Math.Max(Total, 1), DevType, "");
         }
     }
