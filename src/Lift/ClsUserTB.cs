@@ -152,7 +152,7 @@ namespace Lift
                 }
 
                 if (Company != "")//sql part for company
-                    WhereUserString = " and Company like '%" + SqlText(Company) + "%'";
+                    WhereUserString += " and Company like '%" + SqlText(Company) + "%'";
                 FindJoinStr = " left join ";
                 switch (iType)
                 {
@@ -412,7 +412,7 @@ namespace Lift
             }
 
             if (Company != "")//sql part for company
-                WhereUserString = " and Company like '%" + SqlText(Company) + "%'";
+                WhereUserString += " and Company like '%" + SqlText(Company) + "%'";
             switch (iType)
             {
                 case 0://General 
@@ -477,7 +477,7 @@ namespace Lift
             }
 
             if (Company != "")//sql part for company
-                WhereUserString = " and Company like '%" + SqlText(Company) + "%'";
+                WhereUserString += " and Company like '%" + SqlText(Company) + "%'";
 
             WhereCardString += " and  Blacklist <> 1 and Blacklist <> 3 and Blacklist <> 4 and Blacklist <> 6 and CardID<>'' and Devices1<>''";
 

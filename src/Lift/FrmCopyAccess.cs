@@ -1,4 +1,3 @@
-using Lift.PKDevice;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -5,8 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using System.Data.Common;
 using MySkins;
-using Config;
-using DataType;
 
 namespace Lift
 {
