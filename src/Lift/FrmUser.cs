@@ -105,7 +105,7 @@ namespace Lift
             Button BtnSelBuild = new Button { Name = "BtnSelBuild", Text = "...", Location = new Point(302, 47), Size = new Size(30, 22) };
             BtnSelBuild.Click += delegate { string B = FrmBuilds.ShowMe(this); if (B != "") TxtCompany.Text = B; };
             GpUser.Controls.Add(BtnSelBuild);
-            TxtAddress = Put(GpUser, new TextBox { Text = User.Address }, "TxtAddress", S(135), 340, 48, 40, 350);
+            TxtAddress = Put(GpUser, new TextBox { Text = User.Address }, "TxtAddress", S(135), 340, 48, 40, 310);
             TxtRemark = Put(GpUser, new TextBox { Text = User.Remark }, "TxtRemark", S(140), 10, 76, 40, 640);
 
             GroupBox GpCard = new GroupBox { Name = "GpCard", Text = S(129), Location = new Point(6, 116), Size = new Size(704, 456) };
