@@ -1,0 +1,148 @@
+using System;
+using System.Data;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Lift.Tests
+{
+    /// <summary>人员、黑名单、管理员和操作日志</summary>
+    public class PeopleTests : TestDB
+    {
+        /// <summary>act 运行中出现的消息框以 r 回答</summary>
+        internal static void Answer(DialogResult r, Action act)
+        {
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms.Cast<Form>().ToArray())
+                    if (f.GetType().Name == "MessageBoxForm")
+                        f.DialogResult = r;
+            };
+            t.Start();
+            try { act(); }
+            finally { t.Dispose(); }
+        }
+
+        internal static T Get<T>(object o, string name)
+        {
+            return (T)o.GetType().GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(o);
+        }
+
+        internal static void Call(object o, string name, params object[] args)
+        {
+            o.GetType().GetMethod(name, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(o, args);
+        }
+
+        /// <summary>选中第 row 行的表格(删除等操作取 SelectedRows)</summary>
+        internal static DataGridView Grid(int rows, int row)
+        {
+            DataGridView g = new DataGridView { AllowUserToAddRows = false };
+            g.Columns.Add("c", "c");
+            g.RowCount = rows;
+            new Form { Controls = { g } }.Show();
+            g.ClearSelection();
+            g.Rows[row].Selected = true;
+            return g;
+        }
+
+        /// <summary>在职工窗口中添加一名带门禁卡的职工</summary>
+        static void AddStaff(string name, string company, string card)
+        {
+            DataTable back = null;
+            Find("", "", 0);    //职工页已载入
+            using (FrmUser f = new FrmUser(new ClsUser(), ref ClsUserTB.UserInfoShowTB[0], 0))
+            {
+                f.Notify += (tb, i) => back = tb;
+                f.Show();
+                f.Controls.Find("TxtName", true)[0].Text = name;
+                f.Controls.Find("TxtCompany", true)[0].Text = company;
+                f.Controls.Find("TxtCardID", true)[0].Text = card;
+                f.Controls.Find("TxtDev1", true)[0].Text = "1|2";
+                ((Button)f.Controls.Find("BtnAddCard", true)[0]).PerformClick();
+                ((Button)f.Controls.Find("BtnOk", true)[0]).PerformClick();
+            }
+            Assert.Equal(card, back.Select("UserName='" + name + "'")[0]["CardID"]);
+        }
+
+        static DataRow[] Find(string info, string company, byte page)
+        {
+            ClsUserTB.LoadUserWithCardComb(null, info, company, page);
+            return ClsUserTB.UserInfoShowTB[page].Select();
+        }
+
+        [Fact]
+        public void Staff_WithDoorCard_FoundByNameCardAndDepartment()
+        {
+            AddStaff("张三", "总部\\财务部", "0001234567");
+            AddStaff("李四", "总部\\人事部", "0007654321");
+            Assert.Equal("0001234567", Find("张三", "", 0).Single()["CardID"]);
+            Assert.Equal("张三", Find("0001234567", "", 0).Single()["UserName"]);
+            Assert.Equal("李四", Find("", "人事部", 0).Single()["UserName"]);
+            Assert.Empty(Find("张三", "人事部", 0));    //关键字和机构都要满足
+        }
+
+        [Fact]
+        public void DeletingPerson_RemovesCards()
+        {
+            AddStaff("张三", "总部", "0001234567");
+            Find("", "", 0);
+            Answer(DialogResult.Yes, () => ClsUserTB.DelectSel(null, Grid(1, 0).SelectedRows, ref ClsUserTB.UserInfoShowTB[0]));
+            string err = "";
+            Assert.Empty(Find("", "", 0));
+            Assert.Empty(ClsDataBase.LoadData(null, "select * from Cards", 0, ref err).Rows);
+        }
+
+        [Fact]
+        public void DoorBlacklistedCard_OnBlacklistPageNotOnStaffPage()
+        {
+            AddStaff("张三", "总部", "0001234567");
+            Find("", "", 1);
+            ClsDeviceTB.ComPort = new clscom("/nonexistent/COM1", 9600, 0, "/nonexistent/COM2");   //发卡器未接
+            using (FrmBlacklist f = new FrmBlacklist(1, ClsUserTB.UserInfoShowTB[1]))
+            {
+                f.Show();
+                Get<DataGridView>(f, "GridBlacklist0").Rows[0].Selected = true;
+                Call(f, "BtnAdd_Click", null, EventArgs.Empty);
+                Call(f, "CheckCard", "0009999999");    //发卡器上刷过卡后设定黑名单
+            }
+            Assert.Equal("0001234567", Find("", "", 1).Single()["CardID"]);
+            Assert.Empty(Find("", "", 0));
+        }
+
+        [Fact]
+        public void Administrators_AddedDuplicateRefusedDeleted()
+        {
+            ClsSysUserTB.Alltable = ClsSysUserTB.LoadAllData(null);
+            Assert.True(ClsSysUserTB.AddNewObj(null, "admin", "1", "", 0, ref ClsSysUserTB.Alltable));
+            Assert.True(ClsSysUserTB.AddNewObj(null, "op", "2", "", 2, ref ClsSysUserTB.Alltable));
+            Assert.False(ClsSysUserTB.AddNewObj(null, "op", "3", "", 1, ref ClsSysUserTB.Alltable));
+            Assert.Equal(2, ClsSysUserTB.Alltable.Rows.Count);
+            Answer(DialogResult.Yes, () => ClsSysUserTB.DelectSel(null, Grid(2, 1).SelectedRows, 0, ref ClsSysUserTB.Alltable));
+            Assert.Equal("admin", ClsSysUserTB.LoadAllData(null).Rows.Cast<DataRow>().Single()["UserName"]);
+        }
+
+        [Fact]
+        public void OperationLog_FoundByTypeAndDate()
+        {
+            DataTable t = new DataTable();
+            Assert.Equal("", OperateLogTB.AddNewObj(null, (byte)OPLOG_TYPE.YkOpenDoor, "设备1", ref t));
+            OperateLogTB.AddNewObj(null, (byte)OPLOG_TYPE.ReadDev, "设备2", ref t);
+            using (FrmOpLog f = new FrmOpLog())
+            {
+                f.Show();
+                ComboBox type = Get<ComboBox>(f, "CmbType");
+                type.SelectedIndex = (int)OPLOG_TYPE.YkOpenDoor + 1;
+                Call(f, "BtnFind_Click", null, EventArgs.Empty);
+                DataGridView g = Get<DataGridView>(f, "DgLog");
+                Assert.Equal(1, g.RowCount);
+                Assert.Equal("设备1", g.Rows[0].Cells[4].FormattedValue);
+                Assert.Equal(type.Text, g.Rows[0].Cells[3].FormattedValue);
+                Get<DateTimePicker>(f, "DTET").Value = DateTime.Now.AddDays(-1);
+                Call(f, "BtnFind_Click", null, EventArgs.Empty);
+                Assert.Equal(0, g.RowCount);
+            }
+        }
+    }
+}
