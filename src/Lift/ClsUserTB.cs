@@ -586,7 +586,7 @@ namespace Lift
                                 case 5:
                                 case 6:
                                     temUser.Card[i].Blacklist -= 3;
-                                    temUser.UpdateMe(owner, ref temDT);
+                                    temUser.Card[i].UpdateBlacklist(owner, (byte)temUser.Card[i].Blacklist, temUser.Card[i].CardID, ref temDT);
                                     break;
                                 default:
                                     break;
@@ -1519,7 +1519,7 @@ namespace Lift
                                         case 5:
                                         case 6:
                                             temUser.Card[j].Blacklist -= 3;
-                                            temUser.UpdateMe(Owner, ref temDT);
+                                            temUser.Card[j].UpdateBlacklist(Owner, (byte)temUser.Card[j].Blacklist, temUser.Card[j].CardID, ref temDT);
                                             break;
                                         default:
                                             break;

@@ -95,6 +95,19 @@ namespace Lift.Tests
         }
 
         [Fact]
+        public void DeletingPersonWithBlacklistedCard_LeavesThatCardOnTheBlacklistOnly()
+        {
+            AddStaff("张三", "总部", "0001234567");
+            DataTable t = new DataTable();
+            string id = Find("", "", 0).Single()["ID"].ToString();
+            Assert.Equal("", new ClsCard { UserID = id, CardID = "0007654321", Devices1 = "1", Blacklist = 4 }.AddNew(null, ref t));
+            Find("", "", 0);
+            Answer(DialogResult.Yes, () => ClsUserTB.DelectSel(null, Grid(1, 0).SelectedRows, ref ClsUserTB.UserInfoShowTB[0]));
+            Assert.Empty(Find("", "", 0));
+            Assert.Equal("0007654321", Find("", "", 1).Single()["CardID"]);
+        }
+
+        [Fact]
         public void DoorBlacklistedCard_OnBlacklistPageNotOnStaffPage()
         {
             AddStaff("张三", "总部", "0001234567");
