@@ -112,6 +112,7 @@ namespace Lift.Tests
         {
             AddStaff("张三", "总部", "0001234567");
             Find("", "", 1);
+            clscom Com = ClsDeviceTB.ComPort;
             ClsDeviceTB.ComPort = new clscom("/nonexistent/COM1", 9600, 0, "/nonexistent/COM2");   //发卡器未接
             using (FrmBlacklist f = new FrmBlacklist(1, ClsUserTB.UserInfoShowTB[1]))
             {
@@ -120,6 +121,7 @@ namespace Lift.Tests
                 Call(f, "BtnAdd_Click", null, EventArgs.Empty);
                 Call(f, "CheckCard", "0009999999");    //发卡器上刷过卡后设定黑名单
             }
+            ClsDeviceTB.ComPort = Com;
             Assert.Equal("0001234567", Find("", "", 1).Single()["CardID"]);
             Assert.Empty(Find("", "", 0));
         }
@@ -156,6 +158,51 @@ namespace Lift.Tests
                 Call(f, "BtnFind_Click", null, EventArgs.Empty);
                 Assert.Equal(0, g.RowCount);
             }
+        }
+    }
+
+    /// <summary>TCP 门禁权限(FrmUserAccess 发送 HC 到替身控制器)</summary>
+    public class AccessTests : TestDB, IClassFixture<StandIn>, IDisposable
+    {
+        private readonly StandIn Dev;
+
+        public AccessTests(StandIn StandIn)
+        {
+            Dev = StandIn;
+            ClsDeviceTB.LoadAllData(null);
+        }
+
+        public new void Dispose()
+        {
+            ClsDeviceTB.CloseAllTcpDev();
+            base.Dispose();
+        }
+
+        [Fact]
+        public void AccessRight_GrantedOnController_StoredWithCard()
+        {
+            ClsDevice D = new ClsDevice { ID = 2, RegionCode = 1, CommType = 1, Address = "一号楼", IPAddress = "127.0.0.1", PortNo = 50101 };
+            Assert.True(ClsDeviceTB.AddNewObj(null, D, ref ClsDeviceTB.Alltable));
+            DataRow[] Rows = ClsDeviceTB.Alltable.Select("PKid=" + D.PKid);
+            Assert.Equal("", ClsDeviceTB.DevicesCheckStatus(null, 0, ref Rows, ""));     //在线
+            DataTable t = new DataTable();
+            string rep = "";
+            ClsUser U = new ClsUser { UserName = "张三" };
+            Assert.Equal("", U.AddNew(null, ref t, ref rep));
+            Assert.Equal("", new ClsCard { UserID = U.ID, CardID = "0001234567", Devices1 = "1", RegionCode1 = 1 }.AddNew(null, ref t));
+            using (FrmUserAccess f = new FrmUserAccess())
+            {
+                f.Show();
+                PeopleTests.Get<DataGridView>(f, "LUser").Rows[0].Selected = true;
+                PeopleTests.Call(f, "BtnAdd_Click", null, EventArgs.Empty);
+                PeopleTests.Get<DataGridView>(f, "LDevices").Rows[0].Selected = true;
+                PeopleTests.Call(f, "BtnAdd1_Click", null, EventArgs.Empty);
+                PeopleTests.Answer(DialogResult.OK, () => PeopleTests.Call(f, "BtnEnabled_Click", PeopleTests.Get<Button>(f, "BtnEnabled"), EventArgs.Empty));
+            }
+            string err = "";
+            Assert.Equal("1|2", ClsDataBase.LoadData(null, "select Devices1 from Cards", 0, ref err).Rows[0][0]);
+            Dev.Send("list");
+            Assert.Contains("cards 1,", Dev.Wait("127.0.0.1:50101"));
         }
     }
 }
