@@ -100,7 +100,7 @@ namespace Lift
             CmbSex = Put(GpUser, Cmb(clsmain.SysInfo[48], clsmain.SysInfo[49]), "CmbSex", S(137), 180, 20, 40, 60);
             CmbSex.SelectedIndex = User.Sex == 1 ? 1 : 0;
             TxtJob = Put(GpUser, new TextBox { Text = User.Job }, "TxtJob", S(138), 290, 20, 40, 150);
-            TxtTel = Put(GpUser, new TextBox { Text = User.Tel }, "TxtTel", S(139), 490, 20, 40, 200);
+            TxtTel = Put(GpUser, new TextBox { Text = User.Tel }, "TxtTel", S(139), 490, 20, 40, 160);
             TxtCompany = Put(GpUser, new TextBox { Text = User.Company }, "TxtCompany", S(136), 10, 48, 40, 250);
             Button BtnSelBuild = new Button { Name = "BtnSelBuild", Text = "...", Location = new Point(302, 47), Size = new Size(30, 22) };
             BtnSelBuild.Click += delegate { string B = FrmBuilds.ShowMe(this); if (B != "") TxtCompany.Text = B; };
