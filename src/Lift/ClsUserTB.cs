@@ -1258,7 +1258,7 @@ namespace Lift
                 }
                 try
                 {
-                    tempCard.RegionCode1 = Byte.Parse(temTB.Rows[i][16].ToString());
+                    tempCard.RegionCode1 = int.Parse(temTB.Rows[i][16].ToString());
                 }
                 catch
                 {
@@ -1316,11 +1316,11 @@ namespace Lift
                 }
                 try
                 {
-                    tempCard.RegionCode2 = Byte.Parse(temTB.Rows[i][24].ToString());
+                    tempCard.RegionCode2 = int.Parse(temTB.Rows[i][24].ToString());
                 }
                 catch
                 {
-                    tempCard.RegionCode2 = clsmain.MySet.RegeionCode1;
+                    tempCard.RegionCode2 = clsmain.MySet.RegeionCode2;
                 }
                 tempCard.Floors = temTB.Rows[i][25].ToString();
                 switch (bType)

@@ -56,5 +56,30 @@ namespace Lift.Tests
             Assert.Equal(new[] { "A座", "总部", "总部\\财务部" }, new[] { back.Rows[0][0], back.Rows[1][0], back.Rows[2][0] });
             File.Delete(Xls);
         }
+
+        [Fact]
+        public void Staff_WithCards_ExportedThenImportedIntoEmptyDataBase()
+        {
+            DataTable tb = new DataTable();
+            string err = "";
+            ClsUser u = new ClsUser { UserName = "张三", Sex = 1, Company = "总部\\财务部", Job = "会计", Tel = "13800000000" };
+            Assert.Equal("", u.AddNew(null, ref tb, ref err));
+            ClsCard c = new ClsCard { UserID = u.ID, CardID = "0001234567", Devices1 = "1|2", RegionCode1 = 300, Devices2 = "5", RegionCode2 = 400,
+                Floors = "3|4", EndDate1 = new DateTime(2030, 1, 2, 3, 4, 5), InOutSTime1 = new TimeSpan(8, 0, 0), Times1 = 12 };
+            Assert.Equal("", c.AddNew(null, ref tb));
+            ClsUserTB.LoadUserWithCardComb(null, "", "", 0);
+            using (AnswerFileDialog(Xls))
+                ClsUserTB.ExportExcel(null, 0);
+
+            NewDataBase();
+            using (AnswerFileDialog(Xls))
+                ClsUserTB.ImportDT(null, 0);
+            ClsUser back = ClsUserTB.GetObjByCard(null, "0001234567");
+            Assert.Equal(new object[] { "张三", 1, "总部\\财务部", "会计", "13800000000" }, new object[] { back.UserName, back.Sex, back.Company, back.Job, back.Tel });
+            ClsCard card = ClsCardTB.GetObj(null, "0001234567");
+            Assert.Equal(new object[] { "1|2", 300, "5", 400, "3|4", new DateTime(2030, 1, 2, 3, 4, 5), new TimeSpan(8, 0, 0), 12 },
+                new object[] { card.Devices1, card.RegionCode1, card.Devices2, card.RegionCode2, card.Floors, card.EndDate1, card.InOutSTime1, card.Times1 });
+            File.Delete(Xls);
+        }
     }
 }
