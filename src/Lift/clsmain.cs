@@ -624,7 +624,7 @@ namespace Lift
         {
             FileStream fStream;
             string statrPath;
-            statrPath = Application.StartupPath + "\\Key.dat";
+            statrPath = Path.Combine(Application.StartupPath, "Key.dat");
             fStream = new FileStream(statrPath, FileMode.Create, FileAccess.Write);
             byte[] rawdatas = rawSerialize(MySet);
             fStream.Write(rawdatas, 0, rawdatas.Length);
@@ -639,7 +639,7 @@ namespace Lift
         {
             string statrPath;
             FileStream fStream;
-            statrPath = Application.StartupPath + "\\Key.dat";
+            statrPath = Path.Combine(Application.StartupPath, "Key.dat");
             if (!File.Exists(statrPath))
                 return 2;   //文件不存在
             fStream = new FileStream(statrPath, FileMode.Open, FileAccess.ReadWrite);
@@ -761,9 +761,9 @@ namespace Lift
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 6)]
             public bool[] SpanEanbe;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 6)]
-            public DateTime[] SpanStart;
+            public double[] SpanStart;  //OLE 日期; Mono 不能封送 DateTime 数组
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 6)]
-            public DateTime[] SpanEnd;
+            public double[] SpanEnd;    //OLE 日期
             public int HolidaySel;
             [MarshalAs(UnmanagedType.ByValArray, SizeConst = 6)]
             public bool[] bReverse;

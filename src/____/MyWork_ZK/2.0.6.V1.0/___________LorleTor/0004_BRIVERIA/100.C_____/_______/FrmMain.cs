@@ -363,7 +363,7 @@ namespace Lift
 						{
 							ShowTryMsg = false;
 							MessageBox.Show(this, 
-								clsmain.SysInfo[316] + iDays.ToString() + clsmain.SysInfo[317],"Error", 
+								clsmain.SysInfo[313] + iDays.ToString() + clsmain.SysInfo[314],"Error", 
 								MessageBoxButtons.OK, MessageBoxIcon.Warning);
 						}
 						break;
