@@ -13,7 +13,7 @@ namespace Lift
         public const int TrialDays = 30;
         internal static string TrialFile = Path.Combine(Path.Combine(
             Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "Lift"), "Trial.dat");
-        private static bool Reminded = false;
+        internal static bool Reminded = false;
 
         /// <summary>
         /// 检测加密锁

@@ -30,7 +30,7 @@ namespace Lift
 
             Button obj = (Button)sender;
             int curtag = int.Parse(obj.Tag.ToString());
-            if (!clsmain.IsNumeric(CmbNetRegioncodes.Text.Trim())) return;
+            if (!clsmain.IsNumeric(CmbNetRegioncodes.Text.Trim(), 0)) return;
             string[] curopenstrs = { "00000000", "00000000", "00000000", "00000000" };
             int curRegionCode = int.Parse(CmbNetRegioncodes.Text);
             bool resb = false;
@@ -49,7 +49,7 @@ namespace Lift
             switch (curtag)
             {
                 case 0:
-                    if (!clsmain.IsNumeric(TxtOpenTime.Text.Trim()))
+                    if (!clsmain.IsNumeric(TxtOpenTime.Text.Trim(), 0))
                     {
                         RestoreNetButtons(obj);
                         return;
@@ -88,7 +88,7 @@ namespace Lift
                     break;
                 case 2:
                     //设置网络地址
-                    if (!clsmain.IsNumeric(txtNet.Text.Trim()))
+                    if (!clsmain.IsNumeric(txtNet.Text.Trim(), 0))
                     {
                         RestoreNetButtons(obj);
                         return;
@@ -290,7 +290,7 @@ namespace Lift
             if (DgDoorDev1.CurrentCell == null || DgDoorDev1.CurrentCell.RowIndex < 0) return;
             ClsDevice curdev = new ClsDevice();
             curdev.SetMeInfo(ClsDeviceTB.NetShowTB.Rows[DgDoorDev1.CurrentCell.RowIndex]);
-            if (!clsmain.IsNumeric(CmbNetRegioncodes.Text)) return;
+            if (!clsmain.IsNumeric(CmbNetRegioncodes.Text, 0)) return;
             ClsDeviceTB.ResetDevStatus();
             bool b = false;
             RetStruct res;
@@ -449,7 +449,7 @@ namespace Lift
             DataRow[] curdr = { ClsDeviceTB.NetShowTB.Rows[e.RowIndex] };
             if (DgDoorDev1.Columns[e.ColumnIndex].Name == "NetDevCol_4")
             {
-                ClsDeviceTB.DevicesCheckStatus(this, 0, ref curdr);
+                ClsDeviceTB.DevicesCheckStatus(this, 0, ref curdr, "");
                 RefNetTable();
             }
         }
@@ -609,7 +609,7 @@ namespace Lift
                         return;
                     }
                     int curcount = 0;
-                    if (!clsmain.IsNumeric(CmbIOCount0.Text.Trim()))
+                    if (!clsmain.IsNumeric(CmbIOCount0.Text.Trim(), 0))
                     {
                         FrmSQL.Close();
                         return;
@@ -640,7 +640,7 @@ namespace Lift
                         return;
                     }
                     int tmpcurcount = 0;
-                    if (!clsmain.IsNumeric(CmbIOCount1.Text.Trim()))
+                    if (!clsmain.IsNumeric(CmbIOCount1.Text.Trim(), 0))
                     {
                         FrmSQL.Close();
                         return;

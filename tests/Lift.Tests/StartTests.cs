@@ -1,0 +1,114 @@
+using System;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Lift.Tests
+{
+    public class StartTests : TestDB
+    {
+        string KeyFile = Path.Combine(Application.StartupPath, "Key.dat");
+
+        public StartTests()
+        {
+            ClsSoftLisence.TrialFile = Path.Combine(Path.GetTempPath(), "lift_trial_" + Guid.NewGuid().ToString("N"));
+            File.Delete(KeyFile);
+        }
+
+        static T Find<T>(Control c, string name) where T : Control
+        {
+            return (T)c.Controls.Find(name, true)[0];
+        }
+
+        static void Wait(Func<bool> done)
+        {
+            for (DateTime t = DateTime.Now; !done() && (DateTime.Now - t).TotalSeconds < 10; )
+                Application.DoEvents();
+        }
+
+        FrmMain LoginAndShowMain()
+        {
+            Assert.True(Program.IniSystem());
+            FrmLogin login = new FrmLogin();
+            login.Show();
+            login.TxtName.Text = clsmain.DefaultUser;
+            login.TxtPsw.Text = clsmain.DefaultPsw;
+            login.BtnOk.PerformClick();
+            Assert.Equal(DialogResult.OK, login.DialogResult);
+            FrmMain f = new FrmMain();
+            f.Show();
+            Wait(() => Find<Label>(f, "LblUserInfoCount0").Text != "");
+            return f;
+        }
+
+        [Fact]
+        public void NewSettingsAndDatabase_BuiltInLogin_OpensStaffPage()
+        {
+            FrmMain f = LoginAndShowMain();
+            Assert.True(File.Exists(KeyFile));
+            Assert.Equal(6, clsmain.MySet.PortNo.Length);
+            Assert.Equal(10, clsmain.MySet.TempPrice.Length);
+            Assert.Equal(clsmain.DefaultUser, clsmain.MySet.LastLoginUser);
+            Assert.Equal(0, clsmain.CurUserRoot);
+            TabControl tab = Find<TabControl>(f, "MainTab3");
+            Assert.True(tab.Visible);
+            Assert.Equal("MainTab3_1", tab.SelectedTab.Name);
+            Assert.False(Find<TabControl>(f, "MainTab5").Visible);
+            Assert.Equal(clsmain.SysInfo[184] + "0;" + clsmain.SysInfo[185] + "0", Find<Label>(f, "LblUserInfoCount0").Text);
+            f.Close();
+        }
+
+        [Fact]
+        public void DeviceAlarm_ShowsWarningWithDeviceAndRegion()
+        {
+            FrmMain f = LoginAndShowMain();
+            ClsDeviceTB.ComPort.AlarmRegcode = 12;
+            ClsDeviceTB.ComPort.CARDID[7] = "5";
+            Wait(() => ClsDeviceTB.ComPort.CARDID[7] == "");
+            FrmWarning w = null;
+            foreach (Form o in Application.OpenForms)
+                if (o is FrmWarning) w = (FrmWarning)o;
+            Assert.NotNull(w);
+            string s = (string)Find<ListBox>(w, "LstAlarm").Items[0];
+            Assert.Contains(clsmain.SysInfo[124] + "5" + clsmain.SysInfo[125], s);
+            Assert.Contains(":12", s);
+            w.Close();
+            f.Close();
+        }
+
+        [Fact]
+        public void Login_WrongPasswordOfAdministrator_IsRefused()
+        {
+            Assert.True(Program.IniSystem());
+            clsmain.CurUserRoot = 0;
+            System.Data.DataTable t = new System.Data.DataTable();
+            Assert.True(ClsSysUserTB.AddNewObj(null, "王五", "123", "", 2, ref t));
+            clsmain.CurUserName = "";
+            FrmLogin login = new FrmLogin();
+            login.Show();
+            login.TxtName.Text = "王五";
+            login.TxtPsw.Text = "12";
+            CloseMessageBoxes();
+            login.BtnOk.PerformClick();
+            Assert.NotEqual(DialogResult.OK, login.DialogResult);
+            Assert.Equal("", clsmain.CurUserName);
+            login.TxtPsw.Text = "123";
+            login.BtnOk.PerformClick();
+            Assert.Equal("王五", clsmain.CurUserName);
+            Assert.Equal(2, clsmain.CurUserRoot);
+            login.Close();
+        }
+
+        //关闭之后弹出的提示框
+        static void CloseMessageBoxes()
+        {
+            Timer t = new Timer { Interval = 200 };
+            t.Tick += delegate
+            {
+                foreach (Form o in Application.OpenForms)
+                    if (o.GetType().Name == "MessageBoxForm") { o.Close(); t.Stop(); return; }
+            };
+            t.Start();
+        }
+    }
+}
