@@ -26,7 +26,6 @@ namespace Lift
             StartPosition = FormStartPosition.CenterParent;
             SizeAble = false;
             Ctrbox = false;
-            ShowBottom = false;
             ShowInTaskbar = false;
             int h;
             if (Mode == 0)
@@ -65,7 +64,7 @@ namespace Lift
             contentPanel.Controls.Add(BtnCancel);
             AcceptButton = BtnOk;
             CancelButton = BtnCancel;
-            ClientSize = new Size(364, 23 + h + 34);
+            ClientSize = new Size(364, 23 + h + 34 + 23);
             clsmain.SetGUILag(this);
         }
 

@@ -16,11 +16,10 @@ namespace Lift
         {
             Name = "FrmWarning";
             Text = clsmain.SysInfo[124].TrimEnd(',', '，');
-            ClientSize = new Size(460, 210);
+            ClientSize = new Size(460, 23 + 190 + 23);
             StartPosition = FormStartPosition.CenterScreen;
             SizeAble = false;
             Ctrbox = false;
-            ShowBottom = false;
             TopMost = true;
             LstAlarm = new ListBox { Name = "LstAlarm", Location = new Point(8, 8), Size = new Size(440, 140), ForeColor = Color.Red,
                 Font = new Font(Font.FontFamily, 11f, FontStyle.Bold), HorizontalScrollbar = true };
