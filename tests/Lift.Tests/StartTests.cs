@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Lift.Tests
 {
-    public class StartTests : TestDB
+    public class StartTests : TestDB, IDisposable
     {
         string KeyFile = Path.Combine(Application.StartupPath, "Key.dat");
 
@@ -13,6 +13,13 @@ namespace Lift.Tests
         {
             ClsSoftLisence.TrialFile = Path.Combine(Path.GetTempPath(), "lift_trial_" + Guid.NewGuid().ToString("N"));
             File.Delete(KeyFile);
+        }
+
+        public new void Dispose()
+        {
+            base.Dispose();
+            File.Delete(KeyFile);
+            File.Delete(ClsSoftLisence.TrialFile);
         }
 
         static T Find<T>(Control c, string name) where T : Control
