@@ -17,6 +17,7 @@ namespace Lift.Tests
 
         public new void Dispose()
         {
+            ClsDeviceTB.ComPort = null;     //主窗口在测试目录打不开 COM1/COM2; 别的测试要新建
             base.Dispose();
             File.Delete(KeyFile);
             File.Delete(ClsSoftLisence.TrialFile);
@@ -43,8 +44,10 @@ namespace Lift.Tests
             login.BtnOk.PerformClick();
             Assert.Equal(DialogResult.OK, login.DialogResult);
             FrmMain f = new FrmMain();
+            ClsCheckTB.Alltable = new System.Data.DataTable();
             f.Show();
-            Wait(() => Find<Label>(f, "LblUserInfoCount0").Text != "");
+            //Shown 中的载入线程最后载入系统校验记录
+            Wait(() => Find<Label>(f, "LblUserInfoCount0").Text != "" && ClsCheckTB.Alltable.Columns.Count > 0);
             return f;
         }
 
