@@ -25,10 +25,6 @@ namespace Lift
         public static bool ChangeUser = false;	//如果是在更改密码状态，则为真，否则为假
 
         // Methods
-        [DllImport("kernel32", CharSet=CharSet.Ansi)]
-        private static extern int WritePrivateProfileString(string section, string key, string val, string filePath);
-        [DllImport("kernel32", CharSet=CharSet.Ansi)]
-        private static extern int GetPrivateProfileString(string section, string key, string def, StringBuilder retVal, int size, string filePath);
         public static void IniSysInfo()
         {
             SysInfo[0] = "错误提示!";
@@ -340,7 +336,14 @@ namespace Lift
         {
             try
             {
-                clsmain.WritePrivateProfileString(Section, Key, Value, path);
+                System.Collections.Generic.List<string> lines = new System.Collections.Generic.List<string>(File.Exists(path) ? File.ReadAllLines(path) : new string[0]);
+                int sec = IniFind(lines, Section, null), at = IniFind(lines, Section, Key), end = sec + 1;
+                while (sec >= 0 && at < 0 && end < lines.Count && !lines[end].Trim().StartsWith("[")) end++;
+                while (sec >= 0 && at < 0 && end > sec + 1 && lines[end - 1].Trim() == "") end--;
+                if (at >= 0) lines[at] = Key + "=" + Value;
+                else if (sec >= 0) lines.Insert(end, Key + "=" + Value);
+                else lines.AddRange(new string[] { "[" + Section + "]", Key + "=" + Value });
+                File.WriteAllLines(path, lines.ToArray());
             }
             catch
             {
@@ -352,7 +355,10 @@ namespace Lift
             try
             {
                 StringBuilder retVal = new StringBuilder(0x100);
-                int num = clsmain.GetPrivateProfileString(Section, Key, "", retVal, 0x100, FilePath);
+                string[] lines = File.ReadAllLines(FilePath); //kernel32 的 GetPrivateProfileString 在 Linux 上没有, 两边都用这里的读法(UTF-8)
+                int at = IniFind(lines, Section, Key);
+                string v = at < 0 ? "" : lines[at].Substring(lines[at].IndexOf('=') + 1).Trim();
+                retVal.Append(v.Length > 1 && (v[0] == '"' || v[0] == '\'') && v[v.Length - 1] == v[0] ? v.Substring(1, v.Length - 2) : v);
                 if (retVal.ToString() == "")
                 {
                     return Default;
@@ -374,6 +380,27 @@ namespace Lift
             {
                 return Default;
             }
+        }
+
+        /// <summary>
+        /// 找 [Section] 行(Key 为 null)或此节中第一行 Key=..., 节名和键名不分大小写, 只看第一个同名节; 没有返回 -1
+        /// </summary>
+        private static int IniFind(System.Collections.Generic.IList<string> lines, string Section, string Key)
+        {
+            bool inSec = false;
+            for (int i = 0; i < lines.Count; i++)
+            {
+                string s = lines[i].Trim();
+                if (s.StartsWith("["))
+                {
+                    if (inSec) return -1;
+                    inSec = s.IndexOf(']') > 0 && string.Compare(s.Substring(1, s.IndexOf(']') - 1).Trim(), Section, true) == 0;
+                    if (inSec && Key == null) return i;
+                }
+                else if (inSec && Key != null && s.IndexOf('=') > 0 && string.Compare(s.Substring(0, s.IndexOf('=')).Trim(), Key, true) == 0)
+                    return i;
+            }
+            return -1;
         }
 
         public static bool IsNumeric(string sInput, byte bType) 
@@ -493,7 +520,7 @@ namespace Lift
             string lagpath = "";
             if (MySet.Lang > 2)
                 MySet.Lang = 0;
-            lagpath = Application.StartupPath + "\\Language\\" + LagFile[MySet.Lang];
+            lagpath = Path.Combine(Application.StartupPath, "Language", LagFile[MySet.Lang]);
             if (!File.Exists(lagpath))
                 return;
             string temp;
@@ -516,7 +543,7 @@ namespace Lift
             string Info = "";
             if (MySet.Lang > 2)
                 MySet.Lang = 0;
-            lagpath = Application.StartupPath + "\\Language\\"+LagFile[MySet.Lang];
+            lagpath = Path.Combine(Application.StartupPath, "Language", LagFile[MySet.Lang]);
             if (!File.Exists(lagpath))
                 return;
             Info = IniReadValue(form.Name, form.Name, lagpath, "", 0);
@@ -527,7 +554,7 @@ namespace Lift
         {
             if (MySet.Lang > 2)
                 MySet.Lang = 0;
-            string lagpath = Application.StartupPath + "\\Language\\" + LagFile[MySet.Lang];
+            string lagpath = Path.Combine(Application.StartupPath, "Language", LagFile[MySet.Lang]);
             if (!File.Exists(lagpath))
                 return;
             string Info="";
