@@ -152,7 +152,7 @@ namespace Lift
                 }
 
                 if (Company != "")//sql part for company
-                    WhereUserString = " and Company like '%" + SqlText(Company) + "%'";
+                    WhereUserString += " and Company like '%" + SqlText(Company) + "%'";
                 FindJoinStr = " left join ";
                 switch (iType)
                 {
@@ -412,7 +412,7 @@ namespace Lift
             }
 
             if (Company != "")//sql part for company
-                WhereUserString = " and Company like '%" + SqlText(Company) + "%'";
+                WhereUserString += " and Company like '%" + SqlText(Company) + "%'";
             switch (iType)
             {
                 case 0://General 
@@ -477,7 +477,7 @@ namespace Lift
             }
 
             if (Company != "")//sql part for company
-                WhereUserString = " and Company like '%" + SqlText(Company) + "%'";
+                WhereUserString += " and Company like '%" + SqlText(Company) + "%'";
 
             WhereCardString += " and  Blacklist <> 1 and Blacklist <> 3 and Blacklist <> 4 and Blacklist <> 6 and CardID<>'' and Devices1<>''";
 
@@ -586,7 +586,7 @@ namespace Lift
                                 case 5:
                                 case 6:
                                     temUser.Card[i].Blacklist -= 3;
-                                    temUser.UpdateMe(owner, ref temDT);
+                                    temUser.Card[i].UpdateBlacklist(owner, (byte)temUser.Card[i].Blacklist, temUser.Card[i].CardID, ref temDT);
                                     break;
                                 default:
                                     break;
@@ -1519,7 +1519,7 @@ namespace Lift
                                         case 5:
                                         case 6:
                                             temUser.Card[j].Blacklist -= 3;
-                                            temUser.UpdateMe(Owner, ref temDT);
+                                            temUser.Card[j].UpdateBlacklist(Owner, (byte)temUser.Card[j].Blacklist, temUser.Card[j].CardID, ref temDT);
                                             break;
                                         default:
                                             break;
