@@ -5,37 +5,42 @@ using Xunit;
 
 namespace Lift.Tests
 {
-    public class LanguageTests
+    public class LanguageTests : TestDB
     {
-        // G12: 设置页的语言按钮 → MySet.Lang → clsmain.IniSysInfo + SetGUILag 读程序目录下的 Language/*.ini
+        // G12: 设置页的语言按钮 RLanguage0/2 → RdLag0_Click → MySet.Lang, WriteDAT, setGUILag (读程序目录下的 Language/*.ini)
         [Fact]
-        public void English_ThenBackToChinese()
+        public void EnglishButton_MainWindowAndMessages_ThenChineseAgain()
         {
             // 测试时 Application.StartupPath 是测试宿主的目录: 把输出目录的 Language 放过去, 用完删除
-            string lag = Path.Combine(Application.StartupPath, "Language");
-            bool made = !Directory.Exists(lag);
+            string lag = Path.Combine(Application.StartupPath, "Language"), key = Path.Combine(Application.StartupPath, "Key.dat");
+            bool made = !Directory.Exists(lag), hadKey = File.Exists(key);
             Directory.CreateDirectory(lag);
             foreach (string f in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Language")))
                 File.Copy(f, Path.Combine(lag, Path.GetFileName(f)), true);
             try
             {
-                clsmain.MySet.Lang = 2;
-                clsmain.IniSysInfo();
-                Assert.Equal("Wrong password, please enter the correct password!", clsmain.SysInfo[1]);
-                using (FrmBuilds f = new FrmBuilds())
-                    Assert.Equal("Select organisation", f.Text);
+                Assert.True(Program.IniSystem());
+                using (FrmMain f = new FrmMain())
+                {
+                    ((RadioButton)f.Controls.Find("RLanguage2", true)[0]).PerformClick();
+                    Assert.Equal(2, clsmain.MySet.Lang);
+                    Assert.Equal("Wrong password, please enter the correct password!", clsmain.SysInfo[1]);
+                    Assert.Equal("Settings", f.Controls.Find("BtnMnu5", true)[0].Text);
+                    using (FrmBuilds b = new FrmBuilds())
+                        Assert.Equal("Select department", b.Text);
 
-                clsmain.MySet.Lang = 0;
-                clsmain.IniSysInfo();
-                Assert.Equal("密码错误,请输正确的密码!", clsmain.SysInfo[1]);
-                using (FrmBuilds f = new FrmBuilds())
-                    Assert.Equal("选择机构", f.Text);
+                    ((RadioButton)f.Controls.Find("RLanguage0", true)[0]).PerformClick();
+                    Assert.Equal(0, clsmain.MySet.Lang);
+                    Assert.Equal("密码错误,请输正确的密码!", clsmain.SysInfo[1]);
+                    Assert.Equal("系统设置", f.Controls.Find("BtnMnu5", true)[0].Text);
+                }
             }
             finally
             {
                 clsmain.MySet.Lang = 0;
                 clsmain.IniSysInfo();
                 if (made) Directory.Delete(lag, true);
+                if (!hadKey) File.Delete(key);
             }
         }
 
