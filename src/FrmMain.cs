@@ -234,7 +234,7 @@ namespace Lift
                         ClsDeviceTB.Alltable.AcceptChanges();
                     }
                    
-                    ClsRegionCode RegNow = new ClsRegionCode() ;
+                    ClsRegionCode RegNow = ClsRegionCodeTB.GetObj(this, RegeionCode);
                     DataTable say = new DataTable();
                     RegNow.Section = Section;
                     if (RegNow.RegionCode == -1)
