@@ -155,6 +155,8 @@ namespace Lift
         /// </summary>
         public static void CellValueNeeded(DataTable DT, DataGridViewCellValueEventArgs e, DataGridView DG, ComboBox cmbRoot)
         {
+            if (e.ColumnIndex >= 0 && DG.Columns[e.ColumnIndex] is DataGridViewImageColumn)//修改、删除图标: Mono的空单元格不显示列的Image及NullValue
+                e.Value = ((DataGridViewImageColumn)DG.Columns[e.ColumnIndex]).Image;
             if (DT == null || e.RowIndex < 0 || e.ColumnIndex < 0 || e.RowIndex >= DT.Rows.Count || e.ColumnIndex >= DT.Columns.Count)
                 return;
             object V = DT.Rows[e.RowIndex][e.ColumnIndex];

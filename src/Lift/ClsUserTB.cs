@@ -950,6 +950,8 @@ namespace Lift
                             e.Value = DT.Rows[e.RowIndex][e.ColumnIndex].ToString();
                             break;
                     }
+                    if (e.Value == null && Type.GetType("Mono.Runtime") != null)//Mono的单元格空值不显示Style.NullValue(卡号、有效期)，给出它为值
+                        e.Value = DG[e.ColumnIndex, e.RowIndex].Style.NullValue;
                     if (e.ColumnIndex == 0)
                     {
                         if (e.Value.ToString() == "合计")

@@ -69,6 +69,21 @@ namespace Lift.Tests
         }
 
         [Fact]
+        public void StaffPage_CardColumn_ShowsPersonsCard()
+        {
+            FrmMain f = LoginAndShowMain();
+            System.Data.DataTable t = new System.Data.DataTable();
+            string rep = "";
+            ClsUser U = new ClsUser { UserName = "张三" };
+            Assert.Equal("", U.AddNew(null, ref t, ref rep));
+            Assert.Equal("", new ClsCard { UserID = U.ID, CardID = "0001234567", Devices1 = "1" }.AddNew(null, ref t));
+            Find<Button>(f, "btnUserSearch0").PerformClick();
+            //卡号列的卡号在单元格的 Style.NullValue 中
+            Assert.Equal("0001234567", Find<DataGridView>(f, "GridUserInfo0").Rows[0].Cells[7].FormattedValue);
+            f.Close();
+        }
+
+        [Fact]
         public void DeviceAlarm_ShowsWarningWithDeviceAndRegion()
         {
             FrmMain f = LoginAndShowMain();
