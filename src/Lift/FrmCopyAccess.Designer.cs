@@ -155,7 +155,7 @@ namespace Lift
             this.RUser1.Name = "RUser1";
             this.RUser1.ReadOnly = true;
             this.RUser1.RowHeadersVisible = false;
-            this.RUser1.RowTemplate.Height = 18;
+            this.RUser1.RowTemplate.Height = 20;
             this.RUser1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.RUser1.TabStop = false;
             this.RUser1.Tag = "3";
@@ -209,7 +209,7 @@ namespace Lift
             this.RUser0.Name = "RUser0";
             this.RUser0.ReadOnly = true;
             this.RUser0.RowHeadersVisible = false;
-            this.RUser0.RowTemplate.Height = 18;
+            this.RUser0.RowTemplate.Height = 20;
             this.RUser0.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.RUser0.TabStop = false;
             this.RUser0.Tag = "3";
@@ -263,7 +263,7 @@ namespace Lift
             this.LUser.Name = "LUser";
             this.LUser.ReadOnly = true;
             this.LUser.RowHeadersVisible = false;
-            this.LUser.RowTemplate.Height = 18;
+            this.LUser.RowTemplate.Height = 20;
             this.LUser.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.LUser.TabStop = false;
             this.LUser.Tag = "3";

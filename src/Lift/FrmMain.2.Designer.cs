@@ -653,7 +653,7 @@ namespace Lift
             this.GridCheck.Name = "GridCheck";
             this.GridCheck.ReadOnly = true;
             this.GridCheck.RowHeadersVisible = false;
-            this.GridCheck.RowTemplate.Height = 18;
+            this.GridCheck.RowTemplate.Height = 20;
             this.GridCheck.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.GridCheck.TabStop = false;
             this.GridCheck.VirtualMode = true;
@@ -1143,7 +1143,7 @@ namespace Lift
             this.DGRegUser.MultiSelect = false;
             this.DGRegUser.Name = "DGRegUser";
             this.DGRegUser.RowHeadersVisible = false;
-            this.DGRegUser.RowTemplate.Height = 18;
+            this.DGRegUser.RowTemplate.Height = 20;
             this.DGRegUser.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.DGRegUser.Tag = "3";
             this.DGRegUser.VirtualMode = true;
@@ -1292,7 +1292,7 @@ namespace Lift
             this.DeviceList1.GridColor = System.Drawing.Color.FromArgb(((int)(((byte)(230)))), ((int)(((byte)(230)))), ((int)(((byte)(230)))));
             this.DeviceList1.Name = "DeviceList1";
             this.DeviceList1.RowHeadersVisible = false;
-            this.DeviceList1.RowTemplate.Height = 18;
+            this.DeviceList1.RowTemplate.Height = 20;
             this.DeviceList1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
             this.DeviceList1.TabStop = false;
             this.DeviceList1.Tag = "3";
@@ -1794,7 +1794,7 @@ namespace Lift
             this.GridSysUser.Name = "GridSysUser";
             this.GridSysUser.ReadOnly = true;
             this.GridSysUser.RowHeadersVisible = false;
-            this.GridSysUser.RowTemplate.Height = 18;
+            this.GridSysUser.RowTemplate.Height = 20;
             this.GridSysUser.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.GridSysUser.TabStop = false;
             this.GridSysUser.VirtualMode = true;
@@ -2081,7 +2081,7 @@ namespace Lift
             this.DGUDPFind.Name = "DGUDPFind";
             this.DGUDPFind.ReadOnly = true;
             this.DGUDPFind.RowHeadersVisible = false;
-            this.DGUDPFind.RowTemplate.Height = 18;
+            this.DGUDPFind.RowTemplate.Height = 20;
             this.DGUDPFind.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.CellSelect;
             this.DGUDPFind.TabStop = false;
             this.DGUDPFind.VirtualMode = true;
@@ -2629,7 +2629,7 @@ namespace Lift
             this.DGInOutList0.Name = "DGInOutList0";
             this.DGInOutList0.ReadOnly = true;
             this.DGInOutList0.RowHeadersVisible = false;
-            this.DGInOutList0.RowTemplate.Height = 18;
+            this.DGInOutList0.RowTemplate.Height = 20;
             this.DGInOutList0.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.DGInOutList0.TabStop = false;
             this.DGInOutList0.Tag = "0";
@@ -2944,7 +2944,7 @@ namespace Lift
             this.DGInOutList1.Name = "DGInOutList1";
             this.DGInOutList1.ReadOnly = true;
             this.DGInOutList1.RowHeadersVisible = false;
-            this.DGInOutList1.RowTemplate.Height = 18;
+            this.DGInOutList1.RowTemplate.Height = 20;
             this.DGInOutList1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.DGInOutList1.TabStop = false;
             this.DGInOutList1.Tag = "1";
@@ -3847,7 +3847,7 @@ namespace Lift
             this.GridDevices.Name = "GridDevices";
             this.GridDevices.ReadOnly = true;
             this.GridDevices.RowHeadersVisible = false;
-            this.GridDevices.RowTemplate.Height = 18;
+            this.GridDevices.RowTemplate.Height = 20;
             this.GridDevices.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.GridDevices.TabStop = false;
             this.GridDevices.VirtualMode = true;
@@ -4036,7 +4036,7 @@ namespace Lift
             this.DgDoorDev1.Name = "DgDoorDev1";
             this.DgDoorDev1.ReadOnly = true;
             this.DgDoorDev1.RowHeadersVisible = false;
-            this.DgDoorDev1.RowTemplate.Height = 18;
+            this.DgDoorDev1.RowTemplate.Height = 20;
             this.DgDoorDev1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.DgDoorDev1.TabStop = false;
             this.DgDoorDev1.VirtualMode = true;

@@ -829,7 +829,7 @@ namespace Lift
             this.RDevices.Name = "RDevices";
             this.RDevices.ReadOnly = true;
             this.RDevices.RowHeadersVisible = false;
-            this.RDevices.RowTemplate.Height = 18;
+            this.RDevices.RowTemplate.Height = 20;
             this.RDevices.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.RDevices.TabStop = false;
             this.RDevices.VirtualMode = true;
@@ -943,7 +943,7 @@ namespace Lift
             this.LDevices.Name = "LDevices";
             this.LDevices.ReadOnly = true;
             this.LDevices.RowHeadersVisible = false;
-            this.LDevices.RowTemplate.Height = 18;
+            this.LDevices.RowTemplate.Height = 20;
             this.LDevices.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.LDevices.TabStop = false;
             this.LDevices.VirtualMode = true;
@@ -1132,7 +1132,7 @@ namespace Lift
             this.RUser.Name = "RUser";
             this.RUser.ReadOnly = true;
             this.RUser.RowHeadersVisible = false;
-            this.RUser.RowTemplate.Height = 18;
+            this.RUser.RowTemplate.Height = 20;
             this.RUser.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.RUser.TabStop = false;
             this.RUser.Tag = "3";
@@ -1185,7 +1185,7 @@ namespace Lift
             this.LUser.Name = "LUser";
             this.LUser.ReadOnly = true;
             this.LUser.RowHeadersVisible = false;
-            this.LUser.RowTemplate.Height = 18;
+            this.LUser.RowTemplate.Height = 20;
             this.LUser.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.LUser.TabStop = false;
             this.LUser.Tag = "3";

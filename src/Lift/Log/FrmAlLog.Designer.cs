@@ -167,7 +167,7 @@ namespace Lift
             this.DgLog.Name = "DgLog";
             this.DgLog.ReadOnly = true;
             this.DgLog.RowHeadersVisible = false;
-            this.DgLog.RowTemplate.Height = 18;
+            this.DgLog.RowTemplate.Height = 20;
             this.DgLog.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.DgLog.TabStop = false;
             this.DgLog.VirtualMode = true;

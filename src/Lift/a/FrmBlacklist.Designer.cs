@@ -113,7 +113,7 @@ namespace Lift
             this.GridBlacklist0.Name = "GridBlacklist0";
             this.GridBlacklist0.ReadOnly = true;
             this.GridBlacklist0.RowHeadersVisible = false;
-            this.GridBlacklist0.RowTemplate.Height = 18;
+            this.GridBlacklist0.RowTemplate.Height = 20;
             this.GridBlacklist0.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.GridBlacklist0.TabStop = false;
             this.GridBlacklist0.Tag = "3";
@@ -228,7 +228,7 @@ namespace Lift
             this.GridBlacklist1.Name = "GridBlacklist1";
             this.GridBlacklist1.ReadOnly = true;
             this.GridBlacklist1.RowHeadersVisible = false;
-            this.GridBlacklist1.RowTemplate.Height = 18;
+            this.GridBlacklist1.RowTemplate.Height = 20;
             this.GridBlacklist1.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.GridBlacklist1.TabStop = false;
             this.GridBlacklist1.Tag = "3";

@@ -93,7 +93,7 @@ namespace Lift
             this.DGInOutList0.Name = "DGInOutList0";
             this.DGInOutList0.ReadOnly = true;
             this.DGInOutList0.RowHeadersVisible = false;
-            this.DGInOutList0.RowTemplate.Height = 18;
+            this.DGInOutList0.RowTemplate.Height = 20;
             this.DGInOutList0.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
             this.DGInOutList0.Size = new System.Drawing.Size(893, 463);
             this.DGInOutList0.TabIndex = 19;
