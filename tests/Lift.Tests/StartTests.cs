@@ -23,18 +23,18 @@ namespace Lift.Tests
             File.Delete(ClsSoftLisence.TrialFile);
         }
 
-        static T Find<T>(Control c, string name) where T : Control
+        internal static T Find<T>(Control c, string name) where T : Control
         {
             return (T)c.Controls.Find(name, true)[0];
         }
 
-        static void Wait(Func<bool> done)
+        internal static void Wait(Func<bool> done)
         {
             for (DateTime t = DateTime.Now; !done() && (DateTime.Now - t).TotalSeconds < 10; )
                 Application.DoEvents();
         }
 
-        FrmMain LoginAndShowMain()
+        internal static FrmMain LoginAndShowMain()
         {
             Assert.True(Program.IniSystem());
             FrmLogin login = new FrmLogin();

@@ -1,0 +1,159 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Lift.Tests
+{
+    /// <summary>
+    /// 主窗口上的发卡、系统校验、添加设备, 以及黑名单卡: 对 stubs/ 的发卡器替身 (消息框由定时器回答)
+    /// </summary>
+    public class IssuerTests : TestDB, IClassFixture<StandIn>, IDisposable
+    {
+        private static clscom Com;      //本类的替身只开一次串口: 两个 clscom 会争读同一个 COM1
+        private readonly StandIn Dev;
+        private readonly string KeyFile = Path.Combine(Application.StartupPath, "Key.dat");
+        private FrmMain Main;
+
+        public IssuerTests(StandIn StandIn)
+        {
+            Dev = StandIn;
+            ClsSoftLisence.TrialFile = Path.Combine(Path.GetTempPath(), "lift_trial_" + Guid.NewGuid().ToString("N"));
+            File.Delete(KeyFile);
+            if (Com == null) Com = new clscom("COM1", 9600, 0, "COM2");
+            ClsDeviceTB.ComPort = Com;
+            ClsDeviceTB.LoadAllData(null);
+        }
+
+        public new void Dispose()
+        {
+            if (Main != null) Main.Close();
+            ClsDeviceTB.CloseAllTcpDev();
+            ClsDeviceTB.ComPort = null;     //别的测试类用自己的替身
+            base.Dispose();
+            File.Delete(KeyFile);
+            File.Delete(ClsSoftLisence.TrialFile);
+        }
+
+        private T C<T>(Control f, string Name) where T : Control
+        {
+            return StartTests.Find<T>(f, Name);
+        }
+
+        private static string Field(string Sql)
+        {
+            string Err = "";
+            return ClsDataBase.LoadData(null, Sql, 0, ref Err).Rows[0][0].ToString();
+        }
+
+        /// <summary>act 中的消息框按确定; Wait 显示(程序等待刷卡)后在发卡器上放卡</summary>
+        private void CardWhenWaiting(Control Wait, string Card, Action act)
+        {
+            bool Sent = false;
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += delegate
+            {
+                if (Wait.Visible && !Sent) { Sent = true; Dev.Send("card " + Card); }
+            };
+            t.Start();
+            try { PeopleTests.Answer(DialogResult.OK, act); }
+            finally { t.Dispose(); }
+        }
+
+        private static string AddUser(string Name)
+        {
+            DataTable t = new DataTable();
+            string Rep = "";
+            ClsUser U = new ClsUser { UserName = Name };
+            Assert.Equal("", U.AddNew(null, ref t, ref Rep));
+            return U.ID;
+        }
+
+        [Fact]
+        public void DoorCard_IssuedToChosenUser_StoredWithDevicesAndLogged()
+        {
+            string ID = AddUser("张三");
+            foreach (int d in new[] { 3, 5 })
+                Assert.True(ClsDeviceTB.AddNewObj(null, new ClsDevice { ID = d, CommType = 0, Address = "一号楼" }, ref ClsDeviceTB.Alltable));
+            Main = StartTests.LoginAndShowMain();
+            C<Button>(Main, "BtnMnu0").PerformClick();
+            StartTests.Wait(() => C<TextBox>(Main, "TxtRegUserName").Text == "张三");     //表格第一行的用户
+            C<ComboBox>(Main, "CmbCMD1").SelectedIndex = 1;    //用户卡
+            DataGridView List = C<DataGridView>(Main, "DeviceList1");
+            Assert.Equal("5", List.Rows[0].Cells[3].Value.ToString());
+            List.Rows[0].Cells[2].Value = true;
+            Button Start = C<Button>(Main, "BtnRegStart");
+            Start.PerformClick();
+            Assert.Equal(clsmain.SysInfo[51], Start.Text);      //发卡中
+            Dev.Send("card 1234567");
+            StartTests.Wait(() => C<Label>(Main, "LblRegResut").Text == clsmain.SysInfo[58] + "0001234567");
+            Assert.Equal(ID + "|5|1", Field("select UserID||'|'||Devices1||'|'||CardType1 from Cards where CardID='0001234567'"));
+            Assert.Equal(clsmain.SysInfo[58] + "0001234567", Field("select OpText from OperateLog where OpItems=13"));
+            Start.PerformClick();       //停止发卡
+            Assert.Equal(clsmain.SysInfo[50], Start.Text);
+        }
+
+        [Fact]
+        public void SystemCheck_CardOnIssuer_WritesRegionSettingsAndRecord()
+        {
+            Main = StartTests.LoginAndShowMain();
+            C<Button>(Main, "BtnMnu5").PerformClick();
+            C<TabControl>(Main, "MainTab5").SelectedIndex = 2;
+            C<ComboBox>(Main, "CmbSysCheckRegionCode").Text = "300";
+            C<ComboBox>(Main, "CmbCheckSection").SelectedIndex = 5;
+            C<TextBox>(Main, "TxtCheckDelay").Text = "10";
+            CardWhenWaiting(C<Label>(Main, "LblEFT"), "7654321", () => C<Button>(Main, "BtnSysCheck").PerformClick());
+            Assert.Equal(5, ClsRegionCodeTB.GetObj(null, 300).Section);
+            Assert.Equal(new[] { 300, 5, 10 }, new[] { clsmain.MySet.RegeionCode1, clsmain.MySet.Section1, clsmain.MySet.Delay1 });
+            Assert.Equal("0|300|5|10", Field("select CkType||'|'||RegionCode||'|'||Section||'|'||Delay from SysCheck"));
+            Assert.Equal(300, Convert.ToInt32(ClsCheckTB.Alltable.Rows[0]["RegionCode"]));
+        }
+
+        [Fact]
+        public void TcpDevice_AddedInEditWindow_StoredAndListed()
+        {
+            Main = StartTests.LoginAndShowMain();
+            C<Button>(Main, "BtnMnu1").PerformClick();
+            int Listed = -1;
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += delegate
+            {
+                foreach (Form f in Application.OpenForms)
+                    if (f is FrmDeviceEdit)
+                    {
+                        t.Stop();
+                        PeopleTests.Get<TextBox>(f, "TxtID").Text = "2";
+                        PeopleTests.Get<TextBox>(f, "TxtAddress").Text = "大堂";
+                        PeopleTests.Get<RadioButton>(f, "RdComm1").Checked = true;
+                        PeopleTests.Get<TextBox>(f, "TxtIP").Text = "127.0.0.1";
+                        PeopleTests.Get<TextBox>(f, "TxtPort").Text = "50101";
+                        PeopleTests.Get<Button>(f, "BtnOk").PerformClick();
+                        Listed = C<DataGridView>(Main, "GridDevices").RowCount;     //Notify 已刷新设备表
+                        return;
+                    }
+            };
+            t.Start();
+            using (t) C<Button>(Main, "BtnAddDev").PerformClick();
+            Assert.Equal(1, Listed);
+            Assert.Equal("2|0|1|127.0.0.1|50101|大堂", Field("select ID||'|'||DeviceType||'|'||CommType||'|'||IPAddress||'|'||PortNo||'|'||Address from Devices"));
+            Assert.True(ClsDeviceTB.TCPDevices.ContainsKey(Convert.ToInt32(ClsDeviceTB.Alltable.Select("ID=2")[0]["PKid"])));
+        }
+
+        [Fact]
+        public void DoorBlacklist_SentToIssuer_CardOnIssuerBlacklistsTheCards()
+        {
+            DataTable t = new DataTable();
+            Assert.Equal("", new ClsCard { UserID = AddUser("张三"), CardID = "0001234567", Devices1 = "1" }.AddNew(null, ref t));
+            ClsUserTB.LoadUserWithCardComb(null, "", "", 1);
+            using (FrmBlacklist f = new FrmBlacklist(1, ClsUserTB.UserInfoShowTB[1]))
+            {
+                f.Show();
+                PeopleTests.Get<DataGridView>(f, "GridBlacklist0").Rows[0].Selected = true;
+                PeopleTests.Get<Button>(f, "BtnAdd").PerformClick();
+                CardWhenWaiting(PeopleTests.Get<Label>(f, "LblEFT"), "99", () => PeopleTests.Get<Button>(f, "BtnSend").PerformClick());
+            }
+            Assert.Equal("1", Field("select Blacklist from Cards where CardID='0001234567'"));
+        }
+    }
+}
