@@ -35,6 +35,7 @@ namespace Lift
             {
                 if (i == 3) continue;     //通讯方式一行为两个单选按钮
                 Label Lbl = new Label();
+                Lbl.Name = "LblDev" + i;
                 Lbl.Location = new Point(-3, Tops[i] + 3);
                 Lbl.Size = new Size(182, 18);
                 Lbl.TextAlign = ContentAlignment.MiddleRight;
@@ -59,6 +60,7 @@ namespace Lift
             GpDev.Controls.Add(RdComm0);
             GpDev.Controls.Add(RdComm1);
             BtnOk = new Button();
+            BtnOk.Name = "BtnOk";
             BtnOk.Location = new Point(22, 196);
             BtnOk.Size = new Size(105, 36);
             BtnOk.Image = Lift.Properties.Resources.BtnOk;
@@ -66,6 +68,7 @@ namespace Lift
             BtnOk.Text = "确认";
             BtnOk.Click += new EventHandler(BtnOk_Click);
             BtnCancel = new Button();
+            BtnCancel.Name = "BtnCancel";
             BtnCancel.Location = new Point(235, 196);
             BtnCancel.Size = new Size(105, 36);
             BtnCancel.Image = Lift.Properties.Resources.BtnNok;
