@@ -11,7 +11,7 @@ namespace Lift.Tests
     {
         private readonly string Xls = Path.Combine(Path.GetTempPath(), "lift_test_" + Guid.NewGuid().ToString("N") + ".xls");
 
-        /// <summary>打开或保存文件对话框出现后,填入文件名并按确定(Mono 的 FileDialog 窗体)</summary>
+        /// <summary>打开或保存文件对话框出现后,填入文件名并按确定(Mono 的 FileDialog 窗体); 先关掉对话框弹出的提示</summary>
         internal static Timer AnswerFileDialog(string file)
         {
             Timer t = new Timer { Interval = 100 };
@@ -19,6 +19,11 @@ namespace Lift.Tests
             {
                 foreach (Form f in Application.OpenForms)
                 {
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        f.DialogResult = DialogResult.OK;   //如: 上次的文件夹已不存在
+                        return;
+                    }
                     FieldInfo owner = f.GetType().GetField("owner", BindingFlags.NonPublic | BindingFlags.Instance);
                     FileDialog dlg = owner == null ? null : owner.GetValue(f) as FileDialog;
                     if (dlg == null || !f.Visible) continue;
