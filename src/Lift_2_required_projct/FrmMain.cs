@@ -741,7 +741,7 @@ namespace Lift
             {
                 mymi.SetMeInfo(ClsDeviceTB.NetShowTB.Rows[DgDoorDev1.CurrentCell.RowIndex]);
                 BtnNet3.Text = mymi.Enabled == 1 ? clsmain.SysInfo[32] : clsmain.SysInfo[33]; //启用:停用
-                BtnNet4.Text = mymi.OnOff == 2 ? clsmain.SysInfo[35] : clsmain.SysInfo[34]; //关闭 : 打开
+                BtnNet4.Text = mymi.OnOff == 1 ? clsmain.SysInfo[35] : clsmain.SysInfo[34]; //关闭 : 打开
                 findit = ClsDeviceTB.TCPDevices.ContainsKey(mymi.PKid);
             }
 

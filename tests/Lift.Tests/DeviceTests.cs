@@ -43,12 +43,6 @@ namespace Lift.Tests
             return ClsDeviceTB.ComPort;
         }
 
-        private static string Field(string Sql)
-        {
-            string Err = "";
-            return ClsDataBase.LoadData(null, Sql, 0, ref Err).Rows[0][0].ToString();
-        }
-
         [Fact]
         public void TcpController_AddedAndFoundOnline()
         {

@@ -41,12 +41,6 @@ namespace Lift.Tests
             return StartTests.Find<T>(f, Name);
         }
 
-        private static string Field(string Sql)
-        {
-            string Err = "";
-            return ClsDataBase.LoadData(null, Sql, 0, ref Err).Rows[0][0].ToString();
-        }
-
         /// <summary>act 中的消息框按确定; Wait 显示(程序等待刷卡)后在发卡器上放卡</summary>
         private void CardWhenWaiting(Control Wait, string Card, Action act)
         {

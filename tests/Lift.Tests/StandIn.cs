@@ -37,6 +37,13 @@ namespace Lift.Tests
             P.StandardInput.Flush();
         }
 
+        /// <summary>list: 控制器 1、2 (TCP) 和 3 (总线) 的状态行</summary>
+        public string[] List()
+        {
+            Send("list");
+            return new[] { Wait("1: tcp"), Wait("2: tcp"), Wait("3: bus") };
+        }
+
         /// <summary>等到输出中出现 Text, 返回该行</summary>
         public string Wait(string Text, int TimeOut = 5000)
         {

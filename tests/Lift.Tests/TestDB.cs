@@ -16,6 +16,13 @@ namespace Lift.Tests
             ClsDataBase.DBFile = Path.Combine(Path.GetTempPath(), "lift_test_" + Guid.NewGuid().ToString("N") + ".db");
         }
 
+        /// <summary>查询结果第一行第一列</summary>
+        protected static string Field(string Sql)
+        {
+            string Err = "";
+            return ClsDataBase.LoadData(null, Sql, 0, ref Err).Rows[0][0].ToString();
+        }
+
         public void Dispose()
         {
             ClsDataBase.CloseDataBase();

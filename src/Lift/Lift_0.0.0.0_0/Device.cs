@@ -126,6 +126,7 @@ namespace Lift
             if (FrmModifyUDPDev.ShowMe(Owner, TemUDPDev).ID != -1)
             {
                 UDPSHTB.Rows[SelRowIndex]["区域码"] = TemUDPDev.RegionCode;
+                UDPSHTB.Rows[SelRowIndex]["设备ID"] = TemUDPDev.ID;
                 UDPSHTB.Rows[SelRowIndex]["MAC地址"] = "005846" + string.Format("{0:X}",TemUDPDev.RegionCode).PadLeft(2, '0') + string.Format("{0:X}", TemUDPDev.ID).PadLeft(2, '0');
                 UDPSHTB.Rows[SelRowIndex]["IP地址"] = TemUDPDev.IPAddress;
                 UDPSHTB.Rows[SelRowIndex]["MAC地址"] = TemUDPDev.MACAdress;

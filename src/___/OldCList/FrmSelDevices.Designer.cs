@@ -107,6 +107,7 @@ namespace Lift
             this.CmbRegion.Size = new System.Drawing.Size(113, 23);
             this.CmbRegion.TabIndex = 21;
             this.CmbRegion.Tag = "0,65535";
+            this.CmbRegion.TextChanged += new System.EventHandler(this.CmbRegion_TextChanged);
             // 
             // lblRegion
             // 

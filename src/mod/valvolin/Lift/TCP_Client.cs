@@ -373,6 +373,7 @@ namespace Lift
                                 if (RetByte.Length == 16 && RetByte[15] == 0x0d)
                                 {
                                     this.STC_RESULT.RESULT = enumCmdResult.R_SUCCESS_MEMORY;
+                                    ClearRec();
                                 }
                             }
                             break;

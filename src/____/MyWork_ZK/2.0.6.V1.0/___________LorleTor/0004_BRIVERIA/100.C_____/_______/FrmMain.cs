@@ -729,6 +729,8 @@ namespace Lift
 
 		private void DGUDPFind_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
 		{
+			if (e.ColumnIndex >= 0 && DGUDPFind.Columns[e.ColumnIndex] is DataGridViewImageColumn)//修改、恢复出厂图标: Mono的空单元格不显示列的Image
+				e.Value = ((DataGridViewImageColumn)DGUDPFind.Columns[e.ColumnIndex]).Image;
 			if (ClsDeviceTB.UDPSHTB.Columns.Count < 0) return;
 			if (e.ColumnIndex > -1 && ClsDeviceTB.UDPSHTB.Rows.Count > 0 &&
 				e.ColumnIndex < ClsDeviceTB.UDPSHTB.Columns.Count && e.RowIndex < ClsDeviceTB.UDPSHTB.Rows.Count)

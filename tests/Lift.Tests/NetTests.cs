@@ -1,0 +1,237 @@
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using Xunit;
+
+namespace Lift.Tests
+{
+    /// <summary>
+    /// 主窗口的联网控制、设备列表、UDP 搜索、进出记录与人员黑名单页, 对 stubs/ 的设备替身
+    /// (控制器 1:50100、2:50101 为 TCP, 3 在总线上, 都在区域 1)
+    /// </summary>
+    public class NetTests : TestDB, IClassFixture<StandIn>, IDisposable
+    {
+        private static clscom Com;      //本类的替身只开一次串口
+        private readonly StandIn Dev;
+        private readonly string KeyFile = Path.Combine(Application.StartupPath, "Key.dat");
+        private FrmMain Main;
+
+        public NetTests(StandIn StandIn)
+        {
+            Dev = StandIn;
+            ClsSoftLisence.TrialFile = Path.Combine(Path.GetTempPath(), "lift_trial_" + Guid.NewGuid().ToString("N"));
+            File.Delete(KeyFile);
+            if (Com == null) Com = new clscom("COM1", 9600, 0, "COM2");
+            ClsDeviceTB.ComPort = Com;
+            ClsDeviceTB.LoadAllData(null);
+        }
+
+        public new void Dispose()
+        {
+            if (Main != null) Main.Close();
+            ClsDeviceTB.CloseAllTcpDev();
+            ClsDeviceTB.ComPort = null;
+            base.Dispose();
+            File.Delete(KeyFile);
+            File.Delete(ClsSoftLisence.TrialFile);
+        }
+
+        private T C<T>(string Name) where T : Control
+        {
+            return StartTests.Find<T>(Main, Name);
+        }
+
+        private static void AddDevice(int ID, uint Port, int Region = 1)
+        {
+            ClsDevice Obj = new ClsDevice { ID = ID, RegionCode = Region, CommType = (byte)(Port > 0 ? 1 : 0), Address = "一号楼" };
+            if (Port > 0) { Obj.IPAddress = "127.0.0.1"; Obj.PortNo = Port; }
+            Assert.True(ClsDeviceTB.AddNewObj(null, Obj, ref ClsDeviceTB.Alltable));
+        }
+
+        private ToolStripMenuItem Menu(string Name)
+        {
+            return PeopleTests.Get<ToolStripMenuItem>(Main, Name);
+        }
+
+        /// <summary>登录并打开主窗口, 设备先测试联线</summary>
+        private void ShowMain()
+        {
+            Main = StartTests.LoginAndShowMain();
+            DataRow[] Rows = ClsDeviceTB.Alltable.Select();
+            ClsDeviceTB.DevicesCheckStatus(null, 0, ref Rows, "");
+            ClsDeviceTB.LoadAllData(null);
+        }
+
+        [Fact]
+        public void DoorPage_OpenDoorAndHoldOpen_AsThePageOpens()
+        {
+            AddDevice(2, 50101);
+            AddDevice(3, 0, 2);
+            ShowMain();
+            clsmain.MySet.RegeionCode1 = 1;     //系统校验过的区域
+            C<Button>("BtnMnu2").PerformClick();
+            Assert.Equal(1, C<DataGridView>("DgDoorDev1").RowCount);
+            C<TextBox>("TxtOpenTime").Text = "3";
+            C<Button>("BtnNet0").PerformClick();        //立即开门: 新地址未改
+            Assert.Contains("ID 2 open", Dev.List()[1]);
+            Assert.StartsWith(clsmain.SysInfo[9], Field("select OpText from OperateLog where OpItems=7"));
+
+            Assert.Equal(clsmain.SysInfo[34], C<Button>("BtnNet4").Text);
+            C<Button>("BtnNet4").PerformClick();       //常开
+            Assert.Equal(clsmain.SysInfo[35], C<Button>("BtnNet4").Text);
+            ComboBox Region = C<ComboBox>("CmbNetRegioncodes");
+            Region.Text = "2";
+            Region.Text = "1";
+            PeopleTests.Call(Main, "DgDoorDev1_CellClick", null, new DataGridViewCellEventArgs(0, 0));     //换区域回来, 再选中这台设备
+            Assert.Equal(clsmain.SysInfo[35], C<Button>("BtnNet4").Text);
+            C<Button>("BtnNet4").PerformClick();       //常闭
+            Assert.Equal(clsmain.SysInfo[34], C<Button>("BtnNet4").Text);
+        }
+
+        [Fact]
+        public void EmergencyStopAndRestore_ReachTcpBusAndUdp()
+        {
+            AddDevice(1, 50100);
+            AddDevice(3, 0);
+            ShowMain();
+            clsmain.MySet.GbPort = "50102";     //替身的 UDP 端口; 控制器 2 只经 UDP 收到
+            C<Button>("BtnMnu2").PerformClick();
+            C<Button>("BtnEmgency").PerformClick();
+            StartTests.Wait(() => Dev.List().All(l => l.Contains(" open")));
+            Assert.All(Dev.List(), l => Assert.Contains(" open", l));
+            C<Button>("BtnHF").PerformClick();
+            StartTests.Wait(() => Dev.List().All(l => l.Contains(" shut")));
+            Assert.All(Dev.List(), l => Assert.Contains(" shut", l));
+            Assert.Equal("0|15", Field("select group_concat(OpItems,'|') from (select OpItems from OperateLog order by ID)"));
+        }
+
+        [Fact]
+        public void UdpSearch_ModifiedControllerResetFromItsRow()
+        {
+            ShowMain();
+            C<Button>("BtnMnu5").PerformClick();
+            C<TabControl>("MainTab5").SelectedIndex = 1;
+            C<TextBox>("TxtGBIP").Text = "127.0.0.1";
+            C<TextBox>("TxtGBPort").Text = "50102";
+            C<Button>("BtnUDPFind").PerformClick();
+            DataGridView Grid = C<DataGridView>("DGUDPFind");
+            Assert.Equal(2, Grid.RowCount);
+            int Row = ClsDeviceTB.UDPSHTB.Rows.IndexOf(ClsDeviceTB.UDPSHTB.Select("端口=50100")[0]);
+            foreach (string Col in new[] { "UDP_ColModiy", "UDP_ColReset" })        //图标, 不是红叉
+                Assert.Same(((DataGridViewImageColumn)Grid.Columns[Col]).Image, Grid.Rows[Row].Cells[Col].Value);
+
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += delegate
+            {
+                foreach (FrmModifyUDPDev f in Application.OpenForms.OfType<FrmModifyUDPDev>().ToArray())
+                {
+                    TextBox ID = PeopleTests.Get<TextBox>(f, "TxtID");
+                    if (ID.Text == "") continue;
+                    t.Stop();
+                    ID.Text = "7";
+                    PeopleTests.Get<TextBox>(f, "TxtPort").Text = "50105";
+                    PeopleTests.Get<Button>(f, "BtnOk").PerformClick();
+                }
+            };
+            using (t)
+            {
+                t.Start();
+                PeopleTests.Answer(DialogResult.Yes, () =>
+                {
+                    PeopleTests.Call(Main, "DGUDPFind_CellContentClick", Grid, new DataGridViewCellEventArgs(Grid.Columns["UDP_ColModiy"].Index, Row));
+                    StartTests.Wait(() => Dev.List()[0].Contains("50105 region 1 ID 7"));
+                    Assert.Contains("50105 region 1 ID 7", Dev.List()[0]);
+                    PeopleTests.Call(Main, "DGUDPFind_CellContentClick", Grid, new DataGridViewCellEventArgs(Grid.Columns["UDP_ColReset"].Index, Row));
+                });
+            }
+            StartTests.Wait(() => Dev.List()[0].Contains("50100 region 1 ID 1 "));
+            Assert.Contains("50100 region 1 ID 1 ", Dev.List()[0]);
+        }
+
+        [Fact]
+        public void RecordsPage_ReadRecordsFromDevicesOfPickedRegion()
+        {
+            AddDevice(1, 50100);
+            ShowMain();
+            Dev.Send("swipe 1 1234567890");
+            Dev.Wait("controller 1: IOType");
+            C<Button>("BtnMnu4").PerformClick();
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += delegate
+            {
+                foreach (FrmSelDevices f in Application.OpenForms.OfType<FrmSelDevices>().Where(f => f.Visible).ToArray())
+                {
+                    t.Stop();
+                    PeopleTests.Get<ComboBox>(f, "CmbRegion").Text = "1";        //区域 1 (设置中为 0)
+                    PeopleTests.Get<CheckBox>(f, "CkAll").Checked = true;
+                    PeopleTests.Get<Button>(f, "BtnRead").PerformClick();
+                    f.Close();
+                }
+            };
+            using (t)
+            {
+                t.Start();
+                PeopleTests.Answer(DialogResult.OK, () => Menu("RbIO4").PerformClick());
+            }
+            Assert.Equal("1234567890|1", Field("select CardID||'|'||DevID from InOutRecords"));
+
+            Dev.Send("fire 1");     //读完记录后同一控制器的报警
+            StartTests.Wait(() => Field("select count(*) from AlarmLog") == "1");
+            Assert.Equal("1", Field("select count(*) from AlarmLog"));
+        }
+
+        [Fact]
+        public void DeviceList_ExportedOneDeletedImported_AsBefore()
+        {
+            AddDevice(1, 50100);
+            AddDevice(2, 50101);
+            AddDevice(3, 0);
+            ShowMain();
+            C<Button>("BtnMnu1").PerformClick();
+            string Devices = "select group_concat(RegionCode||','||ID||','||CommType||','||IPAddress||','||PortNo,';') from (select * from Devices order by ID)";
+            string Before = Field(Devices);
+            string Xls = Path.Combine(Path.GetTempPath(), "lift_dev_" + Guid.NewGuid().ToString("N") + ".xls");
+            DataGridView Grid = C<DataGridView>("GridDevices");
+            using (ExcelTests.AnswerFileDialog(Xls))
+                Menu("RbDevices3").PerformClick();
+            Grid.ClearSelection();
+            Grid.Rows[1].Selected = true;
+            PeopleTests.Answer(DialogResult.Yes, () => Menu("RbDevices1").PerformClick());
+            Assert.Equal("2", Field("select count(*) from Devices"));
+            using (ExcelTests.AnswerFileDialog(Xls))
+                PeopleTests.Answer(DialogResult.OK, () => Menu("RbDevices2").PerformClick());
+            File.Delete(Xls);
+            Assert.Equal(Before, Field(Devices));
+        }
+
+        [Fact]
+        public void StaffPage_CardBlacklistedOnControllerThenTakenOff()
+        {
+            AddDevice(1, 50100);
+            DataTable t = new DataTable();
+            string Rep = "";
+            ClsUser U = new ClsUser { UserName = "张三" };
+            Assert.Equal("", U.AddNew(null, ref t, ref Rep));
+            Assert.Equal("", new ClsCard { UserID = U.ID, CardID = "0000004660", Devices1 = "1", RegionCode1 = 1 }.AddNew(null, ref t));
+            ShowMain();
+            C<Button>("btnUserSearch0").PerformClick();
+            DataGridView Staff = C<DataGridView>("GridUserInfo0");
+            Assert.Equal("0000004660", Staff.Rows[0].Cells[7].FormattedValue);     //表格显示出卡号
+            Staff.Rows[0].Selected = true;
+            Menu("RbMnuUserInfo3").PerformClick();        //添加到黑名单
+            Dev.Send("swipe 1 4660");
+            Assert.Equal("controller 1: IOType 4", Dev.Wait("controller 1: IOType"));
+
+            C<TabControl>("MainTab3").SelectedIndex = 2;        //门禁黑名单
+            DataGridView Black = C<DataGridView>("GridUserInfo1");
+            Assert.Equal("0000004660", Black.Rows[0].Cells[7].FormattedValue);
+            Black.Rows[0].Selected = true;
+            Menu("RbMnuUserInfo4").PerformClick();        //取消黑名单
+            Dev.Send("swipe 1 4660");
+            Assert.NotEqual("controller 1: IOType 4", Dev.Wait("controller 1: IOType"));
+            Assert.Equal("0", Field("select Blacklist from Cards"));
+        }
+    }
+}
