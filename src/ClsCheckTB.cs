@@ -11,8 +11,8 @@ namespace Lift
     {
         public static DataTable Alltable = new DataTable();
 
-        //显示的7列:记录号,校验时间,校验类型(0 脱机验证,1 联机验证),设置类型,区域码,扇区,开门延时
-        private const string BaseSql = "select ID,CkDate,CkType,SteupType,RegionCode,Section,Delay from SysCheck";
+        //显示的7列(与表头 ColCk0~6 同序):记录号,校验时间,校验类型(0 脱机验证,1 联机验证),开门延时,区域码,扇区,设置步骤
+        private const string BaseSql = "select ID,CkDate,CkType,Delay,RegionCode,Section,SteupType from SysCheck";
 
         public static DataTable LoadAllData(IWin32Window Owner)
         {

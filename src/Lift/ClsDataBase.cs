@@ -203,7 +203,7 @@ namespace Lift
         }
 
         /// <summary>
-        /// 自动备份线程：设置了备份路径时每天把数据库复制一份到该路径
+        /// 自动备份线程：每天把数据库复制一份到备份路径 (未设置时为数据库旁的 Backup 文件夹)
         /// </summary>
         public static void StartAutoBakTH()
         {
@@ -216,7 +216,9 @@ namespace Lift
                     try
                     {
                         string path = clsmain.MySet.BakPath;
-                        if (!string.IsNullOrEmpty(path) && Directory.Exists(path))
+                        if (string.IsNullOrEmpty(path))     //未设置备份目录: 备份到数据库旁的 Backup 文件夹
+                            path = Directory.CreateDirectory(Path.Combine(Path.GetDirectoryName(Path.GetFullPath(DBFile)), "Backup")).FullName;
+                        if (Directory.Exists(path))
                             CopyDataBase(DBFile, Path.Combine(path, "Lift_" + DateTime.Now.ToString("yyyyMMdd") + ".db"));
                     }
                     catch

@@ -17,6 +17,7 @@ namespace Lift
         public event NotifyEventHandler Notify;
 
         private ClsUser User;
+        private bool IsNew;     //打开时决定添加或修改: 添加被拒绝后 AddNew 已给了 ID
         private DataTable ShowTB;
         private byte Index;
         private List<ClsCard> Cards = new List<ClsCard>();
@@ -38,6 +39,7 @@ namespace Lift
             if (table == null)
                 table = new DataTable();
             User = user;
+            IsNew = user.ID == "";
             ShowTB = table;
             Index = index;
             if (user.Card != null)
@@ -274,7 +276,6 @@ namespace Lift
 
         private void BtnOk_Click(object sender, EventArgs e)
         {
-            bool IsNew = User.ID == "";
             User.UserName = TxtName.Text.Trim();
             User.Sex = CmbSex.SelectedIndex;
             User.Company = TxtCompany.Text.Trim();

@@ -38,6 +38,7 @@ namespace Lift
         {
             CreatePorts(MainPortName, BaudRate, ParityType, NetPortName);
             Open(false);
+            AppDomain.CurrentDomain.ProcessExit += delegate { ClosePorts(); };     //Mono: 读线程在读时 Environment.Exit 不返回
         }
 
         /// <summary>
@@ -49,7 +50,7 @@ namespace Lift
             Open(true);
         }
 
-        private void CreatePorts(string MainPortName, int BaudRate, int ParityType, string NetPortName)
+        private void ClosePorts()
         {
             try
             {
@@ -57,6 +58,11 @@ namespace Lift
                 if (NetPort != null) NetPort.Close();
             }
             catch { }
+        }
+
+        private void CreatePorts(string MainPortName, int BaudRate, int ParityType, string NetPortName)
+        {
+            ClosePorts();
             MainPort = new SerialPort(MainPortName, BaudRate, (Parity)ParityType, 8, StopBits.One);
             NetPort = new SerialPort(NetPortName, 9600, Parity.None, 8, StopBits.One);
             MainPort.ReadTimeout = 500;

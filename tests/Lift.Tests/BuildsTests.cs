@@ -1,4 +1,5 @@
 using System.Data;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -44,6 +45,33 @@ namespace Lift.Tests
             t.Start();
             Assert.Equal("总部\\财务部", FrmBuilds.ShowMe(null));
             t.Dispose();
+        }
+
+        [Fact]
+        public void RenamingDepartment_ChildrenFollowSiblingsThatBeginTheSameStay()
+        {
+            DataTable tb = new DataTable();
+            Assert.Equal("", new ClsBuilds { KeyValue = "总部\\财务部二" }.AddNew(null, ref tb));
+            TreeView tv = new TreeView();
+            ClsBuildsTB.ShowTrees(tv, ClsBuildsTB.LoadAllData(null));
+            tv.SelectedNode = tv.Nodes["总部"].Nodes["财务部"];
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += delegate
+            {
+                foreach (InputBox f in Application.OpenForms.OfType<InputBox>().Where(f => f.Visible).ToArray())
+                {
+                    t.Stop();
+                    PeopleTests.Get<TextBox>(f, "TxtInput").Text = "财务";     //只是已有名称的开头
+                    PeopleTests.Get<Button>(f, "BtnOk").PerformClick();
+                }
+            };
+            using (t)
+            {
+                t.Start();
+                ClsBuildsTB.ModifyNodes(tv, null);
+            }
+            Assert.Equal(new[] { "A座", "总部", "总部\\人事部", "总部\\财务", "总部\\财务\\出纳组", "总部\\财务部二" },
+                ClsBuildsTB.LoadAllData(null).Rows.Cast<DataRow>().Select(r => r[0].ToString()).OrderBy(k => k, System.StringComparer.Ordinal));
         }
     }
 }

@@ -1,6 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using Xunit;
 
@@ -89,6 +92,77 @@ namespace Lift.Tests
         }
 
         [Fact]
+        public void LiftCard_IssuedWithLiftAndFloorsPicked_StoredAndSwipeAllowed()
+        {
+            string ID = AddUser("李四");
+            Assert.True(ClsDeviceTB.AddNewObj(null, new ClsDevice { ID = 3, DeviceType = 1, CommType = 0, Address = "一号梯" }, ref ClsDeviceTB.Alltable));
+            Main = StartTests.LoginAndShowMain();
+            C<Button>(Main, "BtnMnu0").PerformClick();
+            C<TabControl>(Main, "MainTab0").SelectedIndex = 1;     //电梯发卡
+            StartTests.Wait(() => C<TextBox>(Main, "TxtRegUserName").Text == "李四");
+            C<ComboBox>(Main, "CmbCMD2").SelectedIndex = 2;    //多层卡
+            HashSet<FrmFloor> Done = new HashSet<FrmFloor>();
+            Timer t = new Timer { Interval = 100 };
+            t.Tick += delegate
+            {
+                foreach (FrmFloor f in Application.OpenForms.OfType<FrmFloor>().Where(f => f.Visible && Done.Add(f)).ToArray())
+                {
+                    ListBox Lift = PeopleTests.Get<ListBox>(f, "LstLift");
+                    if (Lift != null)
+                        Lift.SelectedIndex = 0;
+                    else
+                        foreach (int n in new[] { 3, 5 }) PeopleTests.Get<CheckBox[]>(f, "CkFloor")[n - 1].Checked = true;
+                    PeopleTests.Get<Button>(f, "BtnOk").PerformClick();
+                }
+            };
+            using (t)
+            {
+                t.Start();
+                DataGridView Lifts = C<DataGridView>(Main, "DeviceList2");
+                foreach (int Col in new[] { 0, 2 })        //选电梯, 选楼层
+                    PeopleTests.Call(Main, "DeviceList2_CellContentClick", Lifts, new DataGridViewCellEventArgs(Col, 0));
+            }
+            Button Start = C<Button>(Main, "BtnRegStart");
+            Start.PerformClick();
+            Dev.Send("card 7654321");
+            StartTests.Wait(() => C<Label>(Main, "LblRegResut").Text == clsmain.SysInfo[58] + "0007654321");
+            Start.PerformClick();       //停止发卡
+            Assert.Equal(ID + "|3|3|5", Field("select UserID||'|'||Devices2||'|'||Floors from Cards where CardID='0007654321'"));
+            Dev.Send("swipe 3 7654321");
+            Assert.Equal("controller 3: IOType 1", Dev.Wait("controller 3: IOType"));
+        }
+
+        [Fact]
+        public void CardOnIdleIssuer_ShowsItsHolderOnIssuingPage()
+        {
+            DataTable t = new DataTable();
+            AddUser("张三");
+            Assert.Equal("", new ClsCard { UserID = AddUser("王五"), CardID = "0000000777", Devices1 = "1" }.AddNew(null, ref t));
+            Main = StartTests.LoginAndShowMain();
+            C<Button>(Main, "BtnMnu0").PerformClick();
+            StartTests.Wait(() => C<TextBox>(Main, "TxtRegUserName").Text != "");
+            Dev.Send("card 777");
+            StartTests.Wait(() => C<TextBox>(Main, "TxtRegUserName").Text == "王五");
+            Assert.Equal("王五", C<TextBox>(Main, "TxtRegUserName").Text);
+            Assert.Equal(1, C<DataGridView>(Main, "DGRegUser").RowCount);
+        }
+
+        [Fact]
+        public void TrialOverExit_WithSerialPortsOpen_EndsTheProcess()
+        {
+            //TimMain_Tick 试用期满时 Environment.Exit: 另一个进程打开发卡器和总线串口, 读线程在读时退出
+            ProcessStartInfo Psi = new ProcessStartInfo("csharp", "-r:\"" + typeof(clscom).Assembly.Location + "\" -e \"new Lift.clscom(\\\"COM1\\\", 9600, 0, \\\"COM2\\\");"
+                + " System.Threading.Thread.Sleep(500); System.Environment.Exit(3);\"") { UseShellExecute = false };
+            using (Process P = Process.Start(Psi))
+            {
+                bool Ended = P.WaitForExit(20000);
+                if (!Ended) P.Kill();
+                Assert.True(Ended);
+                Assert.Equal(3, P.ExitCode);
+            }
+        }
+
+        [Fact]
         public void SystemCheck_CardOnIssuer_WritesRegionSettingsAndRecord()
         {
             Main = StartTests.LoginAndShowMain();
@@ -102,6 +176,8 @@ namespace Lift.Tests
             Assert.Equal(new[] { 300, 5, 10 }, new[] { clsmain.MySet.RegeionCode1, clsmain.MySet.Section1, clsmain.MySet.Delay1 });
             Assert.Equal("0|300|5|10", Field("select CkType||'|'||RegionCode||'|'||Section||'|'||Delay from SysCheck"));
             Assert.Equal(300, Convert.ToInt32(ClsCheckTB.Alltable.Rows[0]["RegionCode"]));
+            DataGridViewRow Hist = C<DataGridView>(Main, "GridCheck").Rows[0];     //校验记录: 开门延时, 设置步骤(脱机验证无)
+            Assert.Equal(new object[] { "10", "" }, new[] { Hist.Cells["ColCk3"].FormattedValue, Hist.Cells["ColCk6"].FormattedValue });
         }
 
         [Fact]

@@ -176,6 +176,13 @@ namespace Lift.Tests
                 PeopleTests.Answer(DialogResult.OK, () => Menu("RbIO4").PerformClick());
             }
             Assert.Equal("1234567890|1", Field("select CardID||'|'||DevID from InOutRecords"));
+            string Xls = Path.Combine(Path.GetTempPath(), "lift_io_" + Guid.NewGuid().ToString("N") + ".xls");
+            using (ExcelTests.AnswerFileDialog(Xls))
+                Menu("RbIO2").PerformClick();       //导出, 再导入同一数据库: 已有的跳过
+            using (ExcelTests.AnswerFileDialog(Xls))
+                Menu("RbIO1").PerformClick();
+            File.Delete(Xls);
+            Assert.Equal("1", Field("select count(*) from InOutRecords"));
 
             Dev.Send("fire 1");     //读完记录后同一控制器的报警
             StartTests.Wait(() => Field("select count(*) from AlarmLog") == "1");

@@ -84,6 +84,25 @@ namespace Lift.Tests
         }
 
         [Fact]
+        public void NewStaff_RefusedAsDuplicate_CorrectedAndAdded()
+        {
+            AddStaff("张三", "总部", "0001234567");
+            DataTable back = null;
+            using (FrmUser f = new FrmUser(new ClsUser(), ref ClsUserTB.UserInfoShowTB[0], 0))
+            {
+                f.Notify += (tb, i) => back = tb;
+                f.Show();
+                Button Ok = (Button)f.Controls.Find("BtnOk", true)[0];
+                f.Controls.Find("TxtName", true)[0].Text = "张三";     //同名同电话
+                Ok.PerformClick();
+                Assert.Null(back);
+                f.Controls.Find("TxtName", true)[0].Text = "李四";
+                Ok.PerformClick();
+            }
+            Assert.Equal(new[] { "张三", "李四" }, Find("", "", 0).Select(r => r["UserName"].ToString()).OrderBy(n => n, StringComparer.Ordinal));
+        }
+
+        [Fact]
         public void DeletingPerson_RemovesCards()
         {
             AddStaff("张三", "总部", "0001234567");
@@ -144,6 +163,7 @@ namespace Lift.Tests
             DataTable t = new DataTable();
             Assert.Equal("", OperateLogTB.AddNewObj(null, (byte)OPLOG_TYPE.YkOpenDoor, "设备1", ref t));
             OperateLogTB.AddNewObj(null, (byte)OPLOG_TYPE.ReadDev, "设备2", ref t);
+            OperateLogTB.AddNewObj(null, (byte)OPLOG_TYPE.Restore, "", ref t);
             using (FrmOpLog f = new FrmOpLog())
             {
                 f.Show();
@@ -154,10 +174,37 @@ namespace Lift.Tests
                 Assert.Equal(1, g.RowCount);
                 Assert.Equal("设备1", g.Rows[0].Cells[4].FormattedValue);
                 Assert.Equal(type.Text, g.Rows[0].Cells[3].FormattedValue);
+                type.SelectedIndex = (int)OPLOG_TYPE.Restore + 1;       //恢复通讯
+                Call(f, "BtnFind_Click", null, EventArgs.Empty);
+                Assert.Equal(1, g.RowCount);
+                Assert.Equal(type.Text, g.Rows[0].Cells[3].FormattedValue);
                 Get<DateTimePicker>(f, "DTET").Value = DateTime.Now.AddDays(-1);
                 Call(f, "BtnFind_Click", null, EventArgs.Empty);
                 Assert.Equal(0, g.RowCount);
             }
+        }
+
+        [Fact]
+        public void Notice_AfterLogRowsDeleted_ClosesOnTimeWithItsWindowClosedAndTheScreenBusy()
+        {
+            DataTable t = new DataTable();
+            OperateLogTB.AddNewObj(null, (byte)OPLOG_TYPE.ReadDev, "设备1", ref t);
+            using (FrmOpLog f = new FrmOpLog())
+            {
+                f.Show();
+                Call(f, "BtnFind_Click", null, EventArgs.Empty);
+                Get<DataGridView>(f, "DgLog").Rows[0].Selected = true;
+                Answer(DialogResult.Yes, () => Call(f, "RbMnu0_Click", null, EventArgs.Empty));
+            }
+            FrmNotice n = Application.OpenForms.OfType<FrmNotice>().Last();     //"删除成功", 约 4 秒
+            DateTime St = DateTime.Now;
+            while (!n.IsDisposed && (DateTime.Now - St).TotalSeconds < 8)      //程序的等待循环: Sleep + DoEvents
+            {
+                System.Threading.Thread.Sleep(100);
+                Application.DoEvents();
+            }
+            Assert.True(n.IsDisposed);
+            Assert.InRange((DateTime.Now - St).TotalSeconds, 3, 6);
         }
     }
 
@@ -189,7 +236,7 @@ namespace Lift.Tests
             string rep = "";
             ClsUser U = new ClsUser { UserName = "张三" };
             Assert.Equal("", U.AddNew(null, ref t, ref rep));
-            Assert.Equal("", new ClsCard { UserID = U.ID, CardID = "0001234567", Devices1 = "1", RegionCode1 = 1 }.AddNew(null, ref t));
+            Assert.Equal("", new ClsCard { UserID = U.ID, CardID = "0001234567", Devices1 = "1", RegionCode1 = 1, EndDate1 = new DateTime(2030, 1, 2, 23, 59, 59) }.AddNew(null, ref t));
             using (FrmUserAccess f = new FrmUserAccess())
             {
                 f.Show();
@@ -203,6 +250,7 @@ namespace Lift.Tests
             Assert.Equal("1|2", ClsDataBase.LoadData(null, "select Devices1 from Cards", 0, ref err).Rows[0][0]);
             Dev.Send("list");
             Assert.Contains("cards 1,", Dev.Wait("127.0.0.1:50101"));
+            Assert.Equal(new DateTime(2030, 1, 2, 23, 59, 59), ClsCardTB.GetObj(null, "0001234567").EndDate1);     //有效期至未勾选
         }
     }
 }

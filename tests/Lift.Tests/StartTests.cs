@@ -69,6 +69,37 @@ namespace Lift.Tests
         }
 
         [Fact]
+        public void FeePage_PricesWithDecimal_SavedAndPageLeft()
+        {
+            FrmMain f = LoginAndShowMain();
+            Find<Button>(f, "BtnMnu5").PerformClick();
+            Find<TabControl>(f, "MainTab5").SelectedIndex = 4;      //临时卡收费
+            TextBox Price = Find<TextBox>(f, "TxtTempCard0");
+            Assert.Equal(0.ToString("0.00"), Price.Text);
+            Price.Text = 2.5.ToString("0.00");
+            Find<Button>(f, "BtnApply2").PerformClick();
+            Assert.Equal(2.5f, clsmain.MySet.TempPrice[0]);
+            System.ComponentModel.CancelEventArgs Leave = new System.ComponentModel.CancelEventArgs();
+            PeopleTests.Answer(DialogResult.OK, () => PeopleTests.Call(f, "TxtValue_Validating", Price, Leave));     //离开价格框时的校验
+            PeopleTests.Answer(DialogResult.OK, f.Close);
+            Assert.False(Leave.Cancel);
+        }
+
+        [Fact]
+        public void Start_NoBackupFolderSet_BacksUpBesideTheDatabase()
+        {
+            typeof(ClsDataBase).GetField("AutoBakTH", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);    //每个进程只启动一次
+            string Bak = Path.Combine(Path.GetDirectoryName(ClsDataBase.DBFile), "Backup", "Lift_" + DateTime.Now.ToString("yyyyMMdd") + ".db");
+            File.Delete(Bak);
+            FrmMain f = LoginAndShowMain();
+            Assert.Equal("", clsmain.MySet.BakPath);
+            Wait(() => File.Exists(Bak));
+            f.Close();
+            Assert.True(File.Exists(Bak));
+            File.Delete(Bak);
+        }
+
+        [Fact]
         public void StaffPage_CardColumn_ShowsPersonsCard()
         {
             FrmMain f = LoginAndShowMain();

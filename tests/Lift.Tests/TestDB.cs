@@ -25,6 +25,8 @@ namespace Lift.Tests
 
         public void Dispose()
         {
+            GC.Collect();       //Mono: libgdiplus 的字体由终结器线程释放, 与界面线程同时用 fontconfig 会破坏堆; 在测试之间释放
+            GC.WaitForPendingFinalizers();
             ClsDataBase.CloseDataBase();
             File.Delete(ClsDataBase.DBFile);
         }

@@ -5,14 +5,15 @@ using System.Windows.Forms;
 namespace Lift
 {
     /// <summary>
-    /// 自动关闭的提示窗口: 显示一会儿, 然后按 step 渐隐并关闭
+    /// 自动关闭的提示窗口: 显示一会儿, 然后按 step 渐隐并关闭;
+    /// 按经过的时间计算 (界面线程忙时也按时关闭), 不属于 owner, 不取得键盘焦点
     /// </summary>
     public class FrmNotice : Form
     {
         private Label LblText = new Label();
         private Timer timer1 = new Timer();
         private float Step;
-        private float Remain = 2f;  //大于1的部分为停留时间
+        private DateTime Start;     //剩余 2 - step * (经过的毫秒 / 20), 大于1的部分为停留时间
 
         private FrmNotice(string Text1, Color color, float step)
         {
@@ -39,7 +40,7 @@ namespace Lift
         /// <summary>
         /// 显示提示, 不等待, 到时自动关闭
         /// </summary>
-        /// <param name="owner">所属窗口, 可为 null</param>
+        /// <param name="owner">在其上居中显示, 可为 null</param>
         /// <param name="Text1">提示内容</param>
         /// <param name="color">文字颜色</param>
         /// <param name="step">每 20ms 渐隐的幅度</param>
@@ -51,13 +52,14 @@ namespace Lift
             if (ctl != null && ctl.Visible)
                 area = ctl.RectangleToScreen(ctl.ClientRectangle);
             frm.Location = new Point(area.X + (area.Width - frm.Width) / 2, area.Y + (area.Height - frm.Height) / 2);
-            frm.Show(owner);
+            frm.Start = DateTime.Now;
+            frm.Show();
             frm.timer1.Start();
         }
 
         private void timer1_Tick(object sender, EventArgs e)
         {
-            Remain -= Step;
+            float Remain = 2f - Step * (float)((DateTime.Now - Start).TotalMilliseconds / 20);
             if (Remain <= 0)
             {
                 timer1.Stop();
@@ -65,6 +67,11 @@ namespace Lift
                 return;
             }
             if (Remain < 1) Opacity = Remain;
+        }
+
+        protected override bool ShowWithoutActivation
+        {
+            get { return true; }
         }
 
         protected override void Dispose(bool disposing)

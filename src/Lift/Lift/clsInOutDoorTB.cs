@@ -201,7 +201,11 @@ namespace Lift
             int Done = 0;
             foreach (DataRow DR in TB.Rows)
             {
-                string Err = ClsDataBase.ModifyData(Owner, "insert into InOutRecords(CardID,InOutTime,InOutDay,RegionCode,DevID,DeviceType,IOType,ReadTime) values('"
+                string Err = "";
+                if (ClsDataBase.CheckExsit(Owner, "select ID from InOutRecords where CardID='" + ClsBuilds.SqlText(DR[2].ToString()) + "' and InOutTime=#" + clsmain.CDate(DR[3].ToString())
+                    + "# and RegionCode=" + ToInt(DR[5]) + " and DevID=" + ToInt(DR[6]) + " and DeviceType=" + DevType, ref Err))
+                    continue;       //已有的记录(卡号,时间,设备)跳过
+                Err = ClsDataBase.ModifyData(Owner, "insert into InOutRecords(CardID,InOutTime,InOutDay,RegionCode,DevID,DeviceType,IOType,ReadTime) values('"
                     + ClsBuilds.SqlText(DR[2].ToString()) + "',#" + clsmain.CDate(DR[3].ToString()) + "#," + ToInt(DR[4]) + "," + ToInt(DR[5]) + ","
                     + ToInt(DR[6]) + "," + DevType + "," + ToInt(DR[11]) + ",#" + clsmain.CDate(DR[12].ToString()) + "#)");
                 if (Err == "")

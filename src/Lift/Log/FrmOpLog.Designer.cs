@@ -141,7 +141,8 @@ namespace Lift
                         resources.GetString("CmbType.Items12"),
                         resources.GetString("CmbType.Items13"),
                         resources.GetString("CmbType.Items14"),
-                        resources.GetString("CmbType.Items15")});
+                        resources.GetString("CmbType.Items15"),
+                        resources.GetString("CmbType.Items16")});
             resources.ApplyResources(this.CmbType, "CmbType");
             this.CmbType.Name = "CmbType";
             // 

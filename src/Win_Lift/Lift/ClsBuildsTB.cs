@@ -261,13 +261,13 @@ namespace Lift
                 int i = sKey.Length;
                 if (sKey != forf)
                 {
-                        string ICmd = "select KeyValue from Builds where KeyValue like'" + ClsBuilds.SqlText(forf) + "%'";
+                        string ICmd = "select KeyValue from Builds where KeyValue='" + ClsBuilds.SqlText(forf) + "' or KeyValue like'" + ClsBuilds.SqlText(forf) + "\\%'";
                         if (ClsDataBase.CheckExsit(owner, ICmd, ref Err))
                         {
                             FrmNotice.ShowMe(owner, clsmain.SysInfo[179] + forf + clsmain.SysInfo[180], Color.Red);
                             return;
                         }
-                        ICmd = "select KeyValue from Builds where KeyValue like'" + ClsBuilds.SqlText(sKey) + "%'";
+                        ICmd = "select KeyValue from Builds where KeyValue='" + ClsBuilds.SqlText(sKey) + "' or KeyValue like'" + ClsBuilds.SqlText(sKey) + "\\%'";
                         DataTable TB = ClsDataBase.LoadData(owner, ICmd,0, ref Err);
 
                         for (int j = 0; j < TB.Rows.Count; j++)
