@@ -12,31 +12,10 @@ namespace Lift.Tests
     /// <summary>
     /// 主窗口上的发卡、系统校验、添加设备, 以及黑名单卡: 对 stubs/ 的发卡器替身 (消息框由定时器回答)
     /// </summary>
-    public class IssuerTests : TestDB, IClassFixture<StandIn>, IDisposable
+    public class IssuerTests : MainWindowTests
     {
-        private static clscom Com;      //本类的替身只开一次串口: 两个 clscom 会争读同一个 COM1
-        private readonly StandIn Dev;
-        private readonly string KeyFile = Path.Combine(Application.StartupPath, "Key.dat");
-        private FrmMain Main;
-
-        public IssuerTests(StandIn StandIn)
+        public IssuerTests(StandIn StandIn) : base(StandIn)
         {
-            Dev = StandIn;
-            ClsSoftLisence.TrialFile = Path.Combine(Path.GetTempPath(), "lift_trial_" + Guid.NewGuid().ToString("N"));
-            File.Delete(KeyFile);
-            if (Com == null) Com = new clscom("COM1", 9600, 0, "COM2");
-            ClsDeviceTB.ComPort = Com;
-            ClsDeviceTB.LoadAllData(null);
-        }
-
-        public new void Dispose()
-        {
-            if (Main != null) Main.Close();
-            ClsDeviceTB.CloseAllTcpDev();
-            ClsDeviceTB.ComPort = null;     //别的测试类用自己的替身
-            base.Dispose();
-            File.Delete(KeyFile);
-            File.Delete(ClsSoftLisence.TrialFile);
         }
 
         private T C<T>(Control f, string Name) where T : Control

@@ -11,31 +11,10 @@ namespace Lift.Tests
     /// 主窗口的联网控制、设备列表、UDP 搜索、进出记录与人员黑名单页, 对 stubs/ 的设备替身
     /// (控制器 1:50100、2:50101 为 TCP, 3 在总线上, 都在区域 1)
     /// </summary>
-    public class NetTests : TestDB, IClassFixture<StandIn>, IDisposable
+    public class NetTests : MainWindowTests
     {
-        private static clscom Com;      //本类的替身只开一次串口
-        private readonly StandIn Dev;
-        private readonly string KeyFile = Path.Combine(Application.StartupPath, "Key.dat");
-        private FrmMain Main;
-
-        public NetTests(StandIn StandIn)
+        public NetTests(StandIn StandIn) : base(StandIn)
         {
-            Dev = StandIn;
-            ClsSoftLisence.TrialFile = Path.Combine(Path.GetTempPath(), "lift_trial_" + Guid.NewGuid().ToString("N"));
-            File.Delete(KeyFile);
-            if (Com == null) Com = new clscom("COM1", 9600, 0, "COM2");
-            ClsDeviceTB.ComPort = Com;
-            ClsDeviceTB.LoadAllData(null);
-        }
-
-        public new void Dispose()
-        {
-            if (Main != null) Main.Close();
-            ClsDeviceTB.CloseAllTcpDev();
-            ClsDeviceTB.ComPort = null;
-            base.Dispose();
-            File.Delete(KeyFile);
-            File.Delete(ClsSoftLisence.TrialFile);
         }
 
         private T C<T>(string Name) where T : Control

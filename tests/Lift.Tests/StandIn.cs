@@ -30,6 +30,14 @@ namespace Lift.Tests
             Wait("; ready", 180000);
         }
 
+        private clscom com;
+
+        /// <summary>替身串口 COM1/COM2 上的 clscom, 每个替身只开一次: 两个 clscom 会争读同一个 COM1</summary>
+        public clscom Com
+        {
+            get { return com ?? (com = new clscom("COM1", 9600, 0, "COM2")); }
+        }
+
         /// <summary>一行标准输入: card CARD / swipe N CARD / fire N ...</summary>
         public void Send(string Line)
         {

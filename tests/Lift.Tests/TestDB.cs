@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Windows.Forms;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -29,6 +30,33 @@ namespace Lift.Tests
             GC.WaitForPendingFinalizers();
             ClsDataBase.CloseDataBase();
             File.Delete(ClsDataBase.DBFile);
+        }
+    }
+
+    /// <summary>登录后的主窗口对 stubs/ 的设备替身: 新的设置、试用期记录和数据库, 替身串口上的 clscom</summary>
+    public abstract class MainWindowTests : TestDB, IClassFixture<StandIn>, IDisposable
+    {
+        protected readonly StandIn Dev;
+        private readonly string KeyFile = Path.Combine(Application.StartupPath, "Key.dat");
+        protected FrmMain Main;
+
+        protected MainWindowTests(StandIn StandIn)
+        {
+            Dev = StandIn;
+            ClsSoftLisence.TrialFile = Path.Combine(Path.GetTempPath(), "lift_trial_" + Guid.NewGuid().ToString("N"));
+            File.Delete(KeyFile);
+            ClsDeviceTB.ComPort = Dev.Com;
+            ClsDeviceTB.LoadAllData(null);
+        }
+
+        public new void Dispose()
+        {
+            if (Main != null) Main.Close();
+            ClsDeviceTB.CloseAllTcpDev();
+            ClsDeviceTB.ComPort = null;     //别的测试类用自己的替身
+            base.Dispose();
+            File.Delete(KeyFile);
+            File.Delete(ClsSoftLisence.TrialFile);
         }
     }
 }
