@@ -701,7 +701,6 @@ namespace Lift
             ClsDeviceTB.FillRegionCodes(this,CmbNetRegioncodes, 0);
             CmbFFZ.SelectedIndex = 0;
             RsetTxt();
-            CmbNetRegioncodes.SelectedItem = clsmain.MySet.RegeionCode1.ToString();            
             SetNetButtonEnable();
 
         }

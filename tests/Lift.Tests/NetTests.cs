@@ -1,5 +1,6 @@
 using System;
 using System.Data;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -44,29 +45,28 @@ namespace Lift.Tests
         }
 
         [Fact]
-        public void DoorPage_OpenDoorAndHoldOpen_AsThePageOpens()
+        public void DoorPage_OpenDoorAsThePageOpens_HoldOpenAndBarKeptWhenPickedAgain()
         {
             AddDevice(2, 50101);
-            AddDevice(3, 0, 2);
-            ShowMain();
-            clsmain.MySet.RegeionCode1 = 1;     //系统校验过的区域
+            AddDevice(3, 0);
+            ShowMain();     //新安装: 未做系统校验, MySet.RegeionCode1 为 0
             C<Button>("BtnMnu2").PerformClick();
-            Assert.Equal(1, C<DataGridView>("DgDoorDev1").RowCount);
+            DataGridView Grid = C<DataGridView>("DgDoorDev1");
+            Assert.Equal(2, Grid.RowCount);
             C<TextBox>("TxtOpenTime").Text = "3";
-            C<Button>("BtnNet0").PerformClick();        //立即开门: 新地址未改
+            PeopleTests.Answer(DialogResult.OK, () => C<Button>("BtnNet0").PerformClick());        //立即开门: 区域码、新地址如打开时
             Assert.Contains("ID 2 open", Dev.List()[1]);
             Assert.StartsWith(clsmain.SysInfo[9], Field("select OpText from OperateLog where OpItems=7"));
 
-            Assert.Equal(clsmain.SysInfo[34], C<Button>("BtnNet4").Text);
             C<Button>("BtnNet4").PerformClick();       //常开
-            Assert.Equal(clsmain.SysInfo[35], C<Button>("BtnNet4").Text);
-            ComboBox Region = C<ComboBox>("CmbNetRegioncodes");
-            Region.Text = "2";
-            Region.Text = "1";
-            PeopleTests.Call(Main, "DgDoorDev1_CellClick", null, new DataGridViewCellEventArgs(0, 0));     //换区域回来, 再选中这台设备
-            Assert.Equal(clsmain.SysInfo[35], C<Button>("BtnNet4").Text);
-            C<Button>("BtnNet4").PerformClick();       //常闭
-            Assert.Equal(clsmain.SysInfo[34], C<Button>("BtnNet4").Text);
+            C<Button>("BtnNet3").PerformClick();       //禁止通行
+            Assert.Contains("disabled", Dev.List()[1]);
+            foreach (int Row in new[] { 1, 0 })        //选另一台, 再选回
+            {
+                Grid.CurrentCell = Grid.Rows[Row].Cells[1];
+                PeopleTests.Call(Main, "DgDoorDev1_CellClick", null, new DataGridViewCellEventArgs(1, Row));
+            }
+            Assert.Equal(new[] { clsmain.SysInfo[35], clsmain.SysInfo[33] }, new[] { C<Button>("BtnNet4").Text, C<Button>("BtnNet3").Text });
         }
 
         [Fact]
@@ -127,6 +127,41 @@ namespace Lift.Tests
             }
             StartTests.Wait(() => Dev.List()[0].Contains("50100 region 1 ID 1 "));
             Assert.Contains("50100 region 1 ID 1 ", Dev.List()[0]);
+        }
+
+        /// <summary>子进程: 登录, 系统通讯页搜索设备, 关闭主窗口</summary>
+        public static void SearchAndClose(string DBFile, string TrialFile)
+        {
+            ClsDataBase.DBFile = DBFile;
+            ClsSoftLisence.TrialFile = TrialFile;
+            FrmMain Main = StartTests.LoginAndShowMain();
+            StartTests.Find<Button>(Main, "BtnMnu5").PerformClick();
+            StartTests.Find<TabControl>(Main, "MainTab5").SelectedIndex = 1;
+            StartTests.Find<TextBox>(Main, "TxtGBIP").Text = "127.0.0.1";
+            StartTests.Find<TextBox>(Main, "TxtGBPort").Text = "50102";
+            StartTests.Find<Button>(Main, "BtnUDPFind").PerformClick();
+            Console.WriteLine("found " + StartTests.Find<DataGridView>(Main, "DGUDPFind").RowCount);
+            Main.Close();
+        }
+
+        [Fact]
+        public void UdpSearch_ThenMainWindowClosed_ProcessEnds()
+        {
+            //csharp.exe 复制到测试目录: 子进程的 Application.StartupPath (Key.dat) 与依赖都在这里
+            string Dir = AppDomain.CurrentDomain.BaseDirectory;
+            string Csharp = Path.Combine(Dir, "csharp.exe");
+            File.Copy(Path.Combine(Path.GetDirectoryName(typeof(object).Assembly.Location), "csharp.exe"), Csharp, true);
+            ProcessStartInfo Psi = new ProcessStartInfo("mono", "\"" + Csharp + "\" -r:Lift.exe -r:Lift.Tests.dll -e \"Lift.Tests.NetTests.SearchAndClose(\\\""
+                + ClsDataBase.DBFile + "\\\", \\\"" + ClsSoftLisence.TrialFile + "\\\");\"") { UseShellExecute = false, WorkingDirectory = Dir, RedirectStandardOutput = true };
+            using (Process P = Process.Start(Psi))
+            {
+                bool Ended = P.WaitForExit(20000);
+                if (!Ended) P.Kill();
+                File.Delete(Csharp);
+                File.Delete(Path.Combine(Dir, "Key.dat"));     //子进程写的默认设置
+                Assert.Contains("found 2", P.StandardOutput.ReadToEnd());
+                Assert.True(Ended);
+            }
         }
 
         [Fact]

@@ -208,11 +208,13 @@ namespace Lift
                     case 3:
                         curdev.Enabled = curjgclick;
                         curdev.UpdateMe(this, ref ClsDeviceTB.Alltable, curdev.ID, curRegionCode);
+                        RefNetTable();
                         BtnNet3.Text = curjgclick == 0 ? clsmain.SysInfo[33] : clsmain.SysInfo[32];
                         break;
                     case 4:
                         curdev.OnOff = curjgclick;
                         curdev.UpdateMe(this, ref ClsDeviceTB.Alltable, curdev.ID, curRegionCode);
+                        RefNetTable();
                         BtnNet4.Text = curjgclick == 0 ? clsmain.SysInfo[34] : clsmain.SysInfo[35];
                         break;
                     case 6:
