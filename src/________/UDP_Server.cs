@@ -323,8 +323,11 @@ namespace Lift
                 Client.Send(buffer, buffer.Length, SenIP);
 
                 ThStop = false;
-                if (thrRecv == null || !thrRecv.IsAlive) thrRecv = new Thread(Receiver) { IsBackground = true };
-                if ((thrRecv.ThreadState & System.Threading.ThreadState.Unstarted) != 0) thrRecv.Start();
+                if (thrRecv == null || !thrRecv.IsAlive)
+                {
+                    thrRecv = new Thread(Receiver) { IsBackground = true };
+                    thrRecv.Start();
+                }
                 ClsLog.Write_Trace(233,  "UDP:Host=" + IP + ",Port=" + Port.ToString() + ",Bytes=" + ClsConvert.BytesToHexString(buffer), 1);
             }
             catch

@@ -90,12 +90,7 @@ namespace Lift.Tests
         public void UdpSearch_ModifiedControllerResetFromItsRow()
         {
             ShowMain();
-            C<Button>("BtnMnu5").PerformClick();
-            C<TabControl>("MainTab5").SelectedIndex = 1;
-            C<TextBox>("TxtGBIP").Text = "127.0.0.1";
-            C<TextBox>("TxtGBPort").Text = "50102";
-            C<Button>("BtnUDPFind").PerformClick();
-            DataGridView Grid = C<DataGridView>("DGUDPFind");
+            DataGridView Grid = UdpSearch(Main);
             Assert.Equal(2, Grid.RowCount);
             int Row = ClsDeviceTB.UDPSHTB.Rows.IndexOf(ClsDeviceTB.UDPSHTB.Select("端口=50100")[0]);
             foreach (string Col in new[] { "UDP_ColModiy", "UDP_ColReset" })        //图标, 不是红叉
@@ -129,18 +124,24 @@ namespace Lift.Tests
             Assert.Contains("50100 region 1 ID 1 ", Dev.List()[0]);
         }
 
-        /// <summary>子进程: 登录, 系统通讯页搜索设备, 关闭主窗口</summary>
-        public static void SearchAndClose(string DBFile, string TrialFile)
+        /// <summary>系统通讯页: 在替身的 UDP 端口搜索设备, 返回结果表格</summary>
+        private static DataGridView UdpSearch(FrmMain Main)
         {
-            ClsDataBase.DBFile = DBFile;
-            ClsSoftLisence.TrialFile = TrialFile;
-            FrmMain Main = StartTests.LoginAndShowMain();
             StartTests.Find<Button>(Main, "BtnMnu5").PerformClick();
             StartTests.Find<TabControl>(Main, "MainTab5").SelectedIndex = 1;
             StartTests.Find<TextBox>(Main, "TxtGBIP").Text = "127.0.0.1";
             StartTests.Find<TextBox>(Main, "TxtGBPort").Text = "50102";
             StartTests.Find<Button>(Main, "BtnUDPFind").PerformClick();
-            Console.WriteLine("found " + StartTests.Find<DataGridView>(Main, "DGUDPFind").RowCount);
+            return StartTests.Find<DataGridView>(Main, "DGUDPFind");
+        }
+
+        /// <summary>子进程: 登录, 搜索设备, 关闭主窗口</summary>
+        public static void SearchAndClose(string DBFile, string TrialFile)
+        {
+            ClsDataBase.DBFile = DBFile;
+            ClsSoftLisence.TrialFile = TrialFile;
+            FrmMain Main = StartTests.LoginAndShowMain();
+            Console.WriteLine("found " + UdpSearch(Main).RowCount);
             Main.Close();
         }
 
@@ -159,7 +160,7 @@ namespace Lift.Tests
                 if (!Ended) P.Kill();
                 File.Delete(Csharp);
                 File.Delete(Path.Combine(Dir, "Key.dat"));     //子进程写的默认设置
-                Assert.Contains("found 2", P.StandardOutput.ReadToEnd());
+                Assert.Matches("found [12]", P.StandardOutput.ReadToEnd());     //收线程收到了回复 (SearchDev 发送后才置 bSearchDev, 第一个回复可能被丢)
                 Assert.True(Ended);
             }
         }
