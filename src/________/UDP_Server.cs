@@ -236,9 +236,8 @@ namespace Lift
             ClsConvert.AddBCC(ref SendBytes, 0, 10, true);
             SendBytes[13] = 0x0d;      //结束符
 
-            this.SendBytes(SendBytes, GbIDAdress, IPProt);
-
             bSearchDev = true;
+            this.SendBytes(SendBytes, GbIDAdress, IPProt);
             
         }
         #endregion
@@ -320,9 +319,9 @@ namespace Lift
             {
                 IPEndPoint SenIP = new IPEndPoint(IPAddress.Parse(IP), Port);
                 UDBDviceInfo.Clear();
+                ThStop = false;
                 Client.Send(buffer, buffer.Length, SenIP);
 
-                ThStop = false;
                 if (thrRecv == null || !thrRecv.IsAlive)
                 {
                     thrRecv = new Thread(Receiver) { IsBackground = true };

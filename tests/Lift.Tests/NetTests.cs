@@ -160,7 +160,7 @@ namespace Lift.Tests
                 if (!Ended) P.Kill();
                 File.Delete(Csharp);
                 File.Delete(Path.Combine(Dir, "Key.dat"));     //子进程写的默认设置
-                Assert.Matches("found [12]", P.StandardOutput.ReadToEnd());     //收线程收到了回复 (SearchDev 发送后才置 bSearchDev, 第一个回复可能被丢)
+                Assert.Contains("found 2", P.StandardOutput.ReadToEnd());
                 Assert.True(Ended);
             }
         }
