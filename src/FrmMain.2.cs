@@ -194,14 +194,16 @@ namespace Lift
                 Thread.Sleep(300);
                 Application.DoEvents();
             }
-            BtnCheckOpen.Text = clsmain.SysInfo[304];
+            try { BeginInvoke(new MethodInvoker(delegate { BtnCheckOpen.Text = clsmain.SysInfo[304]; })); }
+            catch (InvalidOperationException) { }      //窗口已关闭
         }
         private void RefeshTH()
         {
             while (!ChekOpenStop)
             {
                 Thread.Sleep(300);
-                DeviceRefresh();
+                try { BeginInvoke(new MethodInvoker(DeviceRefresh)); }      //控件只在界面线程中改
+                catch (InvalidOperationException) { ChekOpenStop = true; }      //窗口已关闭: 停止检测
                 Application.DoEvents();
             }
         }

@@ -132,6 +132,7 @@ namespace Lift
             try
             {
                 PKid = (int)ClsDataBase.GetNextID(owner,"PKid", TableName, ref DBErr);
+                if (DBErr != "") return DBErr;
                 strcmdtext = strcmdtext + "([PKid],[ID],[Address],[Status],[Enabled],[OnOff],[DeviceType],[RegionCode],[CommType],[IPAddress],[PortNo])";
                 strcmdtext = strcmdtext + " values(" + PKid;
                 strcmdtext = strcmdtext + " ," + ID;
@@ -176,12 +177,12 @@ namespace Lift
             string DBErr = "";
             if (CommType == 0)
             {
-                if (ID > 280)
+                if (NewID > 280)
                 {
                     return clsmain.SysInfo[80];
                 }
             }
-            if (ID!=NewID) if (CheckRepeatID(owner,NewID,NewRegionCode))
+            if (ID!=NewID || RegionCode!=NewRegionCode) if (CheckRepeatID(owner,NewID,NewRegionCode))
             {
                  DBErr = clsmain.SysInfo[95] + NewID;
                   return DBErr;

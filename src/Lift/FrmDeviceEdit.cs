@@ -133,7 +133,7 @@ namespace Lift
                 TxtRegionCode.Focus();
                 return;
             }
-            if (RdComm1.Checked && (!clsmain.CheckIP(TxtIP.Text.Trim()) || !uint.TryParse(TxtPort.Text.Trim(), out Port)))
+            if (RdComm1.Checked && (!clsmain.CheckIP(TxtIP.Text.Trim()) || !uint.TryParse(TxtPort.Text.Trim(), out Port) || Port < 1 || Port > 65535))
             {
                 FrmNotice.ShowMe(this, clsmain.SysInfo[282], Color.Red, 0.01f);
                 TxtIP.Focus();

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Lift.Tests
@@ -96,6 +97,23 @@ namespace Lift.Tests
             Dev.Wait("controller 3: IOType 3");
             Assert.Equal(1, clsInOutDoorTB.ReadRecords(ClsDeviceTB.LoadRegionDev(null, -1, 0, -1, 0), false));
             Assert.Equal("0000000042|3|3", Field("select CardID||'|'||DevID||'|'||IOType from InOutRecords where DevID=3"));
+        }
+
+        [Fact]
+        public void DeviceRows_EditRefusesTakenOrInvalidID_EnabledKeptAtClose_MenuUsable()
+        {
+            AddDevice(3, 0, 0);
+            ClsDevice D = new ClsDevice { ID = 3, RegionCode = 2, Address = "二号楼" };
+            Assert.True(ClsDeviceTB.AddNewObj(null, D, ref ClsDeviceTB.Alltable));
+            Assert.False(ClsDeviceTB.ModifyObj(null, D, ref ClsDeviceTB.Alltable, 3, 1, false));      //区域 1 已有设备 3
+            Assert.False(ClsDeviceTB.ModifyObj(null, D, ref ClsDeviceTB.Alltable, 281, 2, false));    //设备号 1~280
+            Assert.Equal("3|2", Field("select ID||'|'||RegionCode from Devices where PKid=" + D.PKid));
+            ClsDeviceTB.ResetStatus(null);      //关闭程序时: 允许通行的设置留下
+            Assert.Equal("1", Field("select Enabled from Devices where PKid=" + D.PKid));
+
+            ToolStripMenuItem Edit = new ToolStripMenuItem { Tag = "0" };
+            ClsDeviceTB.RBMnu_Click(Edit, EventArgs.Empty, new DataGridView(), 0, null);
+            Assert.True(Edit.Enabled);
         }
 
         [Fact]

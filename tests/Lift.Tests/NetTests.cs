@@ -74,6 +74,7 @@ namespace Lift.Tests
         {
             AddDevice(1, 50100);
             AddDevice(3, 0);
+            Assert.True(ClsDeviceTB.AddNewObj(null, new ClsDevice { ID = 1, CommType = 1 }, ref ClsDeviceTB.Alltable));     //TCP/IP 而无 IP 地址 (区域 0, 排在最前): 不在 TCP 设备表中
             ShowMain();
             clsmain.MySet.GbPort = "50102";     //替身的 UDP 端口; 控制器 2 只经 UDP 收到
             C<Button>("BtnMnu2").PerformClick();
@@ -84,6 +85,26 @@ namespace Lift.Tests
             StartTests.Wait(() => Dev.List().All(l => l.Contains(" shut")));
             Assert.All(Dev.List(), l => Assert.Contains(" shut", l));
             Assert.Equal("0|15", Field("select group_concat(OpItems,'|') from (select OpItems from OperateLog order by ID)"));
+        }
+
+        [Fact]
+        public void DeviceList_OpenCheckingShowsNewDevice_ButtonResetOnOtherTab_AllOnTheWindowThread()
+        {
+            AddDevice(1, 50100);
+            ShowMain();
+            C<Button>("BtnMnu1").PerformClick();
+            DataGridView Grid = C<DataGridView>("GridDevices");
+            Button Btn = C<Button>("BtnCheckOpen");
+            int Ui = System.Threading.Thread.CurrentThread.ManagedThreadId, Other = 0;
+            Grid.RowsAdded += delegate { if (System.Threading.Thread.CurrentThread.ManagedThreadId != Ui) Other++; };
+            Btn.TextChanged += delegate { if (System.Threading.Thread.CurrentThread.ManagedThreadId != Ui) Other++; };
+            Btn.PerformClick();
+            AddDevice(3, 0);        //检测中加入的设备由刷新线程显示
+            StartTests.Wait(() => Grid.RowCount == 2);
+            C<TabControl>("MainTab1").SelectedIndex = 1;      //换页停止检测, 检测线程结束时按钮复原
+            StartTests.Wait(() => Btn.Text == clsmain.SysInfo[304]);
+            Assert.Equal(clsmain.SysInfo[304], Btn.Text);
+            Assert.Equal(0, Other);
         }
 
         [Fact]

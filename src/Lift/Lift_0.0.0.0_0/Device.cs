@@ -216,12 +216,12 @@ namespace Lift
             return ErrMessage;
         }
         /// <summary>
-        /// 如果异常断开，需要将控制器的状态都设成没有
+        /// 如果异常断开，需要将控制器的状态都设成没有 (Enabled 允许/禁止通行是设置, 保留)
         /// </summary>
         /// <param name="Owner"></param>
         public static void ResetStatus(IWin32Window Owner)
         {
-            string SQLStr = "update Devices set Status=0,Enabled=0,OnOff=0";
+            string SQLStr = "update Devices set Status=0,OnOff=0";
             string ErrMessage = ClsDataBase.ModifyData(Owner, SQLStr, 0, CommandType.Text, null);
         }
         /// <summary>
@@ -565,6 +565,7 @@ namespace Lift
             {
                 try
                 {
+                    mObj = new ClsDevice();     //每行一个新对象, 串口设备不带上一行的IP和端口
                     try { mObj.ID = int.Parse(mDataTable.Rows[i][1].ToString()); }
                     catch { ErrorCount++; continue; }
                     try { mObj.RegionCode = int.Parse(mDataTable.Rows[i][0].ToString()); }
@@ -594,14 +595,14 @@ namespace Lift
                                 {
                                     mObj.IPAddress = mDataTable.Rows[i][7].ToString();
                                     mObj.PortNo = uint.Parse(mDataTable.Rows[i][8].ToString());
-                                    mObj.AddNew(Owner, ref CurTable);
+                                    if (mObj.AddNew(Owner, ref CurTable) != "") ErrorCount++;
                                 }
                                 else
                                 {
-                                    mObj.AddNew(Owner, ref CurTable);
+                                    if (mObj.AddNew(Owner, ref CurTable) != "") ErrorCount++;
                                 }
                             }
-                            catch { }
+                            catch { ErrorCount++; }
                         }
                         else
                         {
@@ -613,7 +614,7 @@ namespace Lift
                         mFindDr = CurTable.Select("ID = " + mObj.ID + " and DeviceType=" + bType);
                         if (mFindDr.Length == 0)
                         {
-                            mObj.AddNew(Owner, ref CurTable);
+                            if (mObj.AddNew(Owner, ref CurTable) != "") ErrorCount++;
                         }
                         else
                         {
@@ -720,7 +721,7 @@ namespace Lift
                         case "ENABLED":
                             try
                             {
-                                i = int.Parse(DT.Rows[e.RowIndex]["Status"].ToString());
+                                i = int.Parse(DT.Rows[e.RowIndex]["Enabled"].ToString());
                                 e.Value = i.ToString();
                             }
                             catch
@@ -736,12 +737,13 @@ namespace Lift
                     {
                         if (e.Value.ToString() == "合计")
                         {
-                            DG.Rows[e.RowIndex].DefaultCellStyle.Font = new Font(DG.DefaultCellStyle.Font, FontStyle.Bold);
+                            if (DG.Rows[e.RowIndex].DefaultCellStyle.Font == null || !DG.Rows[e.RowIndex].DefaultCellStyle.Font.Bold)
+                                DG.Rows[e.RowIndex].DefaultCellStyle.Font = new Font(DG.DefaultCellStyle.Font, FontStyle.Bold);
                             DG.Rows[e.RowIndex].DefaultCellStyle.BackColor = Color.LightBlue;
                         }
                         else
                         {
-                            DG.Rows[e.RowIndex].DefaultCellStyle.Font = new Font(DG.DefaultCellStyle.Font, FontStyle.Regular);
+                            DG.Rows[e.RowIndex].DefaultCellStyle.Font = DG.DefaultCellStyle.Font;
                             DG.Rows[e.RowIndex].DefaultCellStyle.BackColor = Color.White;
 
                         }
@@ -806,7 +808,7 @@ namespace Lift
                 ArrDevObj[i].SetMeInfo(DR[i]);
                 if (ArrDevObj[i].CommType == 1)
                 {
-                    if ((TCPDevices[ArrDevObj[i].PKid].TCPClient != null))
+                    if (TCPDevices.ContainsKey(ArrDevObj[i].PKid) && (TCPDevices[ArrDevObj[i].PKid].TCPClient != null))
                     {
                         switch (CmdIndex)
                         {
@@ -885,7 +887,7 @@ namespace Lift
                 switch (CmdIndex)
                 {
                     case 0:
-                        if ((ArrDevObj[i].CommType == 1) && (TCPDevices[ArrDevObj[i].PKid].TCPClient != null))
+                        if ((ArrDevObj[i].CommType == 1) && TCPDevices.ContainsKey(ArrDevObj[i].PKid) && (TCPDevices[ArrDevObj[i].PKid].TCPClient != null))
                         {
                             TCPDevices[ArrDevObj[i].PKid].Status = TCPDevices[ArrDevObj[i].PKid].TCPClient.STC_RESULT.DevStatus;
                             ArrDevObj[i].Status = TCPDevices[ArrDevObj[i].PKid].Status;
@@ -896,7 +898,7 @@ namespace Lift
                         ArrDevObj[i].UpdateStatus(Owner, ref Alltable);
                         break;
                     case 1:
-                        if ((ArrDevObj[i].CommType == 1) && (TCPDevices[ArrDevObj[i].PKid].TCPClient != null))
+                        if ((ArrDevObj[i].CommType == 1) && TCPDevices.ContainsKey(ArrDevObj[i].PKid) && (TCPDevices[ArrDevObj[i].PKid].TCPClient != null))
                         {
                             TCPDevices[ArrDevObj[i].PKid].OnOff = TCPDevices[ArrDevObj[i].PKid].TCPClient.STC_RESULT.DevOnOff;
                             ArrDevObj[i].OnOff = TCPDevices[ArrDevObj[i].PKid].OnOff;
@@ -1198,9 +1200,9 @@ namespace Lift
             {                
                 case 0:
                     {
-                        if (DG.RowCount <= 0) return;
+                        if (DG.RowCount <= 0) break;
                         int index = DG.CurrentRow.Index;
-                        if (index < 0) return;
+                        if (index < 0) break;
                         ClsDevice mClsDevice = new ClsDevice();
                         mClsDevice.SetMeInfo(DevShowTB.Rows[index]);
                         FrmDeviceEdit mFrmDeviceEdit = new FrmDeviceEdit(mClsDevice,1,Index);
@@ -1242,7 +1244,7 @@ namespace Lift
             {
                 ArrDevObj[i] = new ClsDevice();
                 ArrDevObj[i].SetMeInfo(Alltable.Rows[i]);
-                if ((ArrDevObj[i].CommType == 1) && (TCPDevices[ArrDevObj[i].PKid].TCPClient != null))
+                if ((ArrDevObj[i].CommType == 1) && TCPDevices.ContainsKey(ArrDevObj[i].PKid) && (TCPDevices[ArrDevObj[i].PKid].TCPClient != null))
                 {
                    TCPDevices[ArrDevObj[i].PKid].TCPClient.EmgStop(ArrDevObj[i]);
                 }
@@ -1264,7 +1266,7 @@ namespace Lift
             {
                 ArrDevObj[i] = new ClsDevice();
                 ArrDevObj[i].SetMeInfo(Alltable.Rows[i]);
-                if ((ArrDevObj[i].CommType == 1) && (TCPDevices[ArrDevObj[i].PKid].TCPClient != null))
+                if ((ArrDevObj[i].CommType == 1) && TCPDevices.ContainsKey(ArrDevObj[i].PKid) && (TCPDevices[ArrDevObj[i].PKid].TCPClient != null))
                 {
                     TCPDevices[ArrDevObj[i].PKid].TCPClient.Restore(ArrDevObj[i]);
                 }

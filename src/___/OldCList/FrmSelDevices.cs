@@ -29,6 +29,7 @@ namespace Lift
             FrmSelDevices NewFrm = new FrmSelDevices();
             NewFrm.DevType = iDevType;
             NewFrm.ShowDialog(Owner);
+            NewFrm.Dispose();
             return NewFrm.SelTB;
         }
 

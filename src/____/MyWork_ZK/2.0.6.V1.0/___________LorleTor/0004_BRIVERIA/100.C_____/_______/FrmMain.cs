@@ -35,7 +35,7 @@ namespace Lift
 		string[] RecCardID = new string[] { "", "", "", "", "", "", "", "" };
 		DateTime[] CHECKST = new DateTime[] { DateTime.Now.AddMinutes(-10), DateTime.Now.AddMinutes(-10) };
 		RevCard RevObj;
-		bool ChekOpenStop = false;
+		volatile bool ChekOpenStop = false;
 		private System.ComponentModel.IContainer components = null;
 
 		struct RevCard
