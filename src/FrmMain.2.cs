@@ -453,8 +453,8 @@ namespace Lift
                             CmbRegRegionCode.Text = ClsUserTB.CurRegUser.Card[CD].RegionCode2.ToString();
                             for (int j = 0; j < 9; j++)
                             {
-                                if( ClsUserTB.CurRegUser.Card[CD].LstDevice2.Count > j) DeviceList2.Rows[j].Cells[1].Value=ClsUserTB.CurRegUser.Card[CD].LstDevice2[j];
-                                if (ClsUserTB.CurRegUser.Card[CD].LstFloors.Count > j) DeviceList2.Rows[j].Cells[3].Value = ClsUserTB.CurRegUser.Card[CD].LstFloors[j];
+                                DeviceList2.Rows[j].Cells[1].Value = ClsUserTB.CurRegUser.Card[CD].LstDevice2.Count > j ? ClsUserTB.CurRegUser.Card[CD].LstDevice2[j] : "";
+                                DeviceList2.Rows[j].Cells[3].Value = ClsUserTB.CurRegUser.Card[CD].LstFloors.Count > j ? ClsUserTB.CurRegUser.Card[CD].LstFloors[j] : "";
                             }
                         }
                         else
@@ -597,7 +597,8 @@ namespace Lift
             if (e.RowIndex < 0) return;
             try
             {
-                int RegionCode = int.Parse(CmbRegRegionCode.Text.Trim());
+                int RegionCode;
+                int.TryParse(CmbRegRegionCode.Text.Trim(), out RegionCode);
                 DataTable dtLift = ClsDeviceTB.LoadRegionDev(this, -1, (byte)MainTab0.SelectedIndex, -1, -1, null);//加载本地标准电梯设备表信息;    
                 if (e.ColumnIndex == 0)
                 {

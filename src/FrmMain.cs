@@ -541,7 +541,7 @@ namespace Lift
         private void txtUserInfo0_TextChanged(object sender, EventArgs e)
         {
             TextBox aPar = (TextBox)sender;
-            if (aPar.Text.Trim() == "")
+            if (aPar.Text.Trim() == "" && MainTab3.SelectedIndex > 0)     //部门/楼号页没有职工列表
             {
                 FindUser0();
             }
@@ -619,15 +619,18 @@ namespace Lift
                     aFrm.Notify += new FrmUser.NotifyEventHandler(RefUserInfo);
                     if (!aFrm.Visible)
                         aFrm.ShowDialog(this);
+                    aFrm.Dispose();
                     break;
                 case 2://访客
                     FrmBlacklist aFrm_fk0 = new FrmBlacklist(1, ClsUserTB.UserInfoShowTB[1]);
                     aFrm_fk0.ShowDialog(this);
+                    aFrm_fk0.Dispose();
                     LoadUserInfodata(1);
                     break;
                 case 3://黑名单
                     FrmBlacklist aFrm_fk1 = new FrmBlacklist(2, ClsUserTB.UserInfoShowTB[2]);
                     aFrm_fk1.ShowDialog(this);
+                    aFrm_fk1.Dispose();
                     LoadUserInfodata(2);
                     break;
             }
@@ -685,6 +688,8 @@ namespace Lift
             if (TB != null)
             {
                 ClsUserTB.UserInfoShowTB[Index] = TB.Copy();
+                for (int k = 0; k < DG.RowCount; k++)       //新增的行使其后各行下移: 卡号列重新取
+                    DG.Rows[k].Cells[7].Style.NullValue = "";
             }
             else
             {

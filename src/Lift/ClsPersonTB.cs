@@ -58,11 +58,11 @@ namespace Lift
         /// </summary>
         /// <param name="owner"></param>
         /// <param name="sID"></param>
+        /// <param name="Indebtedness">查询出错时的错误信息</param>
         /// <returns></returns>
-        private bool CheckRepeatID(IWin32Window owner, string sID)
+        private bool CheckRepeatID(IWin32Window owner, string sID, ref string Indebtedness)
         {
             string str = "select ID  from " + TableName + " where ID ='" + SqlText(sID) + "'";
-            string Indebtedness = "";
             if (ClsDataBase.CheckExsit(owner, str, ref Indebtedness))
                 return true;
             else
@@ -107,8 +107,10 @@ namespace Lift
                 iCount++;
                 ID = DateTime.Now.ToString("yyMMddHHmmss") + iCount.ToString("00");
                 if (UserName == "") UserName = ID;
-                if (!CheckRepeatID(owner, ID))
+                if (!CheckRepeatID(owner, ID, ref Indebtedness))
                     break;
+                else if (Indebtedness != "")
+                    return Indebtedness;        //查询出错,不能保证ID唯一
                 else
                     iCount++; if (iCount > 99) iCount = 0;  //否则增加
             }

@@ -228,7 +228,7 @@ namespace Lift
                 }
 
                 if (Company != "")//sql part for company
-                    WhereUserString = " and Company like '%" + SqlText(Company) + "%'";
+                    WhereUserString += " and Company like '%" + SqlText(Company) + "%'";
                 WhereCardString += " and (Blacklist = 0 or  Blacklist = 4 or Blacklist = 5 or Blacklist = 6)";
 
                 if (WhereUserString != "")
@@ -493,6 +493,8 @@ namespace Lift
             SubString += "  order by UserName,CardID ASC";
             #region 查找用户资料
             DataTable temTable = ClsDataBase.LoadData(onwer, SubString, 0, ref err);
+            if (err != "")
+                MessageBox.Show(onwer, err, "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
             #endregion
             return temTable;
         }
@@ -555,7 +557,7 @@ namespace Lift
                 temUser = GetObjByID(owner, ID[0]);
                 if (temUser.Card == null)
                 {
-                    temUser.DeleteMe(owner, ref AimTable);
+                    err = temUser.DeleteMe(owner, ref AimTable);
                 }
                 else
                 {
@@ -570,7 +572,7 @@ namespace Lift
                     }
                     if (!NeedDel)
                     {
-                        temUser.DeleteMe(owner, ref AimTable);
+                        err = temUser.DeleteMe(owner, ref AimTable);
                     }
                     else
                     {
@@ -579,7 +581,7 @@ namespace Lift
                             switch (temUser.Card[i].Blacklist)
                             {
                                 case 0:
-                                    temUser.Card[i].DeleteMe(owner, ref temDT);
+                                    err += temUser.Card[i].DeleteMe(owner, ref temDT);
                                     break;
 
                                 case 4:
@@ -602,8 +604,23 @@ namespace Lift
                 for (int i = 0; i < DeleteCount; i++)
                 {
                     temUser = GetObjByID(owner, ID[i]);
-                    if (temUser.DeleteMe(owner, ref AimTable) == "")
+                    bool NeedDel = false;       //与删除单个用户相同: 有黑白名单卡时保留这些卡, 只删除正常卡
+                    for (int j = 0; temUser.Card != null && j < temUser.Card.Length; j++)
+                        NeedDel = NeedDel || temUser.Card[j].Blacklist > 0;
+                    for (int j = 0; NeedDel && j < temUser.Card.Length; j++)
+                    {
+                        if (temUser.Card[j].Blacklist == 0)
+                            err += temUser.Card[j].DeleteMe(owner, ref temDT);
+                        else if (temUser.Card[j].Blacklist > 3)
+                        {
+                            temUser.Card[j].Blacklist -= 3;
+                            temUser.Card[j].UpdateBlacklist(owner, (byte)temUser.Card[j].Blacklist, temUser.Card[j].CardID, ref temDT);
+                        }
+                    }
+                    string DelErr = NeedDel ? "" : temUser.DeleteMe(owner, ref AimTable);
+                    if (DelErr == "")
                         iCount++;
+                    err += DelErr;
                     temMsg.iProgvalue = i + 1;
                     Application.DoEvents();
                     if (clsmain.AbortLoop)
@@ -612,7 +629,10 @@ namespace Lift
                 if (temMsg != null)
                     temMsg.Close();
             }
-            FrmNotice.ShowMe(owner, clsmain.SysInfo[243], Color.Green, 0.015f);
+            if (err == "")
+                FrmNotice.ShowMe(owner, clsmain.SysInfo[243], Color.Green, 0.015f);
+            else
+                FrmNotice.ShowMe(owner, err, Color.Red, 0.01f);
             return err;
         }
         #endregion
@@ -1499,7 +1519,7 @@ namespace Lift
                 {
                     DataRow[] temRows = AimTable.Select("ID = '" + myID[i] + "'");
                     temUser = GetObjByID(Owner, myID[i]);
-                    if (temUser.Card.Length < 2)
+                    if (temUser.Card == null || temUser.Card.Length < 2)
                     {
                         temUser.DeleteMe(Owner, ref AimTable);
                     }

@@ -300,7 +300,9 @@ namespace Lift
                 {
                     for (int i = 0; i < ClsUserTB.CurRegUser.Card.Length; i++)
                     {
-                        if (ClsUserTB.CurRegUser.Card[i].CardID != CardNum)
+                        if (ClsUserTB.CurRegUser.Card[i].CardID == CardNum)
+                            break;
+                        if (i == ClsUserTB.CurRegUser.Card.Length - 1)    //用户的卡都不是当前卡
                         {
                             MessageBox.Show(this, clsmain.SysInfo[57] + CardNum.ToString(), clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Warning);
                             return;
@@ -393,13 +395,20 @@ namespace Lift
                 myCard.StartDate2 = DateTime.Parse(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                 myCard.RegionCode2 = int.Parse(CmbRegRegionCode.Text.Trim());
             }
+            string Err;
             if (regUser.ID != "")//用户存在
             {
-                Checkk = myCard.UpdateMe(this, ref DBLogTable) == "";//改写数据库
+                Err = myCard.UpdateMe(this, ref DBLogTable);//改写数据库
             }
             else
             {
-                Checkk = myCard.AddNew(this, ref DBLogTable) == "";//改写数据库
+                Err = myCard.AddNew(this, ref DBLogTable);//改写数据库
+            }
+            Checkk = Err == "";
+            if (!Checkk)
+            {
+                MessageBox.Show(this, Err, clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
             }
             if (R_Type1.Checked||!R_Type1.Visible)
             {
@@ -603,7 +612,7 @@ namespace Lift
                     {
                         if (DeviceList2.Rows[i].Cells[3].Value.ToString() != "")
                         {                  
-                            DeviceList2.Rows[i].Cells[3].Value = DeviceList2.Rows[i].Cells[3].Value.ToString().Substring(0, 1);
+                            DeviceList2.Rows[i].Cells[3].Value = DeviceList2.Rows[i].Cells[3].Value.ToString().Split('|')[0];
                         }
                     }
                 }
@@ -745,15 +754,15 @@ namespace Lift
             }
 
 
-            BtnNet0.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell.RowIndex >= 0;
-            BtnNet1.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell.RowIndex >= 0;
-            BtnNet2.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell.RowIndex >= 0;
-            BtnNet3.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell.RowIndex >= 0;
-            BtnNet4.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell.RowIndex >= 0;
-            BtnNet5.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell.RowIndex >= 0;
-            BtnNet6.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell.RowIndex >= 0 && findit;
-            BtnRead.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell.RowIndex >= 0;
-            BtnWrite.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell.RowIndex >= 0;
+            BtnNet0.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell != null && DgDoorDev1.CurrentCell.RowIndex >= 0;
+            BtnNet1.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell != null && DgDoorDev1.CurrentCell.RowIndex >= 0;
+            BtnNet2.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell != null && DgDoorDev1.CurrentCell.RowIndex >= 0;
+            BtnNet3.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell != null && DgDoorDev1.CurrentCell.RowIndex >= 0;
+            BtnNet4.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell != null && DgDoorDev1.CurrentCell.RowIndex >= 0;
+            BtnNet5.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell != null && DgDoorDev1.CurrentCell.RowIndex >= 0;
+            BtnNet6.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell != null && DgDoorDev1.CurrentCell.RowIndex >= 0 && findit;
+            BtnRead.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell != null && DgDoorDev1.CurrentCell.RowIndex >= 0;
+            BtnWrite.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell != null && DgDoorDev1.CurrentCell.RowIndex >= 0;
         }
 
         // ReSharper disable once UnusedParameter.Local

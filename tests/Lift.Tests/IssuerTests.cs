@@ -71,6 +71,54 @@ namespace Lift.Tests
         }
 
         [Fact]
+        public void DoorCard_OneCardPerPerson_OneOfTheUsersTwoCardsIssuedAgain()
+        {
+            DataTable t = new DataTable();
+            string ID = AddUser("张三");
+            foreach (string Card in new[] { "0001234567", "0007654321" })
+                Assert.Equal("", new ClsCard { UserID = ID, CardID = Card, Devices1 = "5" }.AddNew(null, ref t));
+            Assert.True(ClsDeviceTB.AddNewObj(null, new ClsDevice { ID = 5, CommType = 0, Address = "一号楼" }, ref ClsDeviceTB.Alltable));
+            Main = StartTests.LoginAndShowMain();
+            C<Button>(Main, "BtnMnu0").PerformClick();
+            StartTests.Wait(() => C<TextBox>(Main, "TxtRegUserName").Text == "张三");
+            C<ComboBox>(Main, "CmbCMD1").SelectedIndex = 1;    //用户卡, 一人一卡
+            C<DataGridView>(Main, "DeviceList1").Rows[0].Cells[0].Value = true;
+            Button Start = C<Button>(Main, "BtnRegStart");
+            Start.PerformClick();
+            PeopleTests.Answer(DialogResult.OK, () =>
+            {
+                Dev.Send("card 7654321");
+                StartTests.Wait(() => C<Label>(Main, "LblRegResut").Text == clsmain.SysInfo[58] + "0007654321");
+            });
+            Start.PerformClick();       //停止发卡
+            Assert.Equal(clsmain.SysInfo[58] + "0007654321", Field("select OpText from OperateLog where OpItems=13"));
+        }
+
+        [Fact]
+        public void LiftPage_PickedCardShowsOnlyItsLiftsAndFloors_SingleFloorCardKeepsWholeFirstFloor()
+        {
+            DataTable t = new DataTable();
+            Assert.Equal("", new ClsCard { UserID = AddUser("王五"), CardID = "0000000111", Devices2 = "3|4", Floors = "3|5;12", CardType2 = 2 }.AddNew(null, ref t));
+            Assert.Equal("", new ClsCard { UserID = AddUser("张三"), CardID = "0000000222", Devices2 = "3", Floors = "4", CardType2 = 2 }.AddNew(null, ref t));
+            Main = StartTests.LoginAndShowMain();
+            C<Button>(Main, "BtnMnu0").PerformClick();
+            C<TabControl>(Main, "MainTab0").SelectedIndex = 1;     //电梯发卡
+            DataGridView Users = C<DataGridView>(Main, "DGRegUser"), Lifts = C<DataGridView>(Main, "DeviceList2");
+            Func<string, string[]> Pick = Name =>
+            {
+                DataGridViewRow Row = Users.Rows.Cast<DataGridViewRow>().Single(r => r.Cells[1].FormattedValue.ToString() == Name);
+                Assert.NotEqual("", Row.Cells[7].FormattedValue);      //表格显示的卡
+                Users.CurrentCell = Row.Cells[1];
+                return new[] { 0, 1 }.SelectMany(i => new[] { Lifts.Rows[i].Cells[1].Value, Lifts.Rows[i].Cells[3].Value }).Select(v => v.ToString()).ToArray();
+            };
+            Assert.Equal(new[] { "3", "3|5", "4", "12" }, Pick("王五"));
+            Assert.Equal(new[] { "3", "4", "", "" }, Pick("张三"));
+            Pick("王五");
+            C<ComboBox>(Main, "CmbCMD2").SelectedIndex = 1;    //单层卡: 每台电梯只留第一层
+            Assert.Equal(new[] { "3", "12" }, new[] { Lifts.Rows[0].Cells[3].Value, Lifts.Rows[1].Cells[3].Value });
+        }
+
+        [Fact]
         public void LiftCard_IssuedWithLiftAndFloorsPicked_StoredAndSwipeAllowed()
         {
             string ID = AddUser("李四");

@@ -67,6 +67,9 @@ namespace Lift.Tests
                 PeopleTests.Call(Main, "DgDoorDev1_CellClick", null, new DataGridViewCellEventArgs(1, Row));
             }
             Assert.Equal(new[] { clsmain.SysInfo[35], clsmain.SysInfo[33] }, new[] { C<Button>("BtnNet4").Text, C<Button>("BtnNet3").Text });
+            Grid.CurrentCell = null;        //有行而没有当前单元格时点击表头
+            PeopleTests.Call(Main, "DgDoorDev1_CellClick", null, new DataGridViewCellEventArgs(1, -1));
+            Assert.False(C<Button>("BtnNet0").Enabled);
         }
 
         [Fact]

@@ -81,6 +81,7 @@ namespace Lift.Tests
             Assert.Equal("张三", Find("0001234567", "", 0).Single()["UserName"]);
             Assert.Equal("李四", Find("", "人事部", 0).Single()["UserName"]);
             Assert.Empty(Find("张三", "人事部", 0));    //关键字和机构都要满足
+            Assert.Empty(ClsUserTB.LoadCardWithUser(null, "张三", "人事部", 0).Rows);
         }
 
         [Fact]
@@ -100,6 +101,20 @@ namespace Lift.Tests
                 Ok.PerformClick();
             }
             Assert.Equal(new[] { "张三", "李四" }, Find("", "", 0).Select(r => r["UserName"].ToString()).OrderBy(n => n, StringComparer.Ordinal));
+        }
+
+        [Fact]
+        public void NewStaff_DataBaseUnreachable_ErrorReturned()
+        {
+            string File0 = ClsDataBase.DBFile, rep = "";
+            DataTable t = new DataTable();
+            ClsDataBase.DBFile = "/nonexistent/Lift.db";
+            System.Threading.Tasks.Task<string> Add = System.Threading.Tasks.Task.Run(() => new ClsUser { UserName = "张三" }.AddNew(null, ref t, ref rep));
+            bool Ended = Add.Wait(10000);
+            ClsDataBase.CloseDataBase();
+            ClsDataBase.DBFile = File0;
+            Assert.True(Ended);
+            Assert.NotEqual("", Add.Result);
         }
 
         [Fact]
@@ -127,6 +142,36 @@ namespace Lift.Tests
         }
 
         [Fact]
+        public void DeletingSeveralPersons_LeavesTheirBlacklistedCardsOnTheBlacklist()
+        {
+            AddStaff("张三", "总部", "0001234567");
+            AddStaff("李四", "总部", "0007654321");
+            DataTable t = new DataTable();
+            string id = Find("张三", "", 0).Single()["ID"].ToString();
+            Assert.Equal("", new ClsCard { UserID = id, CardID = "0009999999", Devices1 = "1", Blacklist = 4 }.AddNew(null, ref t));
+            Find("", "", 0);
+            DataGridView g = Grid(2, 0);
+            g.Rows[1].Selected = true;
+            Answer(DialogResult.Yes, () => ClsUserTB.DelectSel(null, g.SelectedRows, ref ClsUserTB.UserInfoShowTB[0]));
+            Assert.Empty(Find("", "", 0));
+            Assert.Equal("0009999999", Find("", "", 1).Single()["CardID"]);
+        }
+
+        [Fact]
+        public void RemovingCardOfPersonWithoutCards_RemovesThePerson()
+        {
+            DataTable t = new DataTable();
+            string rep = "";
+            new ClsUser { UserName = "张三" }.AddNew(null, ref t, ref rep);
+            DataGridView g = Grid(1, 0);
+            g.ColumnCount = 8;
+            g.Rows[0].Cells[0].Value = Find("", "", 0).Single()["ID"];
+            g.Rows[0].Cells[7].Style.NullValue = "";       //没有卡号
+            Answer(DialogResult.Yes, () => ClsUserTB.DelectSelCard(null, g.SelectedRows, 0, ref ClsUserTB.UserInfoShowTB[0]));
+            Assert.Empty(Find("", "", 0));
+        }
+
+        [Fact]
         public void DoorBlacklistedCard_OnBlacklistPageNotOnStaffPage()
         {
             AddStaff("张三", "总部", "0001234567");
@@ -143,6 +188,8 @@ namespace Lift.Tests
             ClsDeviceTB.ComPort = Com;
             Assert.Equal("0001234567", Find("", "", 1).Single()["CardID"]);
             Assert.Empty(Find("", "", 0));
+            Assert.True(new ClsCard().UpdateBlacklist(null, 3, "0001234567", ref ClsUserTB.UserInfoShowTB[1]));    //加电梯黑名单: 表中同为新值
+            Assert.Equal("3", ClsUserTB.UserInfoShowTB[1].Rows[0]["Blacklist"]);
         }
 
         [Fact]

@@ -111,6 +111,29 @@ namespace Lift.Tests
             Find<Button>(f, "btnUserSearch0").PerformClick();
             //卡号列的卡号在单元格的 Style.NullValue 中
             Assert.Equal("0001234567", Find<DataGridView>(f, "GridUserInfo0").Rows[0].Cells[7].FormattedValue);
+            ClsUser W = new ClsUser { UserName = "王五" };
+            Assert.Equal("", W.AddNew(null, ref t, ref rep));
+            Assert.Equal("", new ClsCard { UserID = W.ID, CardID = "0007654321", Devices1 = "1" }.AddNew(null, ref t));
+            Find<Button>(f, "btnUserSearch0").PerformClick();
+            DataGridView g = Find<DataGridView>(f, "GridUserInfo0");
+            object[] Cards = { g.Rows[0].Cells[7].FormattedValue, g.Rows[1].Cells[7].FormattedValue };
+            t = ClsUserTB.UserInfoShowTB[0].Copy();
+            Assert.Equal("", new ClsUser { UserName = "李四" }.AddNew(null, ref t, ref rep));     //添加用户窗口: 新行在最前
+            PeopleTests.Call(f, "RefUserInfo", t, 0);
+            Assert.Equal(Cards, new[] { g.Rows[1].Cells[7].FormattedValue, g.Rows[2].Cells[7].FormattedValue });
+            f.Close();
+        }
+
+        [Fact]
+        public void StaffPage_LeftOnDepartmentTabWithSearchText_OpensOnStaffListAgain()
+        {
+            FrmMain f = LoginAndShowMain();
+            TabControl Tab = Find<TabControl>(f, "MainTab3");
+            Find<TextBox>(f, "txtUserInfo0").Text = "张";
+            Tab.SelectedIndex = 0;      //部门/楼号
+            Find<Button>(f, "BtnMnu0").PerformClick();
+            Find<Button>(f, "BtnMnu3").PerformClick();     //回到职工管理: 查询框清空
+            Assert.Equal(1, Tab.SelectedIndex);
             f.Close();
         }
 

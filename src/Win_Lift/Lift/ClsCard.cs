@@ -60,10 +60,9 @@ namespace Lift
         {
             return sValue == null ? "" : sValue.Replace("'", "''");
         }
-        private bool CheckRepeatID(IWin32Window owner, string sID)
+        private bool CheckRepeatID(IWin32Window owner, string sID, ref string iErrCode)
         {
             string sCmd = "select CardID  from " + TableName + " where CardID ='" + SqlText(sID) + "'";
-            string iErrCode = "";
             if (ClsDataBase.CheckExsit(owner, sCmd, ref iErrCode) || iErrCode != "")
                 return true;
             else
@@ -75,9 +74,10 @@ namespace Lift
             string Err = "";
             if (this.Devices1 == "" && this.Devices2 == "")
                 return "";
-            if (CheckRepeatID(owner, this.CardID))
+            if (CheckRepeatID(owner, this.CardID, ref Err))
             {
-                Err = clsmain.SysInfo[85] + this.CardID;
+                if (Err == "")      //查询出错时返回其错误
+                    Err = clsmain.SysInfo[85] + this.CardID;
                 return Err;
             }
             try
@@ -389,7 +389,7 @@ namespace Lift
             {
                 DataRow[] iDR = TB.Select("CardID  ='" + CardID + "'");
                 if(iDR.Length!=0)
-                    iDR[0]["Blacklist"] = this.Blacklist;
+                    iDR[0]["Blacklist"] = Value;
                 return true;
             }
             else
