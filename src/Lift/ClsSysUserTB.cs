@@ -1,12 +1,13 @@
 using System;
 using System.Data;
 using System.Drawing;
+using System.Security.Cryptography;
 using System.Windows.Forms;
 
 namespace Lift
 {
     /// <summary>
-    /// 系统管理员实体: 用户名、密码、权限级别(0高级管理员,1管理员,2操作员)、备注
+    /// 系统管理员实体: 用户名、密码(保存的形式, 见 ClsSysUserTB.HashPsw)、权限级别(0高级管理员,1管理员,2操作员)、备注
     /// </summary>
     public class ClsSysUser
     {
@@ -46,6 +47,30 @@ namespace Lift
             return Value == null ? "" : Value.Replace("'", "''");
         }
 
+        /// <summary>
+        /// 保存的密码: "PBKDF2$盐$散列"(Base64, PBKDF2-SHA256)
+        /// </summary>
+        public static string HashPsw(string Psw)
+        {
+            byte[] Salt = new byte[16];
+            using (RandomNumberGenerator Rng = RandomNumberGenerator.Create())
+                Rng.GetBytes(Salt);
+            using (Rfc2898DeriveBytes Kdf = new Rfc2898DeriveBytes(Psw, Salt, 10000, HashAlgorithmName.SHA256))
+                return "PBKDF2$" + Convert.ToBase64String(Salt) + "$" + Convert.ToBase64String(Kdf.GetBytes(32));
+        }
+
+        /// <summary>
+        /// 输入的密码与保存的密码核对; 旧数据库中的明文密码和内置帐号照样按明文核对
+        /// </summary>
+        public static bool CheckPsw(string Saved, string Psw)
+        {
+            string[] P = Saved.Split('$');
+            if (P.Length != 3 || P[0] != "PBKDF2")
+                return Saved == Psw;
+            using (Rfc2898DeriveBytes Kdf = new Rfc2898DeriveBytes(Psw, Convert.FromBase64String(P[1]), 10000, HashAlgorithmName.SHA256))
+                return Convert.ToBase64String(Kdf.GetBytes(32)) == P[2];
+        }
+
         public static DataTable LoadAllData(IWin32Window Owner)
         {
             string err = "";
@@ -81,6 +106,7 @@ namespace Lift
                 FrmNotice.ShowMe(Owner, clsmain.SysInfo[99] + UserName, Color.Red, 0.01f);
                 return false;
             }
+            Psw = HashPsw(Psw);
             err = ClsDataBase.ModifyData(Owner, "insert into SysUsers(UserName,UserPsw,UserRoot,Remark) values('" + SqlText(UserName) + "','"
                 + SqlText(Psw) + "'," + Root + ",'" + SqlText(Remark) + "')");
             if (err != "")
@@ -95,7 +121,7 @@ namespace Lift
         }
 
         /// <summary>
-        /// 修改管理员; OldName 为修改前的用户名
+        /// 修改管理员; OldName 为修改前的用户名, U.UserPsw 为保存的形式(HashPsw)
         /// </summary>
         public static bool ModifyObj(IWin32Window Owner, string OldName, ClsSysUser U, ref DataTable DT)
         {
@@ -141,7 +167,8 @@ namespace Lift
                 if (err != "")
                 {
                     FrmNotice.ShowMe(Owner, err, Color.Red, 0.01f);
-                    break;
+                    AimTable.AcceptChanges();
+                    return;
                 }
                 foreach (DataRow R in AimTable.Select("UserName='" + SqlText(Name) + "'"))
                     R.Delete();

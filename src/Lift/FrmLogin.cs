@@ -55,7 +55,7 @@ namespace Lift
                 TxtName.SelectAll();
                 return;
             }
-            if (U.UserPsw != Psw)
+            if (!ClsSysUserTB.CheckPsw(U.UserPsw, Psw))
             {
                 MessageBox.Show(this, clsmain.SysInfo[1], clsmain.SysInfo[0], MessageBoxButtons.OK, MessageBoxIcon.Error);
                 TxtPsw.Focus();

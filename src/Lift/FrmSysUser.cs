@@ -75,7 +75,7 @@ namespace Lift
                 MessageBox.Show(this, clsmain.SysInfo[6], clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 TxtName.Focus();
             }
-            else if (NeedOld && TxtOldPsw.Text != User.UserPsw)
+            else if (NeedOld && !ClsSysUserTB.CheckPsw(User.UserPsw, TxtOldPsw.Text))
             {
                 MessageBox.Show(this, clsmain.SysInfo[113], clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Warning);
                 TxtOldPsw.Focus();
@@ -89,7 +89,7 @@ namespace Lift
             {
                 ClsSysUser N = new ClsSysUser();
                 N.UserName = Name0;
-                N.UserPsw = TxtPsw1.Text == "" ? User.UserPsw : TxtPsw1.Text;   //新密码为空则不改密码
+                N.UserPsw = TxtPsw1.Text == "" ? User.UserPsw : ClsSysUserTB.HashPsw(TxtPsw1.Text);   //新密码为空则不改密码
                 N.UserRoot = (byte)CmbRoot.SelectedIndex;
                 N.Remark = TxtRemark.Text.Trim();
                 if (!ClsSysUserTB.ModifyObj(this, User.UserName, N, ref ClsSysUserTB.Alltable))

@@ -719,6 +719,7 @@ namespace Lift
             try
             {
                 strarray = Input.Split(new char[] { '.' });
+                if (strarray.Length != 4) return false;
                 for (int i = 0; i < 4; i++)
                 {
                     if (byte.Parse(strarray[i].ToString()) > 0xff)

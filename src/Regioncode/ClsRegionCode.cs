@@ -45,7 +45,7 @@ namespace Lift
                 sqlcmd += "([RegionCode],[RegionName],[RegionSection] )";
                  sqlcmd = sqlcmd + " values(" + RegionCode + ",'" + EscapeSql(RegionName) +"'" + ","+Section+")";
                 Errmsg = ClsDataBase.ModifyData(null, sqlcmd);
-                if (Errmsg == "" && TB.Rows.Count > 0)
+                if (Errmsg == "" && TB.Columns.Count > 0)
                 {
                     DataRow MDR = TB.NewRow();
                     MDR["RegionCode"] = RegionCode;

@@ -63,6 +63,33 @@ namespace Lift.Tests
         }
 
         [Fact]
+        public void Grid_WithSameAndEmptyHeaders_ExportedThenReadFromUpperCaseName_CallersTableKept()
+        {
+            DataTable tb = new DataTable();
+            foreach (string c in new[] { "A", "B", "C" })
+                tb.Columns.Add(c);
+            tb.Rows.Add("1", "2", "3");
+            DataGridView dg = new DataGridView();
+            foreach (string h in new[] { "时间", "时间", "" })
+                dg.Columns.Add(new DataGridViewTextBoxColumn { HeaderText = h });
+            using (AnswerFileDialog(Xls))
+                Assert.True(ClsExImPort.SaveExcel(null, "Records", tb, false, false, dg));
+            string Upper = Path.ChangeExtension(Xls, ".XLS");
+            File.Move(Xls, Upper);
+            DataTable back;
+            using (AnswerFileDialog(Upper))
+                back = ClsExImPort.ImportExcel(null);
+            Assert.Equal(new object[] { "时间", "F2", "F3", "1", "2", "3" },
+                new object[] { back.Columns[0].ColumnName, back.Columns[1].ColumnName, back.Columns[2].ColumnName, back.Rows[0][0], back.Rows[0][1], back.Rows[0][2] });
+
+            File.Delete(Upper);     //Mono 的文件对话框会把输入的名称补全为这个文件
+            using (AnswerFileDialog(Xls))
+                Assert.True(ClsExImPort.SaveExcel(null, "Records", tb, true, true, null));      //不用表格, 跳过首尾列
+            Assert.Equal(3, tb.Columns.Count);
+            File.Delete(Xls);
+        }
+
+        [Fact]
         public void Staff_WithCards_ExportedThenImportedIntoEmptyDataBase()
         {
             DataTable tb = new DataTable();

@@ -139,6 +139,7 @@ namespace Lift.Tests
             clsmain.CurUserRoot = 0;
             System.Data.DataTable t = new System.Data.DataTable();
             Assert.True(ClsSysUserTB.AddNewObj(null, "王五", "123", "", 2, ref t));
+            Assert.NotEqual("123", Field("select UserPsw from SysUsers where UserName='王五'"));    //不以明文保存
             clsmain.CurUserName = "";
             FrmLogin login = new FrmLogin();
             login.Show();
@@ -152,6 +153,11 @@ namespace Lift.Tests
             login.BtnOk.PerformClick();
             Assert.Equal("王五", clsmain.CurUserName);
             Assert.Equal(2, clsmain.CurUserRoot);
+            Assert.Equal("", ClsDataBase.ModifyData(null, "insert into SysUsers values('赵六','456',1,'')"));     //已有数据库中的明文密码
+            login.TxtName.Text = "赵六";
+            login.TxtPsw.Text = "456";
+            login.BtnOk.PerformClick();
+            Assert.Equal("赵六", clsmain.CurUserName);
             login.Close();
         }
 

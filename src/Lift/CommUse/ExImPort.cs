@@ -53,22 +53,22 @@ namespace Lift
           {
             if(DG.Columns[i].Visible )
             {
-                TB.Columns.Add(DG.Columns[i].HeaderText, System.Type.GetType("System.String"));
+                TB.Columns.Add("", System.Type.GetType("System.String")).Caption = DG.Columns[i].HeaderText;   //列名可能重复或为空,标题放在Caption
             }
           }
           for(int i=0; i<SourceTable.Rows.Count; i++)
           {
             DataRow drow = TB.NewRow();
-            for(int j=0; j<DG.ColumnCount; j++)
+            for(int j=0, k=0; j<DG.ColumnCount; j++)
             {
-                if (DG.Columns[j].Visible == true) drow[DG.Columns[j].HeaderText]=SourceTable.Rows[i][j].ToString();
+                if (DG.Columns[j].Visible == true) drow[k++]=SourceTable.Rows[i][j].ToString();
             }
             TB.Rows.Add(drow);
           }
         }
         else
         {
-            TB = SourceTable;
+            TB = SourceTable.Copy();
         }
         if(SkipLast) TB.Columns.RemoveAt(TB.Columns.Count-1);
         if(SkipFirst) TB.Columns.RemoveAt(0);
@@ -81,7 +81,7 @@ namespace Lift
             ISheet Sheet = Book.CreateSheet("Sheet1");
             IRow Row = Sheet.CreateRow(0);
             for (int j = 0; j < TB.Columns.Count; j++)
-                Row.CreateCell(j).SetCellValue(TB.Columns[j].ColumnName);
+                Row.CreateCell(j).SetCellValue(TB.Columns[j].Caption);
             for (int i = 0; i < TB.Rows.Count; i++)
             {
                 Row = Sheet.CreateRow(i + 1);
@@ -125,7 +125,7 @@ namespace Lift
                 string fileName = Path.GetFileName(strFileName);//得到文件名
 
                 //确定文件类型(0:Excel文件; 1:文本文件)
-                if(fileExtend.IndexOf("xls") >= 0 )
+                if(fileExtend.ToLower().IndexOf("xls") >= 0 )
                     FileType = 0;//Excel文件
                 else
                     FileType = 1;//非Excel文件
@@ -204,7 +204,7 @@ namespace Lift
                 {
                     for (i = 0; i < DGList.Columns.Count - SkipCols; i++)
                     {
-                        if (!DGList.Columns[i].Visible && VisbleFalseSplit == "")
+                        if (!DGList.Columns[i].Visible)
                             strLine = strLine + VisbleFalseSplit;
                         else
                             strLine = strLine + DGList.Columns[i].HeaderText + ",";
@@ -221,7 +221,7 @@ namespace Lift
                         {
                             if (DGList.Rows[i].Cells[j].Value == null)
                             {
-                                if (!DGList.Rows[i].Cells[j].Visible && VisbleFalseSplit == "")
+                                if (!DGList.Rows[i].Cells[j].Visible)
                                 {
                                     str = str + VisbleFalseSplit;
                                 }
@@ -232,13 +232,15 @@ namespace Lift
                             }
                             else
                             {
-                                if (!DGList.Rows[i].Cells[j].Visible && VisbleFalseSplit == "")
+                                if (!DGList.Rows[i].Cells[j].Visible)
                                 {
                                     str = str + VisbleFalseSplit;
                                 }
                                 else
                                 {
-                                    str = str + DGList.Rows[i].Cells[j].Value.ToString() + ",";
+                                    string v = DGList.Rows[i].Cells[j].Value.ToString();
+                                    if (v.IndexOfAny(new char[] { ',', '"', '\r', '\n' }) >= 0) v = "\"" + v.Replace("\"", "\"\"") + "\"";   //CSV: 含逗号、引号、换行的值加引号
+                                    str = str + v + ",";
                                 }
                             }
                         }

@@ -173,9 +173,9 @@ namespace Lift
                 switch (ShowTB.Columns[e.ColumnIndex].ColumnName.ToUpper())
                 {
                     case "ALARMTYPE":
-                        int nCnt = int.Parse(ShowTB.Rows[e.RowIndex][e.ColumnIndex].ToString());
                         try
                         {
+                            int nCnt = int.Parse(ShowTB.Rows[e.RowIndex][e.ColumnIndex].ToString());
                             e.Value = CmbType.Items[nCnt + 1].ToString();
                         }catch { }
                         break;

@@ -28,11 +28,13 @@ namespace Lift
         public static string ShowMe(IWin32Window owner)
         {
             string BD = "";
-            FrmBuilds fr = new FrmBuilds();
-            DataTable B = ClsDataBase.LoadData(fr, "select * from Builds", 0, ref BD);
-            ClsBuildsTB.ShowTrees(fr.TreeDepart, B);
-            fr.ShowDialog(owner);
-            return fr.bRet;
+            using (FrmBuilds fr = new FrmBuilds())
+            {
+                DataTable B = ClsDataBase.LoadData(fr, "select * from Builds", 0, ref BD);
+                ClsBuildsTB.ShowTrees(fr.TreeDepart, B);
+                fr.ShowDialog(owner);
+                return fr.bRet;
+            }
         }
 
         private void MunOk_Click(object sender, EventArgs e)

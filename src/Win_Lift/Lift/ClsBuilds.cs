@@ -15,6 +15,11 @@ namespace Lift
         {
             return sValue == null ? "" : sValue.Replace("'", "''");
         }
+        //like 的文字: 名称中的 % _ 按原字符比较(语句末尾加 escape '!')
+        internal static string LikeText(string sValue)
+        {
+            return SqlText(sValue).Replace("!", "!!").Replace("%", "!%").Replace("_", "!_");
+        }
         private bool CheckRepeatID(IWin32Window owner, string sValue)
         {
             string sCmd = "select *  from " + TableName + " where KeyValue ='" + SqlText(sValue) + "'";
@@ -63,8 +68,9 @@ namespace Lift
                 Err = ClsDataBase.ModifyData(Owner, sCmd, 0, CommandType.Text, null);
                 if (Err == "" && TB.Rows.Count > 0)
                 {
-                    DataRow[] tempDR = TB.Select("KeyValue  ='" + KeyValue + "'");
-                    tempDR[0]["KeyValue"] = NewKeyValue;
+                    DataRow[] tempDR = TB.Select("KeyValue  ='" + SqlText(KeyValue) + "'");
+                    if(tempDR.Length!=0)
+                        tempDR[0]["KeyValue"] = NewKeyValue;
                     TB.AcceptChanges();
                 }
             }
@@ -83,7 +89,7 @@ namespace Lift
                 Err = ClsDataBase.ModifyData(Owner, sCmd, 0, CommandType.Text, null);
                 if (Err == "" && TB.Rows.Count > 0)
                 {
-                    DataRow[] tempDR = TB.Select("KeyValue  ='" + KeyValue + "'");
+                    DataRow[] tempDR = TB.Select("KeyValue  ='" + SqlText(KeyValue) + "'");
                     if(tempDR.Length!=0)
                         tempDR[0].Delete();
                     

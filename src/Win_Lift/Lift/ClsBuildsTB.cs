@@ -109,12 +109,13 @@ namespace Lift
              TreeNode Nd= TV.SelectedNode ;
             if (Nd != null)
             {
-               string iCmd = "delete from Builds  where KeyValue like'"+ ClsBuilds.SqlText(Nd.FullPath)+"\\%' or KeyValue ='"+ ClsBuilds.SqlText(Nd.FullPath) + "'";
+               string iCmd = "delete from Builds  where KeyValue like'"+ ClsBuilds.LikeText(Nd.FullPath)+"\\%' escape '!' or KeyValue ='"+ ClsBuilds.SqlText(Nd.FullPath) + "'";
                 string iErr = "";
 		        iErr = ClsDataBase.ModifyData(Owner, iCmd, 0,CommandType.Text ,null);
 		        if(iErr=="")
 		        {
                      Nd.Remove();
+                     LoadAllData(Owner);
 		        }
 
             }
@@ -256,33 +257,39 @@ namespace Lift
                         ClsBuilds cbuilds = new ClsBuilds();
                         cbuilds.KeyValue = sKey;
                 //循环遍历、集中修改构建名字
-                 Nd.Text = sNewName;
-                string forf = Nd.FullPath;
+                string forf = (Nd.Parent == null ? "" : Nd.Parent.FullPath + "\\") + sNewName;
                 int i = sKey.Length;
                 if (sKey != forf)
                 {
-                        string ICmd = "select KeyValue from Builds where KeyValue='" + ClsBuilds.SqlText(forf) + "' or KeyValue like'" + ClsBuilds.SqlText(forf) + "\\%'";
+                        string ICmd = "select KeyValue from Builds where KeyValue='" + ClsBuilds.SqlText(forf) + "' or KeyValue like'" + ClsBuilds.LikeText(forf) + "\\%' escape '!'";
                         if (ClsDataBase.CheckExsit(owner, ICmd, ref Err))
                         {
                             FrmNotice.ShowMe(owner, clsmain.SysInfo[179] + forf + clsmain.SysInfo[180], Color.Red);
                             return;
                         }
-                        ICmd = "select KeyValue from Builds where KeyValue='" + ClsBuilds.SqlText(sKey) + "' or KeyValue like'" + ClsBuilds.SqlText(sKey) + "\\%'";
+                        ICmd = "select KeyValue from Builds where KeyValue='" + ClsBuilds.SqlText(sKey) + "' or KeyValue like'" + ClsBuilds.LikeText(sKey) + "\\%' escape '!'";
                         DataTable TB = ClsDataBase.LoadData(owner, ICmd,0, ref Err);
 
                         for (int j = 0; j < TB.Rows.Count; j++)
                         {
                             cbuilds.KeyValue = TB.Rows[j][0].ToString();
                             sUpdatekey = forf + cbuilds.KeyValue.Substring(i);
-                            cbuilds.UpdateMe(owner, ref AllDTbuilds, sUpdatekey);
+                            Err = cbuilds.UpdateMe(owner, ref AllDTbuilds, sUpdatekey);
+                            if (Err != "")
+                            {
+                                FrmNotice.ShowMe(owner, Err, Color.Red);
+                                return;
+                            }
                         }
+                        Nd.Text = sNewName;
                     
                 }
                     }
 
             }
-            catch
+            catch (Exception Exc)
             {
+                FrmNotice.ShowMe(owner, Exc.Message, Color.Red);
             }
             }
       }
@@ -388,7 +395,7 @@ namespace Lift
                     if (sValue == "")
                         continue;
                     //判断该记录是否已存在,有则计为失败
-                    iDR = AllDTbuilds.Select("KeyValue ='" + sValue + "'");
+                    iDR = AllDTbuilds.Select("KeyValue ='" + ClsBuilds.SqlText(sValue) + "'");
                     if (iDR.Length != 0)
                     {
                         iwrong++;

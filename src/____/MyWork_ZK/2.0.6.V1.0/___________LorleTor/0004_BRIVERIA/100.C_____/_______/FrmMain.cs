@@ -508,7 +508,7 @@ namespace Lift
 			byte b = (byte)CmbRoot.SelectedIndex;
 			string Remark = TxtUserRemark.Text.Trim();
 			s = clsmain.ToDBC(s);
-			if (b < 0)
+			if (CmbRoot.SelectedIndex < 0)
 			{
 				MessageBox.Show(this, clsmain.SysInfo[8],
 					clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Warning);
