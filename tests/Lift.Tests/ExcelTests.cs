@@ -82,11 +82,12 @@ namespace Lift.Tests
             Assert.Equal(new object[] { "时间", "F2", "F3", "1", "2", "3" },
                 new object[] { back.Columns[0].ColumnName, back.Columns[1].ColumnName, back.Columns[2].ColumnName, back.Rows[0][0], back.Rows[0][1], back.Rows[0][2] });
 
-            File.Delete(Upper);     //Mono 的文件对话框会把输入的名称补全为这个文件
-            using (AnswerFileDialog(Xls))
+            string Other = Path.ChangeExtension(Xls, ".2.xls");     //Mono 的文件对话框会把 Xls 补全为 Upper
+            using (AnswerFileDialog(Other))
                 Assert.True(ClsExImPort.SaveExcel(null, "Records", tb, true, true, null));      //不用表格, 跳过首尾列
             Assert.Equal(3, tb.Columns.Count);
-            File.Delete(Xls);
+            File.Delete(Upper);
+            File.Delete(Other);
         }
 
         [Fact]
