@@ -18,9 +18,11 @@ namespace Lift{
 
         public static string ShowMe(IWin32Window Owner)
         {
-            FrmCopyAccess frm = new FrmCopyAccess();
-            frm.ShowDialog(Owner);
-            return frm.ret;
+            using (FrmCopyAccess frm = new FrmCopyAccess())
+            {
+                frm.ShowDialog(Owner);
+                return frm.ret;
+            }
         }
         #region 公共变量及函数定义
         string ret = "";
@@ -258,6 +260,7 @@ namespace Lift{
             }
 
             Sender.Enabled = false;
+            this.Enabled = false;   //执行中不可再改动名单
             //显示进度条
             FrmMsg frm = null;
             frm = new FrmMsg(clsmain.SysInfo[299] + cardbeg, true, RUserTB1.Rows.Count,true,true, ThisCard1.TCPPkList1.Count);
@@ -330,7 +333,7 @@ namespace Lift{
                                 Stop = true;
                             break;
                         case 0:
-                            SetCount = Index + 1;
+                            SetCount++;
                             break;
                     }
                     if (Stop)
@@ -364,8 +367,10 @@ namespace Lift{
             catch
             { }
             GridRef();
-            MessageBox.Show((IWin32Window)this, "“" + Sender.Text + "”" + clsmain.SysInfo[9], clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+            if (!Stop)
+                MessageBox.Show((IWin32Window)this, "“" + Sender.Text + "”" + clsmain.SysInfo[9], clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             Sender.Enabled = true;
+            this.Enabled = true;
         }
         #region 数据加载函数
         /// <summary>

@@ -89,9 +89,11 @@ namespace Lift
 
         public static string ShowMe(IWin32Window Owner)
         {
-            FrmUserAccess FrmIns = new FrmUserAccess();
-            FrmIns.ShowDialog(Owner);
-            return FrmIns.ret;
+            using (FrmUserAccess FrmIns = new FrmUserAccess())
+            {
+                FrmIns.ShowDialog(Owner);
+                return FrmIns.ret;
+            }
 
         }
 
@@ -129,8 +131,10 @@ namespace Lift
             ClsCard cc = new ClsCard();
             ClsDevice[] dvs;
             FrmMsg fmsg = null;
+            bool stop = false;  //操作中止
 
             btn.Enabled = false;
+            this.Enabled = false;   //执行中不可再改动列表
 
             switch (tag)
             {//操作
@@ -179,6 +183,8 @@ namespace Lift
                             {
                                 cc.EndDate1 = ValidDT.Value.Date.AddDays(1).AddSeconds(-1);
                             }
+                            if (cc.RegionCode1 != rcode)
+                                cc.Devices1 = "";   //原设备号属于另一区域, 不保留
                             cc.RegionCode1 = rcode;
                         }
                         //门1权限设置
@@ -216,17 +222,17 @@ namespace Lift
                                         if (fmsg != null)
                                             fmsg.Hide();
                                         if (MessageBox.Show(this, msg +clsmain.SysInfo[306] + dvs[k].ID +"|"+clsmain.SysInfo[259] +":"+ dvs[k].RegionCode, clsmain.SysInfo[4], MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
-                                            goto FEC;
+                                            stop = true;
                                         break;
                                     case 3://控制器响应 操作失败
                                         if (fmsg != null) fmsg.Hide();
                                         if (MessageBox.Show(this, msg + clsmain.SysInfo[306] + dvs[k].ID +"|"+clsmain.SysInfo[259] +":"+dvs[k].RegionCode + clsmain.SysInfo[307], clsmain.SysInfo[4], MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
-                                            goto FEC;
+                                            stop = true;
                                         break;
                                     case 4://控制器响应 响应超时
                                         if (fmsg != null) fmsg.Hide();
                                         if (MessageBox.Show(this, msg + clsmain.SysInfo[306] + dvs[k].ID + "|" + clsmain.SysInfo[259] + ":" + dvs[k].RegionCode + clsmain.SysInfo[308], clsmain.SysInfo[4], MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
-                                            goto FEC;
+                                            stop = true;
                                         break;
                                     default://控制器响应 操作成功
                                         if (tag == 0) //启用
@@ -243,7 +249,7 @@ namespace Lift
                                             }
                                             resolvedevID += "|" + RDevTB.Rows[k]["ID"].ToString();
                                         SKIP:
-                                            devs = strold + resolvedevID;
+                                            devs = (strold + resolvedevID).TrimStart('|');
                                         }
                                         else //禁用
                                         {
@@ -261,6 +267,8 @@ namespace Lift
                                         }
                                         break;
                                 }
+                                if (stop)
+                                    break;
                             }
                             //提示信息 进度加1
                             if (fmsg != null)
@@ -286,6 +294,8 @@ namespace Lift
                         if (devs != "")
                             cc.Devices1 = devs;
                         cc.UpdateAccess0(this);
+                        if (stop)
+                            goto FEC;
                         //提示信息 进度加1
                         if (fmsg != null)
                         {
@@ -327,17 +337,20 @@ namespace Lift
                             switch (ClsDeviceTB.TCPDevices[dvs[i].PKid].TCPClient.STC_RESULT.RESULT)
                             {
                                 case 2://控制器未响应
+                                case 3://控制器响应 操作失败
                                     if (fmsg != null)
                                         fmsg.Hide();
                                     if (MessageBox.Show(this, msg + clsmain.SysInfo[306] + dvs[i].ID + "|" + clsmain.SysInfo[259] + ":" + dvs[i].RegionCode, clsmain.SysInfo[4], MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
-                                        goto FEC;
+                                        stop = true;
                                     break;
                                 case 4://控制器响应 响应超时
                                     if (fmsg != null) fmsg.Hide();
                                     if (MessageBox.Show(this, msg + clsmain.SysInfo[306] + dvs[i].ID + "|" + clsmain.SysInfo[259] + ":" + dvs[i].RegionCode + clsmain.SysInfo[308], clsmain.SysInfo[4], MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
-                                        goto FEC;
+                                        stop = true;
                                     break;
                             }
+                            if (stop)
+                                break;
                         }
                         //提示信息 进度加1
                         if (fmsg != null)
@@ -363,10 +376,11 @@ namespace Lift
             {
             }
 
-            if(tag<4)
+            if(tag<4 && !stop)
                 MessageBox.Show(this, "“"+ btn.Text + "”" + clsmain.SysInfo[9], clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Information);
 
             btn.Enabled = true;
+            this.Enabled = true;
         }
 
         private void LDevices_CellContentClick(object sender, DataGridViewCellEventArgs e)
@@ -489,7 +503,8 @@ namespace Lift
                     if (LDevTB.Rows[curid]["RegionCode"].ToString() != RDevTB.Rows[0]["RegionCode"].ToString())
                     {
                         FrmNotice.ShowMe(this, clsmain.SysInfo[311], System.Drawing.Color.Red, 0.01f);
-                        return;
+                        IDs[i] = 0;     //此行不移动; 已移入的行照常从左表删除
+                        break;
                     }
                 }
                 DataRow[] foundrows = RDevTB.Select(" PKid = " + IDs[i] + "");

@@ -252,5 +252,68 @@ namespace Lift.Tests
             Assert.Contains("cards 1,", Dev.Wait("127.0.0.1:50101"));
             Assert.Equal(new DateTime(2030, 1, 2, 23, 59, 59), ClsCardTB.GetObj(null, "0001234567").EndDate1);     //有效期至未勾选
         }
+
+        /// <summary>区域 1 的控制器: 替身 2 (50101) 或无人监听的端口 (失败)</summary>
+        static void AddDev(int ID, uint Port)
+        {
+            Assert.True(ClsDeviceTB.AddNewObj(null, new ClsDevice { ID = ID, RegionCode = 1, CommType = 1, Status = 1, IPAddress = "127.0.0.1", PortNo = Port }, ref ClsDeviceTB.Alltable));
+        }
+
+        static void AddCard(string Name, string Card, string Devs, int Region)
+        {
+            DataTable t = new DataTable();
+            string rep = "";
+            ClsUser U = new ClsUser { UserName = Name };
+            Assert.Equal("", U.AddNew(null, ref t, ref rep));
+            Assert.Equal("", new ClsCard { UserID = U.ID, CardID = Card, Devices1 = Devs, RegionCode1 = Region, EndDate1 = new DateTime(2030, 1, 2) }.AddNew(null, ref t));
+        }
+
+        static void Select(DataGridView g, int Row)
+        {
+            g.ClearSelection();
+            g.Rows[Row].Selected = true;
+        }
+
+        [Fact]
+        public void AccessRight_StoppedAtFailedController_GrantedPartStoredForNewRegion()
+        {
+            AddDev(2, 50101);
+            AddDev(5, 50109);
+            AddCard("张三", "0001234567", "1", 2);     //原权限属于区域 2
+            using (FrmUserAccess f = new FrmUserAccess())
+            {
+                f.Show();
+                Select(PeopleTests.Get<DataGridView>(f, "LUser"), 0);
+                PeopleTests.Call(f, "BtnAdd_Click", null, EventArgs.Empty);
+                for (int i = 0; i < 2; i++)     //先设备 2, 后设备 5
+                {
+                    Select(PeopleTests.Get<DataGridView>(f, "LDevices"), 0);
+                    PeopleTests.Call(f, "BtnAdd1_Click", null, EventArgs.Empty);
+                }
+                PeopleTests.Answer(DialogResult.No, () => PeopleTests.Call(f, "BtnEnabled_Click", PeopleTests.Get<Button>(f, "BtnEnabled"), EventArgs.Empty));
+            }
+            Assert.Equal("2|1", Field("select Devices1 || '|' || RegionCode1 from Cards"));
+        }
+
+        [Fact]
+        public void CopyAccess_OneControllerFailed_TargetNotSaved()
+        {
+            AddDev(5, 50109);
+            AddDev(2, 50101);
+            AddCard("李四", "0007654321", "5|2", 1);  //源卡: 先设备 5 (失败), 后设备 2
+            AddCard("张三", "0001234567", "1", 1);
+            using (FrmCopyAccess f = new FrmCopyAccess())
+            {
+                f.Show();
+                DataTable L = PeopleTests.Get<DataTable>(f, "LUserTB");
+                Select(PeopleTests.Get<DataGridView>(f, "LUser"), L.Rows.IndexOf(L.Select("CardID='0007654321'")[0]));
+                PeopleTests.Call(f, "BtnAdd_Click", null, EventArgs.Empty);
+                Select(PeopleTests.Get<DataGridView>(f, "LUser"), 0);
+                PeopleTests.Call(f, "BtnAdd1_Click", null, EventArgs.Empty);
+                Select(PeopleTests.Get<DataGridView>(f, "RUser0"), 0);
+                PeopleTests.Answer(DialogResult.Yes, () => PeopleTests.Call(f, "BtnEnabled_Click", PeopleTests.Get<Button>(f, "BtnOK"), EventArgs.Empty));
+            }
+            Assert.Equal("1", Field("select Devices1 from Cards where CardID='0001234567'"));
+        }
     }
 }
