@@ -55,7 +55,7 @@ namespace Lift
                 try
                 {
                     _RevLstBytes = Client.Receive(ref RecPoint);
-                    if (bSearchDev) GetDev(_RevLstBytes, RecPoint.Address.ToString());
+                    if (bSearchDev) lock (UDBDviceInfo) GetDev(_RevLstBytes, RecPoint.Address.ToString());
                     ClsLog.Write_Trace(234, "UDP:Client=" + RecPoint.Address.ToString() + ",Bytes=" + ClsConvert.BytesToHexString(_RevLstBytes, 0, _RevLstBytes.Length),1);
                     Thread.Sleep(1);
                 }
@@ -318,7 +318,7 @@ namespace Lift
             try
             {
                 IPEndPoint SenIP = new IPEndPoint(IPAddress.Parse(IP), Port);
-                UDBDviceInfo.Clear();
+                lock (UDBDviceInfo) UDBDviceInfo.Clear();
                 ThStop = false;
                 Client.Send(buffer, buffer.Length, SenIP);
 

@@ -1,12 +1,15 @@
 using System;
 using System.Data;
+using System.Linq;
+using System.Net.Sockets;
 using System.Threading;
+using System.Windows.Forms;
 using Xunit;
 
 namespace Lift.Tests
 {
     /// <summary>
-    /// 控制器与发卡器, 通过 ClsDeviceTB、TCP_Client、UDP_Server、clscom 对 stubs/ 的设备替身
+    /// 控制器与发卡器, 通过 ClsDeviceTB、TCP_Client、TCP_Server、UDP_Server、clscom 对 stubs/ 的设备替身
     /// </summary>
     public class DeviceTests : TestDB, IClassFixture<StandIn>, IDisposable
     {
@@ -77,6 +80,41 @@ namespace Lift.Tests
             DataRow[] Rows = ClsDeviceTB.Alltable.Select("PKid=" + D.PKid);
             ClsDeviceTB.DevicesCheckStatus(null, 1, ref Rows, "");
             Assert.Equal("1", Field("select OnOff from Devices where PKid=" + D.PKid));
+        }
+
+        [Fact]
+        public void TcpController_ModifyFrameEndsAfterItsPayload()
+        {
+            ClsDevice D = AddDevice(1, 1, 50100);
+            D.MACAdress = "005846010001";
+            D.TCPClient.ModifyDevice(D);
+            Assert.Matches("<01>0100001DB0058460100017F000001C3B4<02>[0-9A-F]{2}<0D>$", Dev.Wait("0100001DB"));
+        }
+
+        [Fact]
+        public void TcpServer_ReconnectedClientServed_ClosedClientReleased()
+        {
+            TCP_Server S = new TCP_Server();
+            S.CreatServer("127.0.0.1", 50110);
+            using (TcpClient A = new TcpClient("127.0.0.1", 50110))
+            using (TcpClient B = new TcpClient("127.0.0.1", 50110))      //同一IP再次连接
+            {
+                B.GetStream().Write(new byte[] { 0x41 }, 0, 1);
+                for (DateTime St = DateTime.Now; S.RMessage == "" && (DateTime.Now - St).TotalSeconds < 5; ) Thread.Sleep(50);
+                Assert.Equal("A", S.RMessage);
+                B.Client.Shutdown(SocketShutdown.Send);      //B 断开: 服务端也关闭这个连接
+                Assert.True(B.Client.Poll(5000000, SelectMode.SelectRead) && B.Available == 0);
+                Assert.False(S.SendMessage("x", "127.0.0.1"));
+            }
+            bool Told = false;      //端口已被占用: 创建时提示
+            using (System.Windows.Forms.Timer t = new System.Windows.Forms.Timer { Interval = 100 })
+            {
+                t.Tick += delegate { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray()) { Told = true; f.DialogResult = DialogResult.OK; } };
+                t.Start();
+                new TCP_Server().CreatServer("127.0.0.1", 50110);
+            }
+            Assert.True(Told);
+            S.Stop();
         }
 
         [Fact]

@@ -58,6 +58,7 @@ namespace Lift.Tests
             Assert.Contains("ID 2 open", Dev.List()[1]);
             Assert.StartsWith(clsmain.SysInfo[9], Field("select OpText from OperateLog where OpItems=7"));
 
+            C<TextBox>("txtNet").Text = "1.5";       //新地址不是整数: 别的命令照常
             C<Button>("BtnNet4").PerformClick();       //常开
             C<Button>("BtnNet3").PerformClick();       //禁止通行
             Assert.Contains("disabled", Dev.List()[1]);
@@ -96,6 +97,7 @@ namespace Lift.Tests
             foreach (string Col in new[] { "UDP_ColModiy", "UDP_ColReset" })        //图标, 不是红叉
                 Assert.Same(((DataGridViewImageColumn)Grid.Columns[Col]).Image, Grid.Rows[Row].Cells[Col].Value);
 
+            string Port = "5010x";
             Timer t = new Timer { Interval = 100 };
             t.Tick += delegate
             {
@@ -105,12 +107,17 @@ namespace Lift.Tests
                     if (ID.Text == "") continue;
                     t.Stop();
                     ID.Text = "7";
-                    PeopleTests.Get<TextBox>(f, "TxtPort").Text = "50105";
+                    PeopleTests.Get<TextBox>(f, "TxtPort").Text = Port;
                     PeopleTests.Get<Button>(f, "BtnOk").PerformClick();
+                    if (f.Visible) f.Close();       //端口不对: 没有修改, 关闭
                 }
             };
             using (t)
             {
+                t.Start();
+                PeopleTests.Call(Main, "DGUDPFind_CellContentClick", Grid, new DataGridViewCellEventArgs(Grid.Columns["UDP_ColModiy"].Index, Row));
+                Assert.Equal("1", ClsDeviceTB.UDPSHTB.Rows[Row]["设备ID"].ToString());      //行不变
+                Port = "50105";
                 t.Start();
                 PeopleTests.Answer(DialogResult.Yes, () =>
                 {

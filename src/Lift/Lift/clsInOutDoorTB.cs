@@ -212,7 +212,8 @@ namespace Lift
                     Done++;
             }
             FrmNotice.ShowMe(Owner, clsmain.SysInfo[75] + TB.Rows.Count + clsmain.SysInfo[76] + (TB.Rows.Count - Done), Color.DarkBlue);
-            ShowTable[DevType] = LoadData(Owner, Done, DevType, "");
+            if (Done > 0)       //没有新导入的记录时保留当前显示
+                ShowTable[DevType] = LoadData(Owner, Done, DevType, "");
         }
 
         private static int ToInt(object Value)

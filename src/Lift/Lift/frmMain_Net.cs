@@ -40,7 +40,7 @@ namespace Lift
             curdev.SetMeInfo(ClsDeviceTB.NetShowTB.Rows[DgDoorDev1.SelectedRows[0].Index]);
             ClsDeviceTB.ResetDevStatus();
             bool istcpdev = ClsDeviceTB.TCPDevices.ContainsKey(curdev.PKid);
-            int curnetaddress = int.Parse(txtNet.Text);
+            int curnetaddress = 0;      //设置网络地址时读取
             byte curjgclick = 0;
             string curjg = "|" + clsmain.SysInfo[78] + "=" + curdev.ID + "," + clsmain.SysInfo[259] + "=" + curdev.RegionCode;
             RetStruct retdata;
@@ -193,7 +193,7 @@ namespace Lift
                 }
                 else
                 {
-                    resb = true;
+                    resb = false;
                 }
             }
             if (resb)
@@ -415,8 +415,9 @@ namespace Lift
                     ClsDeviceTB.WriteLinkDev(this, curdev.RegionCode, curdev.ID, curregioncode, curss, curopentime, curtag, 1000);
                 }
             }
-            catch
+            catch (Exception ex)
             {
+                MessageBox.Show(this, clsmain.SysInfo[10] + ex.Message, clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
             BtnWrite.Enabled = true;
 
@@ -598,6 +599,9 @@ namespace Lift
                     }
                     catch
                     {
+                        FrmSQL.Close();
+                        MessageBox.Show(this, clsmain.SysInfo[173], clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                        return;
                     }
                     clsInOutDoorTB.ShowTable[curindex] = clsInOutDoorTB.LoadData(this, TxtIOInfo0.Text.Trim(), TxtIOBuilds0.Text.Trim(), curRegionCode, DpIOST0.Value, DpIOET0.Value, curindex, TxtIOId0.Text);
 

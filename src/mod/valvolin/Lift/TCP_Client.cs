@@ -203,7 +203,9 @@ namespace Lift
 				stream.Flush();
 			}
 			catch
-			{}
+			{
+				this.STC_RESULT.RESULT = enumCmdResult.R_SENDING_FAIL;
+			}
 		}
 		
 		/// <summary>
@@ -249,16 +251,19 @@ namespace Lift
                         }
                     }
                     temBytes = new byte[length - Index]; Array.Copy(bytes,Index,temBytes,0,length - Index);
-					this.RevLstBytes.InsertRange(this.RevLstBytes.Count,temBytes);
+                    lock (RevLstBytes)      //发送线程的 ClearRec 同时清空接收缓冲
+                    {
+                        this.RevLstBytes.InsertRange(this.RevLstBytes.Count,temBytes);
 
-                    this._RMessage = System.Text.Encoding.ASCII.GetString(RevLstBytes.ToArray(), 0, RevLstBytes.Count);
-                    this._RMessage = this._RMessage.Replace("\r", "");
-                    this._RMessage = this._RMessage.Replace("\n", "");
+                        this._RMessage = System.Text.Encoding.ASCII.GetString(RevLstBytes.ToArray(), 0, RevLstBytes.Count);
+                        this._RMessage = this._RMessage.Replace("\r", "");
+                        this._RMessage = this._RMessage.Replace("\n", "");
 
-                    ClsLog.Write_Trace(234, "Host="+this._hostname+",Port="+
-                        this._port.ToString() + ",Bytes=" + ClsConvert.BytesToHexString(temBytes), 1);
+                        ClsLog.Write_Trace(234, "Host="+this._hostname+",Port="+
+                            this._port.ToString() + ",Bytes=" + ClsConvert.BytesToHexString(temBytes), 1);
 
-                    this.ParseRecMessage(this.RevLstBytes.ToArray());
+                        this.ParseRecMessage(this.RevLstBytes.ToArray());
+                    }
 				} catch
 				{
                     this.connected = false;
@@ -269,8 +274,11 @@ namespace Lift
 		}
         private void ClearRec()
         {
-            RevLstBytes.Clear();
-            RevLstBytes.TrimExcess();
+            lock (RevLstBytes)
+            {
+                RevLstBytes.Clear();
+                RevLstBytes.TrimExcess();
+            }
         }
 		#region 信息解析
 		private void ParseRecMessage(byte[] RetByte)
@@ -450,8 +458,8 @@ namespace Lift
 		{
             byte[] CmdBytes = new byte[38];
             CmdBytes[00] = 0x01;
-            CmdBytes[33] = 0x02;
-            CmdBytes[36] = 0x0d;
+            CmdBytes[34] = 0x02;
+            CmdBytes[37] = 0x0d;
 
 			string sABCmd = ClsConvert.GetBaseCmdStringForTCP(TemDev);
 			
@@ -462,7 +470,7 @@ namespace Lift
 
             byte[] bytetemp1 = System.Text.Encoding.ASCII.GetBytes(sABCmd);
             bytetemp1.CopyTo(CmdBytes,1);
-			ClsConvert.AddBCC(ref CmdBytes,0,33,true);
+			ClsConvert.AddBCC(ref CmdBytes,0,34,true);
             SendBytesTH(CmdBytes);
         }
 		public void LinkDevice(ClsDevice TemDev)

@@ -75,6 +75,7 @@ namespace Lift
                 MyIP = IPAddress.Parse(IP);
                 m_Port = (int)Port;
                 MyServer = new TcpListener(MyIP, m_Port);
+                MyServer.Start();       //端口被占用等错误在这里提示
                 m_bListening = true;
                 Serve_Start = new ThreadStart(startListen);
                 listenThread = new Thread(Serve_Start);
@@ -90,7 +91,6 @@ namespace Lift
         {
             try
             {
-                MyServer.Start();
                 while (m_bListening)
                 {
                     TcpClient acceptedSocket;
@@ -99,11 +99,15 @@ namespace Lift
                         acceptedSocket = MyServer.AcceptTcpClient();
                         acceptedSocket.NoDelay = true;
                         string sIP = ((IPEndPoint)acceptedSocket.Client.RemoteEndPoint).Address.ToString();
-                        dictClient.Add(sIP, acceptedSocket);
-                        Thread ClientReceiver = new Thread(new ParameterizedThreadStart(Receiver));
-                        ClientReceiver.IsBackground = true;
-                        ClientReceiver.Start(acceptedSocket);
-                        dictThread.Add(sIP, ClientReceiver);
+                        lock (dictClient)
+                        {
+                            if (dictClient.ContainsKey(sIP)) dictClient[sIP].Close();     //同一IP重新连接: 关闭旧的连接, 改用新的
+                            dictClient[sIP] = acceptedSocket;
+                            Thread ClientReceiver = new Thread(new ParameterizedThreadStart(Receiver));
+                            ClientReceiver.IsBackground = true;
+                            ClientReceiver.Start(acceptedSocket);
+                            dictThread[sIP] = ClientReceiver;
+                        }
                     }
                     catch
                     {
@@ -120,89 +124,114 @@ namespace Lift
         {
             m_bListening = false;
             MyServer.Stop();
+            lock (dictClient)
+            {
+                foreach (TcpClient Client in dictClient.Values) Client.Close();
+            }
         }
         private void Receiver(object objClient)
         {
             TcpClient ThisClient = objClient as TcpClient;
+            string sIP = ((IPEndPoint)ThisClient.Client.RemoteEndPoint).Address.ToString();
+            byte[] RevBytes = new Byte[_RevLstBytes.Length];       //每个客户端自己的接收缓冲
             while(ThisClient.Connected)
             {
                 try
                 {
                     NetworkStream stream = ThisClient.GetStream();
-                    int length = stream.Read(_RevLstBytes, 0, _RevLstBytes.Length);
+                    int length = stream.Read(RevBytes, 0, RevBytes.Length);
+                    if (length == 0) break;     //客户端已断开
                     stream.Flush();
-                    this._RMessage = System.Text.Encoding.ASCII.GetString(_RevLstBytes, 0, length);
-                    _RMessage = _RMessage.Replace("\r", "");
-                    _RMessage = _RMessage.Replace("\n", "");
-                    string sIP = ((IPEndPoint)ThisClient.Client.RemoteEndPoint).Address.ToString();
+                    lock (_RevLstBytes)
+                    {
+                        Array.Copy(RevBytes, _RevLstBytes, length);
+                        this._RMessage = System.Text.Encoding.ASCII.GetString(_RevLstBytes, 0, length);
+                        _RMessage = _RMessage.Replace("\r", "");
+                        _RMessage = _RMessage.Replace("\n", "");
+                    }
                     ClsLog.Write_Trace(234, "Client=" + sIP + ",Port=" +
-                        this.m_Port.ToString() + ",Bytes=" + ClsConvert.BytesToHexString(_RevLstBytes, 0, length), 1);
+                        this.m_Port.ToString() + ",Bytes=" + ClsConvert.BytesToHexString(RevBytes, 0, length), 1);
                 }
                 catch
                 {
-                    dictClient.Remove(((IPEndPoint)ThisClient.Client.RemoteEndPoint).Address.ToString());
-                    dictThread.Remove(((IPEndPoint)ThisClient.Client.RemoteEndPoint).Address.ToString());
-                    return;
+                    break;
                 }
             }
+            lock (dictClient)
+            {
+                if (dictClient.ContainsKey(sIP) && dictClient[sIP] == ThisClient)
+                {
+                    dictClient.Remove(sIP);
+                    dictThread.Remove(sIP);
+                }
+            }
+            ThisClient.Close();
         }
         public bool SendBytes(byte[] sendBytes, string sIPAdress)
         {
-            if (!dictClient.ContainsKey(sIPAdress) || dictClient[sIPAdress] == null)
+            lock (dictClient)
             {
-                dictClient.Remove(sIPAdress);
-                dictThread.Remove(sIPAdress);
-                return false;
-            }
-            try
-            {
-                if (!dictClient[sIPAdress].Connected)
+                if (!dictClient.ContainsKey(sIPAdress) || dictClient[sIPAdress] == null)
                 {
                     dictClient.Remove(sIPAdress);
                     dictThread.Remove(sIPAdress);
                     return false;
                 }
-                this._RMessage = "";
-                NetworkStream stream = dictClient[sIPAdress].GetStream();
-                stream.Write(sendBytes, 0, sendBytes.Length);
-                stream.Flush();
-                ClsLog.Write_Trace(233, "Client=" + sIPAdress + ",Port=" +
-                    this.m_Port.ToString() + ",Bytes=" + ClsConvert.BytesToHexString(sendBytes), 1);
+                try
+                {
+                    if (!dictClient[sIPAdress].Connected)
+                    {
+                        dictClient[sIPAdress].Close();
+                        dictClient.Remove(sIPAdress);
+                        dictThread.Remove(sIPAdress);
+                        return false;
+                    }
+                    this._RMessage = "";
+                    NetworkStream stream = dictClient[sIPAdress].GetStream();
+                    stream.Write(sendBytes, 0, sendBytes.Length);
+                    stream.Flush();
+                    ClsLog.Write_Trace(233, "Client=" + sIPAdress + ",Port=" +
+                        this.m_Port.ToString() + ",Bytes=" + ClsConvert.BytesToHexString(sendBytes), 1);
+                }
+                catch
+                {
+                    return false;
+                }
+                return true;
             }
-            catch
-            {
-                return false;
-            }
-            return true;
         }
         public bool SendMessage(string sMessage, string sIPAdress)
         {
-            if (!dictClient.ContainsKey(sIPAdress) || dictClient[sIPAdress] == null)
+            lock (dictClient)
             {
-                dictClient.Remove(sIPAdress);
-                dictThread.Remove(sIPAdress);
-                return false;
+                if (!dictClient.ContainsKey(sIPAdress) || dictClient[sIPAdress] == null)
+                {
+                    dictClient.Remove(sIPAdress);
+                    dictThread.Remove(sIPAdress);
+                    return false;
+                }
+                if (!dictClient[sIPAdress].Connected)
+                {
+                    dictClient[sIPAdress].Close();
+                    dictClient.Remove(sIPAdress);
+                    dictThread.Remove(sIPAdress);
+                    return false;
+                }
+                try
+                {
+                    NetworkStream stream = dictClient[sIPAdress].GetStream();
+                    byte[] bytes = Encoding.ASCII.GetBytes(sMessage);
+                    stream.Write(bytes, 0, bytes.Length);
+                    stream.Flush();
+                    ClsLog.Write_Trace(233, "Client=" + sIPAdress + ",Port=" +
+                        this.m_Port.ToString() + ",Bytes=" + ClsConvert.BytesToHexString(bytes), 1);
+                }
+                catch
+                {
+                    return false;
+                }
+                return true;
             }
-            if (!dictClient[sIPAdress].Connected)
-            {
-                dictClient.Remove(sIPAdress);
-                dictThread.Remove(sIPAdress);
-                return false;
-            }
-            try
-            {
-                NetworkStream stream = dictClient[sIPAdress].GetStream();
-                byte[] bytes = Encoding.ASCII.GetBytes(sMessage);
-                stream.Write(bytes, 0, bytes.Length);
-                stream.Flush();
-                ClsLog.Write_Trace(233, "Client=" + sIPAdress + ",Port=" +
-                    this.m_Port.ToString() + ",Bytes=" + ClsConvert.BytesToHexString(bytes), 1);
-            }
-            catch
-            {
-                return false;
-            }
-            return true;
         }
 	}
 }

@@ -37,6 +37,7 @@ namespace Lift
             Ins.OldDevObj.RegionCode = TemObj.RegionCode;
             Ins.OldDevObj.ID = TemObj.ID;
             Ins.ShowDialog(Owner);
+            Ins.Dispose();
             return Ins.DevObj;
         }
 
@@ -92,7 +93,11 @@ namespace Lift
                 MessageBox.Show(this, clsmain.SysInfo[309], clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Information);//修改成功
                 Close();
             }
-            catch { }
+            catch (Exception ex)
+            {
+                DevObj.ID = -1;     //设备未修改, 调用者不取用
+                FrmNotice.ShowMe(this, clsmain.SysInfo[249] + ex.Message, Color.Red, 0.01f);
+            }
         }
 
         void txtIP_TextChanged(object sender, EventArgs e)

@@ -682,10 +682,14 @@ namespace Lift
 			int iPort = 0;
 			try
 			{
-				iPort = int.Parse(TxtGBPort.Text);
+				iPort = ushort.Parse(TxtGBPort.Text);
 			}
 			catch
-			{ }
+			{
+				FrmNotice.ShowMe(this, clsmain.SysInfo[261] + "0~65535", Color.Red, (float)0.01);
+				TxtGBPort.Focus();
+				return;
+			}
 			ClsDeviceTB.ClearUDPRetTB();
 			ClsDeviceTB.UDPServer.GbIDAdress = strGBip;
 			ClsDeviceTB.UDPServer.IPProt = iPort;
