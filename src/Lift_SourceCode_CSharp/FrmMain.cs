@@ -119,6 +119,7 @@ namespace Lift
 
         private void FrmMain_FormClosing(object sender, FormClosingEventArgs e)
         {
+            ChekOpenStop = true;        //停止开门状态检测
             ClsDeviceTB.ResetStatus(this);
             try
             {
