@@ -7,7 +7,7 @@ namespace Lift.Tests
 {
     public class LanguageTests : TestDB
     {
-        // G12: 设置页的语言按钮 RLanguage0/2 → RdLag0_Click → MySet.Lang, WriteDAT, setGUILag (读程序目录下的 Language/*.ini)
+        // 设置页的语言按钮 RLanguage0/2 → RdLag0_Click → MySet.Lang, WriteDAT, setGUILag (读程序目录下的 Language/*.ini)
         [Fact]
         public void EnglishButton_MainWindowAndMessages_ThenChineseAgain()
         {
