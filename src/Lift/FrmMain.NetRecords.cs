@@ -31,18 +31,18 @@ namespace Lift
             Button obj = (Button)sender;
             int curtag = int.Parse(obj.Tag.ToString());
             if (!clsmain.IsNumeric(CmbNetRegioncodes.Text.Trim(), 0)) return;
-            string[] curopenstrs = { "00000000", "00000000", "00000000", "00000000" };
+            string[] OpenSpans = { "00000000", "00000000", "00000000", "00000000" };
             int curRegionCode = int.Parse(CmbNetRegioncodes.Text);
-            bool resb = false;
-            byte curopclick = 0;
+            bool result = false;
+            byte OpType = 0;
             ClsDevice curdev = new ClsDevice();
             obj.Enabled = false;
             curdev.SetMeInfo(ClsDeviceTB.NetShowTB.Rows[DgDoorDev1.SelectedRows[0].Index]);
             ClsDeviceTB.ResetDevStatus();
             bool istcpdev = ClsDeviceTB.TCPDevices.ContainsKey(curdev.PKid);
             int curnetaddress = 0;      //设置网络地址时读取
-            byte curjgclick = 0;
-            string curjg = "|" + clsmain.SysInfo[78] + "=" + curdev.ID + "," + clsmain.SysInfo[259] + "=" + curdev.RegionCode;
+            byte OnOff = 0;
+            string LogText = "|" + clsmain.SysInfo[78] + "=" + curdev.ID + "," + clsmain.SysInfo[259] + "=" + curdev.RegionCode;
             RetStruct retdata;
 
 
@@ -54,8 +54,8 @@ namespace Lift
                         RestoreNetButtons(obj);
                         return;
                     }
-                    int curii = int.Parse(TxtOpenTime.Text.Trim());
-                    if (curii < 1 || curii > 255)
+                    int OpenTime = int.Parse(TxtOpenTime.Text.Trim());
+                    if (OpenTime < 1 || OpenTime > 255)
                     {
                         MessageBox.Show(this, clsmain.SysInfo[15], clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                         TxtOpenTime.Focus();
@@ -65,26 +65,26 @@ namespace Lift
                     if (istcpdev)
                     {
                         if (ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient != null)
-                            ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient.OpenDoor(ClsDeviceTB.TCPDevices[curdev.PKid], curii);
+                            ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient.OpenDoor(ClsDeviceTB.TCPDevices[curdev.PKid], OpenTime);
                     }
                     else
                     {
-                        resb = ClsDeviceTB.ComPort.OpenDoor(curdev.ID, 1000, 1, curii);
+                        result = ClsDeviceTB.ComPort.OpenDoor(curdev.ID, 1000, 1, OpenTime);
                     }
-                    curopclick = 7;//OpCodeFlag_7; '立即开门
+                    OpType = (byte)OPLOG_TYPE.YkOpenDoor;//立即开门
                     break;
                 case 1://时段开门请求
-                    curopenstrs[0] = SpNet0.Value.Hour.ToString("00") + SpNet0.Value.Minute.ToString("00") + SpNet1.Value.Hour.ToString("00") + SpNet1.Value.Minute.ToString("00");
+                    OpenSpans[0] = SpNet0.Value.Hour.ToString("00") + SpNet0.Value.Minute.ToString("00") + SpNet1.Value.Hour.ToString("00") + SpNet1.Value.Minute.ToString("00");
                     if (istcpdev)
                     {
                         if (ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient != null)
-                            ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient.OpenDoor(ClsDeviceTB.TCPDevices[curdev.PKid], curopenstrs[0]);
+                            ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient.OpenDoor(ClsDeviceTB.TCPDevices[curdev.PKid], OpenSpans[0]);
                     }
                     else
                     {
-                        resb = ClsDeviceTB.ComPort.OpenDoor(curdev.ID, 1000, 1, curopenstrs[0]);
+                        result = ClsDeviceTB.ComPort.OpenDoor(curdev.ID, 1000, 1, OpenSpans[0]);
                     }
-                    curopclick = 8;//OpCodeFlag_8;
+                    OpType = (byte)OPLOG_TYPE.JsOpenDoor;
                     break;
                 case 2:
                     //设置网络地址
@@ -108,59 +108,59 @@ namespace Lift
                     }
                     else
                     {
-                        resb = ClsDeviceTB.ComPort.SetDevAddress(curdev.ID, 1000, 1, curnetaddress);
+                        result = ClsDeviceTB.ComPort.SetDevAddress(curdev.ID, 1000, 1, curnetaddress);
                     }
-                    curopclick = 9;//OpCodeFlag_9;
-                    curjg = "|" + clsmain.SysInfo[78] + "=" + curdev.ID + "->" + curnetaddress + "," + clsmain.SysInfo[259] + "=" + curdev.RegionCode;
+                    OpType = (byte)OPLOG_TYPE.ModifyDevID;
+                    LogText = "|" + clsmain.SysInfo[78] + "=" + curdev.ID + "->" + curnetaddress + "," + clsmain.SysInfo[259] + "=" + curdev.RegionCode;
                     break;
                 case 3:
-                    if (BtnNet3.Text == clsmain.SysInfo[32]) curjgclick = 0;
-                    else curjgclick = 1;
+                    if (BtnNet3.Text == clsmain.SysInfo[32]) OnOff = 0;
+                    else OnOff = 1;
                     if (istcpdev)
                     {
                         if (ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient != null)
-                            ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient.EnableDoor(ClsDeviceTB.TCPDevices[curdev.PKid], curjgclick);
+                            ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient.EnableDoor(ClsDeviceTB.TCPDevices[curdev.PKid], OnOff);
                     }
                     else
                     {
-                        resb = ClsDeviceTB.ComPort.EnableDoor(curdev.ID, 1000, 1, curjgclick);
+                        result = ClsDeviceTB.ComPort.EnableDoor(curdev.ID, 1000, 1, OnOff);
                     }
-                    curopclick = 11;//OpCodeFlag_11;
+                    OpType = (byte)OPLOG_TYPE.SetEnabled;
                     break;
                 case 4:
-                    if (BtnNet4.Text == clsmain.SysInfo[34]) curjgclick = 1;
-                    else curjgclick = 0;
+                    if (BtnNet4.Text == clsmain.SysInfo[34]) OnOff = 1;
+                    else OnOff = 0;
                     if (istcpdev)
                     {
                         if (ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient != null)
-                            ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient.DoorOnOff(ClsDeviceTB.TCPDevices[curdev.PKid], curjgclick);
+                            ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient.DoorOnOff(ClsDeviceTB.TCPDevices[curdev.PKid], OnOff);
                     }
                     else
                     {
-                        resb = ClsDeviceTB.ComPort.DoorOnOff(curdev.ID, 1000, 1, curjgclick);
+                        result = ClsDeviceTB.ComPort.DoorOnOff(curdev.ID, 1000, 1, OnOff);
                     }
-                    curopclick = 10;//OpCodeFlag_10;
+                    OpType = (byte)OPLOG_TYPE.SetCKCB;
                     break;
                 case 5:
                     //设置有效时段
-                    byte curn = (byte)(CmbHd.SelectedIndex + 48);
-                    if (CkSpan0.Checked) curopenstrs[0] = DtNet0.Value.ToString("HHmm") + DtNet1.Value.ToString("HHmm");
-                    if (CkSpan1.Checked) curopenstrs[1] = DtNet2.Value.ToString("HHmm") + DtNet3.Value.ToString("HHmm");
-                    if (CkSpan2.Checked) curopenstrs[2] = DtNet4.Value.ToString("HHmm") + DtNet5.Value.ToString("HHmm");
-                    if (CkSpan3.Checked) curopenstrs[3] = DtNet6.Value.ToString("HHmm") + DtNet7.Value.ToString("HHmm");
+                    byte Week = (byte)(CmbHd.SelectedIndex + 48);
+                    if (CkSpan0.Checked) OpenSpans[0] = DtNet0.Value.ToString("HHmm") + DtNet1.Value.ToString("HHmm");
+                    if (CkSpan1.Checked) OpenSpans[1] = DtNet2.Value.ToString("HHmm") + DtNet3.Value.ToString("HHmm");
+                    if (CkSpan2.Checked) OpenSpans[2] = DtNet4.Value.ToString("HHmm") + DtNet5.Value.ToString("HHmm");
+                    if (CkSpan3.Checked) OpenSpans[3] = DtNet6.Value.ToString("HHmm") + DtNet7.Value.ToString("HHmm");
                     if (istcpdev)
                     {
                         if (ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient != null)
                             ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient.SetOpenSpan(ClsDeviceTB.TCPDevices[curdev.PKid],
-                                curopenstrs[0], curopenstrs[1], curopenstrs[2], curopenstrs[3], curn);
+                                OpenSpans[0], OpenSpans[1], OpenSpans[2], OpenSpans[3], Week);
                     }
                     else
                     {
-                        resb = ClsDeviceTB.ComPort.SetOpenSpan(curdev.ID, 1000, 1, curopenstrs[0], curopenstrs[1], curopenstrs[2], curopenstrs[3], curn);
+                        result = ClsDeviceTB.ComPort.SetOpenSpan(curdev.ID, 1000, 1, OpenSpans[0], OpenSpans[1], OpenSpans[2], OpenSpans[3], Week);
                     }
-                    curjg = "|" + clsmain.SysInfo[78] + "=" + curdev.ID + "," + clsmain.SysInfo[259] + "=" + curdev.RegionCode;
-                    curjg = curjg + ";TimeSpan1=" + curopenstrs[0] + ",TimeSpan2=" + curopenstrs[1] + ",TimeSpan3=" + curopenstrs[2] + ",TimeSpan4=" + curopenstrs[3];
-                    curopclick = 12;//OpCodeFlag_12;
+                    LogText = "|" + clsmain.SysInfo[78] + "=" + curdev.ID + "," + clsmain.SysInfo[259] + "=" + curdev.RegionCode;
+                    LogText = LogText + ";TimeSpan1=" + OpenSpans[0] + ",TimeSpan2=" + OpenSpans[1] + ",TimeSpan3=" + OpenSpans[2] + ",TimeSpan4=" + OpenSpans[3];
+                    OpType = (byte)OPLOG_TYPE.SetTimeSpan;
                     break;
                 case 6:
                     //读取有效时段
@@ -183,20 +183,20 @@ namespace Lift
                 {
                     issendtimeover = (DateTime.Now - cursendtime).TotalMilliseconds > 3000;
                     Thread.Sleep(100);
-                    System.Windows.Forms.Application.DoEvents();
+                    Application.DoEvents();
                 }
                 if (ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient != null)
                 {
 
                     if (ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient.STC_RESULT.RESULT == 0)
-                        resb = true;
+                        result = true;
                 }
                 else
                 {
-                    resb = false;
+                    result = false;
                 }
             }
-            if (resb)
+            if (result)
             {
                 FrmNotice.ShowMe(Owner, "\"" + obj.Text + "\"" + clsmain.SysInfo[9], Color.Green);
                 switch (curtag)
@@ -206,16 +206,16 @@ namespace Lift
                         RefNetTable();
                         break;
                     case 3:
-                        curdev.Enabled = curjgclick;
+                        curdev.Enabled = OnOff;
                         curdev.UpdateMe(this, ref ClsDeviceTB.Alltable, curdev.ID, curRegionCode);
                         RefNetTable();
-                        BtnNet3.Text = curjgclick == 0 ? clsmain.SysInfo[33] : clsmain.SysInfo[32];
+                        BtnNet3.Text = OnOff == 0 ? clsmain.SysInfo[33] : clsmain.SysInfo[32];
                         break;
                     case 4:
-                        curdev.OnOff = curjgclick;
+                        curdev.OnOff = OnOff;
                         curdev.UpdateMe(this, ref ClsDeviceTB.Alltable, curdev.ID, curRegionCode);
                         RefNetTable();
-                        BtnNet4.Text = curjgclick == 0 ? clsmain.SysInfo[34] : clsmain.SysInfo[35];
+                        BtnNet4.Text = OnOff == 0 ? clsmain.SysInfo[34] : clsmain.SysInfo[35];
                         break;
                     case 6:
                         //读取有效时段
@@ -231,7 +231,7 @@ namespace Lift
                             DtNet5.Value = retdata.DevEanbleTimeSpanET[2];
                             DtNet7.Value = retdata.DevEanbleTimeSpanET[3];
                             if (retdata.DevWeekEnd < CmbHd.Items.Count)
-                                CmbHd.SelectedIndex = (int)retdata.DevWeekEnd;
+                                CmbHd.SelectedIndex = retdata.DevWeekEnd;
                         }
                         catch
                         {
@@ -239,11 +239,11 @@ namespace Lift
                         }
                         break;
                 }
-                OperateLogTB.AddNewObj(this, curopclick, clsmain.SysInfo[9] + curjg, ref OperateLogTB.ShowTable);
+                OperateLogTB.AddNewObj(this, OpType, clsmain.SysInfo[9] + LogText, ref OperateLogTB.ShowTable);
             }
             else
             {
-                OperateLogTB.AddNewObj(this, curopclick, clsmain.SysInfo[10] + curjg, ref OperateLogTB.ShowTable);
+                OperateLogTB.AddNewObj(this, OpType, clsmain.SysInfo[10] + LogText, ref OperateLogTB.ShowTable);
                 FrmNotice.ShowMe(Owner, "\"" + obj.Text + "\"" + clsmain.SysInfo[10], Color.Red);
             }
             RestoreNetButtons(obj);
@@ -294,7 +294,7 @@ namespace Lift
             curdev.SetMeInfo(ClsDeviceTB.NetShowTB.Rows[DgDoorDev1.CurrentCell.RowIndex]);
             if (!clsmain.IsNumeric(CmbNetRegioncodes.Text, 0)) return;
             ClsDeviceTB.ResetDevStatus();
-            bool b = false;
+            bool result = false;
             RetStruct res;
             if (ClsDeviceTB.TCPDevices.ContainsKey(curdev.PKid) && ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient != null)
             {
@@ -305,11 +305,11 @@ namespace Lift
                 while (ClsDeviceTB.CheckTCPDevBusy() && !issendtimeover)
                 {
                     issendtimeover = (DateTime.Now - cursendtime).TotalMilliseconds > 3000;
-                    System.Threading.Thread.Sleep(100);
-                    System.Windows.Forms.Application.DoEvents();
+                    Thread.Sleep(100);
+                    Application.DoEvents();
                 }
                 if (ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient.STC_RESULT.RESULT == 0)
-                    b = true;
+                    result = true;
                 res = ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient.STC_RESULT;
 
             }
@@ -317,17 +317,16 @@ namespace Lift
             {
                 ClsDeviceTB.ComPort.ReadDevice(curdev.ID, 1000, 1);
                 if (ClsDeviceTB.ComPort.STC_RESULT.RESULT == 0)
-                    b = true;
+                    result = true;
                 res = ClsDeviceTB.ComPort.STC_RESULT;
             }
             string logstr = "";
-            if (b)
+            if (result)
             {
                 //读时间
                 try
                 {
-                    DateTime tmpdatetime = clsmain.CDate(res.DevDate);
-                    LblDate1.Text = tmpdatetime.ToString();
+                    LblDate1.Text = clsmain.CDate(res.DevDate).ToString();
                 }
                 catch
                 {
@@ -349,7 +348,7 @@ namespace Lift
 
                 FrmNotice.ShowMe(Owner, clsmain.SysInfo[38] + "", Color.Red);
             }
-            OperateLogTB.AddNewObj(this, 1, logstr, ref OperateLogTB.ShowTable);
+            OperateLogTB.AddNewObj(this, (byte)OPLOG_TYPE.ReadDev, logstr, ref OperateLogTB.ShowTable);
         }
 
         private void BtnWriteDev_Click(object sender, EventArgs e)
@@ -367,7 +366,7 @@ namespace Lift
                 }
                 catch { }
 
-                byte curss = (byte)CmbDeviceSection.SelectedIndex;
+                byte Section = (byte)CmbDeviceSection.SelectedIndex;
                 int curtag = int.Parse(obj.Tag.ToString());
                 if (curtag > 0)
                 {
@@ -396,10 +395,10 @@ namespace Lift
 
                 if (CkAll.Checked)
                 {
-                    ClsDeviceTB.WriteLinkDev(this, curdev.RegionCode, -1, curregioncode, curss, curopentime, curtag, 1000);
+                    ClsDeviceTB.WriteLinkDev(this, curdev.RegionCode, -1, curregioncode, Section, curopentime, curtag, 1000);
                     ClsRegionCode curreg = ClsRegionCodeTB.GetObj(this, curregioncode);
                     DataTable OkTable = new DataTable();
-                    curreg.Section = curss;
+                    curreg.Section = Section;
                     if (curreg.RegionCode == -1)
                     {
                         curreg.RegionCode = curregioncode;
@@ -412,7 +411,7 @@ namespace Lift
                 }
                 else
                 {
-                    ClsDeviceTB.WriteLinkDev(this, curdev.RegionCode, curdev.ID, curregioncode, curss, curopentime, curtag, 1000);
+                    ClsDeviceTB.WriteLinkDev(this, curdev.RegionCode, curdev.ID, curregioncode, Section, curopentime, curtag, 1000);
                 }
             }
             catch (Exception ex)
@@ -468,7 +467,7 @@ namespace Lift
                 if (curReg.Section >= 0 && curReg.Section < CmbDeviceSection.Items.Count)
                     CmbDeviceSection.SelectedIndex = curReg.Section;
                 else
-                    CmbDeviceSection.SelectedIndex = (int)clsmain.MySet.Section1;
+                    CmbDeviceSection.SelectedIndex = clsmain.MySet.Section1;
             }
             catch
             {
@@ -481,13 +480,9 @@ namespace Lift
         //加载页面程序值
         private void IniMainTab4()
         {
-            DateTime tmpMinST;
-            DateTime tmpMinET;
-            tmpMinST = new DateTime();
-            tmpMinET = new DateTime();
             //默认起始值
-            tmpMinST = DateTime.Now.Date.AddDays(1).AddMinutes(-1);
-            tmpMinET = DateTime.Now.AddMonths(-6);
+            DateTime tmpMinST = DateTime.Now.Date.AddDays(1).AddMinutes(-1);
+            DateTime tmpMinET = DateTime.Now.AddMonths(-6);
             //默认日期
 
             DpIOST0.Value = tmpMinST;
@@ -584,7 +579,7 @@ namespace Lift
             byte curindex = (byte)MainTab4.SelectedIndex;
             FrmSQL = new FrmMsg(clsmain.SysInfo[44], false, 100, false, false, 100);
             FrmSQL.Show(this);
-            System.Windows.Forms.Application.DoEvents();
+            Application.DoEvents();
             int curRegionCode = -1;
             if (curindex == 0)
             {
