@@ -1,14 +1,9 @@
 using System;
 using System.Data;
 using System.Drawing;
-using System.Net.Sockets;
-using System.Collections;
-using System.IO.Ports;
 using System.Windows.Forms;
 using MySkins;
 using Lift.Properties;
-using System.Collections.Generic;
-using System.Linq;
 
 namespace Lift
 {
@@ -41,14 +36,14 @@ namespace Lift
             else
                 iTimes = 0;
 
-            bool CheckD = false;
-            string TxtD = "";
+            bool DevChecked = false;
+            string DevID = "";
             byte Counts = 0;
-            byte[] cDevice = new byte[9];
-            string[] cF = new string[9] { "0".PadLeft(64, '0'), "0".PadLeft(64, '0'), "0".PadLeft(64, '0'), "0".PadLeft(64, '0'), "0".PadLeft(64, '0'), "0".PadLeft(64, '0'), "0".PadLeft(64, '0'), "0".PadLeft(64, '0'), "0".PadLeft(64, '0') };
-            string cF1 = "";
+            byte[] LiftNos = new byte[9];
+            string[] LiftFloors = new string[9] { "0".PadLeft(64, '0'), "0".PadLeft(64, '0'), "0".PadLeft(64, '0'), "0".PadLeft(64, '0'), "0".PadLeft(64, '0'), "0".PadLeft(64, '0'), "0".PadLeft(64, '0'), "0".PadLeft(64, '0'), "0".PadLeft(64, '0') };
+            string FloorBits = "";
             bool result = false;
-            string cERegion = "0".PadLeft(280, '0');
+            string DevBits = "0".PadLeft(280, '0');
             string ValidBegin = CkRegSpan.Checked ? RegIOST.Value.ToString("HHmm") : "0000";
             string ValidEnd = CkRegSpan.Checked ? RegIOET.Value.ToString("HHmm") : "2359";
             string ValidDate = RegValidData.Value.ToString("yyyyMMddHHmm");
@@ -70,29 +65,26 @@ namespace Lift
                     if (MainTab0.SelectedIndex == 0)//门禁发卡
                     {
                         byte[] RegCMD = {2,4,8,16};
-                        cERegion = "0".PadLeft(280, '0');//设定开始写卡
+                        DevBits = "0".PadLeft(280, '0');//设定开始写卡
                         SelDvices = "";
-                        ArrayList DevicesList = new ArrayList();
                         CardType = CmbCMD1.SelectedIndex;
                         for (int i = 0; i < DeviceList1.RowCount; i++)
                         {
                             for (int j = 0; j < DeviceList1.ColumnCount; j =j+2)
                             {
                                 if (DeviceList1.Rows[i].Cells[j].Value != null)
-                                    CheckD = bool.Parse(DeviceList1.Rows[i].Cells[j].Value.ToString());
-                                else CheckD = false;
+                                    DevChecked = bool.Parse(DeviceList1.Rows[i].Cells[j].Value.ToString());
+                                else DevChecked = false;
                                 if (DeviceList1.Rows[i].Cells[j + 1].Value != null)
-                                    TxtD = DeviceList1.Rows[i].Cells[j+1].Value.ToString().Trim();
-                                else TxtD = "";
-                                if (CheckD && TxtD != "")
+                                    DevID = DeviceList1.Rows[i].Cells[j+1].Value.ToString().Trim();
+                                else DevID = "";
+                                if (DevChecked && DevID != "")
                                 {
+                                    int value = int.Parse(DevID);
+                                    if (value > 0)
                                     {
-                                        int value = int.Parse(TxtD);
-                                        if (value > 0)
-                                        {
-                                            cERegion = cERegion.Remove(value - 1, 1);
-                                            cERegion = cERegion.Insert(value - 1, "1");
-                                        }                                    
+                                        DevBits = DevBits.Remove(value - 1, 1);
+                                        DevBits = DevBits.Insert(value - 1, "1");
                                     }
                                 }
                             }
@@ -104,11 +96,11 @@ namespace Lift
                             ValidEnd="2359";
                             iTimes = 0;
                             ValidDate = "209912302459";
-                            cERegion = "1".PadLeft(280, '1');
+                            DevBits = "1".PadLeft(280, '1');
                         }
                         else if (CardType == 1||CardType==2)
                         {
-                            if (cERegion == "0".PadLeft(280, '0'))
+                            if (DevBits == "0".PadLeft(280, '0'))
                             {
                                 MessageBox.Show(this, clsmain.SysInfo[53], clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Error);//请选发卡开发的机器后，再指定机器后发卡
                                 return;
@@ -116,7 +108,7 @@ namespace Lift
                         }
                         for (int i = 0; i < 280; i++)
                         {
-                            if (cERegion.Substring(i, 1) == "1")
+                            if (DevBits.Substring(i, 1) == "1")
                             {
                                 SelDvices = SelDvices == "" ? (i + 1).ToString() : SelDvices + "|" + (i + 1).ToString();
                             }
@@ -130,7 +122,7 @@ namespace Lift
                         BtnRegStart.Enabled = false;
                         Section = clsmain.MySet.Section1;
                         if (region.Section >= 0 && region.Section < 16) Section = region.Section;
-                        result = ClsDeviceTB.ComPort.RegDoorCard(1000, 1, Section, cERegion, ValidBegin, ValidEnd, iTimes, ValidDate.Substring(2), RegCMD[CardType],regioncode);
+                        result = ClsDeviceTB.ComPort.RegDoorCard(1000, 1, Section, DevBits, ValidBegin, ValidEnd, iTimes, ValidDate.Substring(2), RegCMD[CardType],regioncode);
                     }
                     else //电梯发卡
                     {
@@ -160,31 +152,29 @@ namespace Lift
                             }
                             if (Device2 != "" && Devfloor != "")
                             {
+                                LiftNos[i] = byte.Parse(Device2);//卡号开头的类型
+                                SelDvices = SelDvices == "" ? Device2 : SelDvices + "|" + Device2;
+                                string[] SetFloor = Devfloor.Split('|');
+                                for (int j = 0; j < SetFloor.Length; j++)
                                 {
-                                    cDevice[i] = byte.Parse(Device2);//卡号开头的类型
-                                    SelDvices = SelDvices == "" ? Device2 : SelDvices + "|" + Device2;
-                                    string[] SetFloor = Devfloor.Split('|');
-                                    for (int j = 0; j < SetFloor.Length; j++)
+                                    if (SetFloor[j] != "")
                                     {
-                                        if (SetFloor[j] != "")
-                                        {
-                                            int value = int.Parse(SetFloor[j]);
-                                            cF[i] = cF[i].Remove(value - 1, 1);
-                                            cF[i] = cF[i].Insert(value - 1, "1");
-                                        }
+                                        int value = int.Parse(SetFloor[j]);
+                                        LiftFloors[i] = LiftFloors[i].Remove(value - 1, 1);
+                                        LiftFloors[i] = LiftFloors[i].Insert(value - 1, "1");
                                     }
-                                    SelFloors = SelFloors == "" ? Devfloor : SelFloors + ";" + Devfloor;
-                                    Counts++;
                                 }
+                                SelFloors = SelFloors == "" ? Devfloor : SelFloors + ";" + Devfloor;
+                                Counts++;
                             }
                         }
                         if (CardType == 0 || CardType==4)
                         {
                             for(int i=0;i<9;i++)
                             {
-                                cDevice[i] = 255;
+                                LiftNos[i] = 255;
                             }
-                            cF1 = "1".PadLeft(576, '1');
+                            FloorBits = "1".PadLeft(576, '1');
                             ValidBegin = "0000";
                             ValidEnd = "2359";
                             iTimes = 0;
@@ -194,7 +184,7 @@ namespace Lift
                         {
                             for (int i = 0; i < 9; i++)
                             {
-                                cF1 += cF[i];
+                                FloorBits += LiftFloors[i];
                             }
                             if (SelDvices == "" || SelFloors == "")
                             {
@@ -206,7 +196,7 @@ namespace Lift
                         DisabledGUI(false);
                         BtnRegStart.Enabled = false;
                         Section = clsmain.MySet.Section2;
-                        result = ClsDeviceTB.ComPort.RegLifterCard(1000, 1, Section, cF1, ValidBegin, ValidEnd, iTimes, ValidDate.Substring(2), RegCMD[CardType], regioncode, Counts, cDevice);
+                        result = ClsDeviceTB.ComPort.RegLifterCard(1000, 1, Section, FloorBits, ValidBegin, ValidEnd, iTimes, ValidDate.Substring(2), RegCMD[CardType], regioncode, Counts, LiftNos);
                     }
                     if (result)//是否发卡成功变按纽为取消
                     {
@@ -287,13 +277,13 @@ namespace Lift
             TimeSpan RegSTime = TimeSpan.Parse("00:00:00");
             TimeSpan RegETime = TimeSpan.Parse("23:59:59");
             DateTime ValidDate = clsmain.CDate("2099/12/30 23:59:59");
-            bool Checkk = false;
+            bool Saved = false;
             bool IsRBack = (RegIndex == 0 && CardType == 3) || (RegIndex == 1 && CardType == 4);//是否退卡（退卡时RegIndex=1 作为退卡标识）
             string ValidDatestr = "2099/12/30 23:59:59";
             RecCardID[2] = "";//只响应接收一次卡号
             RecCardID[4] = "";
             if ((CardNum == ""  || TxtRegUserName.Text == "") && !IsRBack) return;//如果验卡的卡有误跳出
-            System.Data.DataRow[] Rxs;
+            DataRow[] UserRows;
             if (R_Type1.Checked && R_Type1.Visible && !IsRBack)
             {
                 if (ClsUserTB.CurRegUser.Card != null)
@@ -310,7 +300,7 @@ namespace Lift
                     }
                 }
             }
-            string MKstring = "";
+            string Sep = "";
             ClsUser regUser = ClsUserTB.GetObjByCard(this, CardNum);
             ClsCard myCard = ClsCardTB.GetObj(this, CardNum);
             DataTable DBLogTable = new DataTable();
@@ -404,8 +394,8 @@ namespace Lift
             {
                 Err = myCard.AddNew(this, ref DBLogTable);//改写数据库
             }
-            Checkk = Err == "";
-            if (!Checkk)
+            Saved = Err == "";
+            if (!Saved)
             {
                 MessageBox.Show(this, Err, clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return;
@@ -424,44 +414,44 @@ namespace Lift
             {
                 if (RegIndex == 0)
                 {
-                    Rxs = ClsUserTB.UserInfoShowTB[3].Select("ID='" + ClsUserTB.CurRegUser.ID + "'");//修改单卡权限时,更新界面
-                    if (Rxs.Length != 0)
+                    UserRows = ClsUserTB.UserInfoShowTB[3].Select("ID='" + ClsUserTB.CurRegUser.ID + "'");//修改单卡权限时,更新界面
+                    if (UserRows.Length != 0)
                     {
-                        if (Rxs[0]["Devices1"].ToString() != "")
-                            MKstring = ",";
-                        Rxs[0]["CardID"] = Rxs[0]["CardID"] + MKstring + myCard.CardID;
-                        Rxs[0]["EndDate"] = Rxs[0]["EndDate"] + MKstring + myCard.EndDate1;
-                        Rxs[0]["EndDate1"] = Rxs[0]["EndDate1"] + MKstring + myCard.EndDate1;
-                        Rxs[0]["StartDate1"] = Rxs[0]["StartDate1"] + MKstring + myCard.StartDate1;
-                        Rxs[0]["Times1"] = Rxs[0]["Times1"] + MKstring + myCard.Times1;
-                        Rxs[0]["Devices1"] = Rxs[0]["Devices1"] + MKstring + myCard.Devices1;
-                        Rxs[0]["CardType1"] = Rxs[0]["CardType1"] + MKstring + myCard.CardType1;
-                        Rxs[0]["InOutSTime1"] = Rxs[0]["InOutSTime1"] + MKstring + myCard.InOutSTime1;
-                        Rxs[0]["InOutETime1"] = Rxs[0]["InOutETime1"] + MKstring + myCard.InOutETime1;
-                        Rxs[0]["RegionCode1"] = Rxs[0]["RegionCode1"] + MKstring + myCard.RegionCode1;
-                        Rxs[0]["Blacklist"] =Rxs[0]["Blacklist"] + MKstring + myCard.Blacklist;
+                        if (UserRows[0]["Devices1"].ToString() != "")
+                            Sep = ",";
+                        UserRows[0]["CardID"] = UserRows[0]["CardID"] + Sep + myCard.CardID;
+                        UserRows[0]["EndDate"] = UserRows[0]["EndDate"] + Sep + myCard.EndDate1;
+                        UserRows[0]["EndDate1"] = UserRows[0]["EndDate1"] + Sep + myCard.EndDate1;
+                        UserRows[0]["StartDate1"] = UserRows[0]["StartDate1"] + Sep + myCard.StartDate1;
+                        UserRows[0]["Times1"] = UserRows[0]["Times1"] + Sep + myCard.Times1;
+                        UserRows[0]["Devices1"] = UserRows[0]["Devices1"] + Sep + myCard.Devices1;
+                        UserRows[0]["CardType1"] = UserRows[0]["CardType1"] + Sep + myCard.CardType1;
+                        UserRows[0]["InOutSTime1"] = UserRows[0]["InOutSTime1"] + Sep + myCard.InOutSTime1;
+                        UserRows[0]["InOutETime1"] = UserRows[0]["InOutETime1"] + Sep + myCard.InOutETime1;
+                        UserRows[0]["RegionCode1"] = UserRows[0]["RegionCode1"] + Sep + myCard.RegionCode1;
+                        UserRows[0]["Blacklist"] =UserRows[0]["Blacklist"] + Sep + myCard.Blacklist;
                         ClsUserTB.UserInfoShowTB[3].AcceptChanges();
                     }
                 }
                 else
                 {
-                    Rxs = ClsUserTB.UserInfoShowTB[4].Select("ID='" + ClsUserTB.CurRegUser.ID + "'");//修改单卡权限时,更新界面
-                    if (Rxs.Length != 0)
+                    UserRows = ClsUserTB.UserInfoShowTB[4].Select("ID='" + ClsUserTB.CurRegUser.ID + "'");//修改单卡权限时,更新界面
+                    if (UserRows.Length != 0)
                     {
-                        if (Rxs[0]["Devices2"].ToString() != "")
-                            MKstring = ",";
-                        Rxs[0]["CardID"] = Rxs[0]["CardID"] + MKstring + myCard.CardID;
-                        Rxs[0]["EndDate"] = Rxs[0]["EndDate"] + MKstring + myCard.EndDate2;
-                        Rxs[0]["EndDate2"] = Rxs[0]["EndDate2"] + MKstring + myCard.EndDate2;
-                        Rxs[0]["StartDate2"] = Rxs[0]["StartDate2"] + MKstring + myCard.StartDate2;
-                        Rxs[0]["Times2"] = Rxs[0]["Times2"] + MKstring + myCard.Times2;
-                        Rxs[0]["Devices2"] = Rxs[0]["Devices2"] + MKstring + myCard.Devices2;
-                        Rxs[0]["CardType2"] = Rxs[0]["CardType2"] + MKstring + myCard.CardType2;
-                        Rxs[0]["InOutSTime2"] = Rxs[0]["InOutSTime2"] + MKstring + myCard.InOutSTime2;
-                        Rxs[0]["InOutETime2"] = Rxs[0]["InOutETime2"] + MKstring + myCard.InOutETime2;
-                        Rxs[0]["RegionCode2"] = Rxs[0]["RegionCode2"] + MKstring + myCard.RegionCode2;
-                        Rxs[0]["Blacklist"] = Rxs[0]["Blacklist"] + MKstring + myCard.Blacklist;
-                        Rxs[0]["Floors"] = Rxs[0]["Floors"] + MKstring + myCard.Floors;
+                        if (UserRows[0]["Devices2"].ToString() != "")
+                            Sep = ",";
+                        UserRows[0]["CardID"] = UserRows[0]["CardID"] + Sep + myCard.CardID;
+                        UserRows[0]["EndDate"] = UserRows[0]["EndDate"] + Sep + myCard.EndDate2;
+                        UserRows[0]["EndDate2"] = UserRows[0]["EndDate2"] + Sep + myCard.EndDate2;
+                        UserRows[0]["StartDate2"] = UserRows[0]["StartDate2"] + Sep + myCard.StartDate2;
+                        UserRows[0]["Times2"] = UserRows[0]["Times2"] + Sep + myCard.Times2;
+                        UserRows[0]["Devices2"] = UserRows[0]["Devices2"] + Sep + myCard.Devices2;
+                        UserRows[0]["CardType2"] = UserRows[0]["CardType2"] + Sep + myCard.CardType2;
+                        UserRows[0]["InOutSTime2"] = UserRows[0]["InOutSTime2"] + Sep + myCard.InOutSTime2;
+                        UserRows[0]["InOutETime2"] = UserRows[0]["InOutETime2"] + Sep + myCard.InOutETime2;
+                        UserRows[0]["RegionCode2"] = UserRows[0]["RegionCode2"] + Sep + myCard.RegionCode2;
+                        UserRows[0]["Blacklist"] = UserRows[0]["Blacklist"] + Sep + myCard.Blacklist;
+                        UserRows[0]["Floors"] = UserRows[0]["Floors"] + Sep + myCard.Floors;
                         ClsUserTB.UserInfoShowTB[4].AcceptChanges();
                     }
                 }
@@ -473,10 +463,10 @@ namespace Lift
                 ClsUserTB.CellUserObj.ID = "";
                 DGRegUser.Refresh();
             }
-            if (Checkk)
+            if (Saved)
             {
                 LblRegResut.Text =clsmain.SysInfo[58] + CardNum;
-                OperateLogTB.AddNewObj(Owner, (byte)(13+RegIndex), LblRegResut.Text,ref OperateLogTB.ShowTable);
+                OperateLogTB.AddNewObj(Owner, (byte)(OPLOG_TYPE.RegDoorCard + (byte)RegIndex), LblRegResut.Text,ref OperateLogTB.ShowTable);
                 LblRegResut.Refresh();
             }
         }
@@ -619,16 +609,13 @@ namespace Lift
             }
         }
 
-        // ReSharper disable once UnusedParameter.Local
         private void CmbCMD1_Click(object sender, EventArgs e)
         {
         }
-        // ReSharper disable once UnusedParameter.Local
         private void CmbCMD2_Click(object sender, EventArgs e)
         {
         }
 
-        // ReSharper disable once UnusedParameter.Local
         private void CkRegSpan_CheckedChanged(object sender, EventArgs e)
         {
             RegIOST.Enabled = CkRegSpan.Checked && R_Type0.Enabled;
@@ -636,7 +623,6 @@ namespace Lift
             txtvalidTimes.Enabled =CkTimes.Checked && R_Type0.Enabled;
         }
 
-        // ReSharper disable once UnusedParameter.Local
         private void CkTimes_CheckedChanged(object sender, EventArgs e)
         {
             txtvalidTimes.Enabled =CkTimes.Checked && R_Type0.Enabled;
@@ -646,18 +632,17 @@ namespace Lift
         #region 按纽
         #region 菜单栏上的菜单栏按纽
 
-        // ReSharper disable once UnusedParameter.Local
         private void DGRegUser_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             try
             {
                 if (ClsUserTB.UserInfoShowTB[MainTab0.SelectedIndex + 3] == null) return;
-                DataGridView thedv = (DataGridView)sender;
-                if (thedv.Columns[e.ColumnIndex].Name == "ColReg1")
+                DataGridView Grid = (DataGridView)sender;
+                if (Grid.Columns[e.ColumnIndex].Name == "ColReg1")
                 {
                     ClsUserTB.SortString[MainTab0.SelectedIndex] = "UserName asc";
                 }
-                else if (thedv.Columns[e.ColumnIndex].Name == "ColReg4")
+                else if (Grid.Columns[e.ColumnIndex].Name == "ColReg4")
                 {
                     ClsUserTB.SortString[MainTab0.SelectedIndex] = "Job asc";
                 }
@@ -681,18 +666,16 @@ namespace Lift
             }
         }
 
-        // ReSharper disable once UnusedParameter.Local
         private void BtnEmgency_Click(object sender, EventArgs e)//急停处理
         {
             ClsDeviceTB.EMGSTOP();
-            OperateLogTB.AddNewObj(this , 0 , "",ref OperateLogTB.ShowTable);
+            OperateLogTB.AddNewObj(this, (byte)OPLOG_TYPE.ESTOP, "", ref OperateLogTB.ShowTable);
         }
 
-        // ReSharper disable once UnusedParameter.Local
         private void BtnHF_Click(object sender, EventArgs e)//打开通讯
         {
             ClsDeviceTB.RESTORE();
-            OperateLogTB.AddNewObj(this,15 , "", ref OperateLogTB.ShowTable);
+            OperateLogTB.AddNewObj(this, (byte)OPLOG_TYPE.Restore, "", ref OperateLogTB.ShowTable);
         }
         #endregion
         #region 网络通讯参数
@@ -717,7 +700,7 @@ namespace Lift
         private void RsetTxt()
         {
             TxtDeviceDelay.Text = "1";
-            CmbDeviceSection.SelectedIndex = (int)clsmain.MySet.Section1;
+            CmbDeviceSection.SelectedIndex = clsmain.MySet.Section1;
             if (CmbNetRegioncodes.Items.IndexOf(clsmain.MySet.RegeionCode1.ToString())  >= 0)
             {
                     CmbNetRegioncodes.SelectedItem = clsmain.MySet.RegeionCode1.ToString();
@@ -730,12 +713,10 @@ namespace Lift
             CmbHd.SelectedIndex = 0;
         }
 
-        // ReSharper disable once UnusedParameter.Local
         private void DgDoorDev1_SelectionChanged(object sender, EventArgs e)
         {
         }
 
-        // ReSharper disable once UnusedParameter.Local
         private void DgDoorDev1_CellClick(object sender, DataGridViewCellEventArgs e)
         {
             SetNetButtonEnable();
@@ -743,14 +724,14 @@ namespace Lift
 
         private void SetNetButtonEnable()
         {
-            ClsDevice mymi = new ClsDevice();
-            bool findit = false;
+            ClsDevice Dev = new ClsDevice();
+            bool IsTcpDev = false;
             if (DgDoorDev1.CurrentCell != null && DgDoorDev1.CurrentCell.RowIndex >= 0)
             {
-                mymi.SetMeInfo(ClsDeviceTB.NetShowTB.Rows[DgDoorDev1.CurrentCell.RowIndex]);
-                BtnNet3.Text = mymi.Enabled == 1 ? clsmain.SysInfo[32] : clsmain.SysInfo[33]; //启用:停用
-                BtnNet4.Text = mymi.OnOff == 1 ? clsmain.SysInfo[35] : clsmain.SysInfo[34]; //关闭 : 打开
-                findit = ClsDeviceTB.TCPDevices.ContainsKey(mymi.PKid);
+                Dev.SetMeInfo(ClsDeviceTB.NetShowTB.Rows[DgDoorDev1.CurrentCell.RowIndex]);
+                BtnNet3.Text = Dev.Enabled == 1 ? clsmain.SysInfo[32] : clsmain.SysInfo[33]; //启用:停用
+                BtnNet4.Text = Dev.OnOff == 1 ? clsmain.SysInfo[35] : clsmain.SysInfo[34]; //关闭 : 打开
+                IsTcpDev = ClsDeviceTB.TCPDevices.ContainsKey(Dev.PKid);
             }
 
 
@@ -760,12 +741,11 @@ namespace Lift
             BtnNet3.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell != null && DgDoorDev1.CurrentCell.RowIndex >= 0;
             BtnNet4.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell != null && DgDoorDev1.CurrentCell.RowIndex >= 0;
             BtnNet5.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell != null && DgDoorDev1.CurrentCell.RowIndex >= 0;
-            BtnNet6.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell != null && DgDoorDev1.CurrentCell.RowIndex >= 0 && findit;
+            BtnNet6.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell != null && DgDoorDev1.CurrentCell.RowIndex >= 0 && IsTcpDev;
             BtnRead.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell != null && DgDoorDev1.CurrentCell.RowIndex >= 0;
             BtnWrite.Enabled = DgDoorDev1.RowCount > 0 && DgDoorDev1.CurrentCell != null && DgDoorDev1.CurrentCell.RowIndex >= 0;
         }
 
-        // ReSharper disable once UnusedParameter.Local
         private void CmbNetRegioncodes_TextChanged(object sender, EventArgs e)
         {
             try
