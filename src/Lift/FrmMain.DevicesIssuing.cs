@@ -103,10 +103,8 @@ namespace Lift
 
         private void BtnAddDevice_Click(object sender, EventArgs e)
         {
-            {
-                ClsDevice DevObj = new ClsDevice();
-                EditDevice(DevObj, 0);
-            }
+            ClsDevice DevObj = new ClsDevice();
+            EditDevice(DevObj, 0);
         }
 
         private void GridDevices_CellContentDoubleClick(object sender, DataGridViewCellEventArgs e)
@@ -308,7 +306,7 @@ namespace Lift
             ClsUserTB.LoadUserWithCardComb(this, "", "", (byte)(Index + 3));
             CmbRegCardID.Visible=false;
             CmbRegDate.Visible = false;
-            CmbCMD1.Visible = Index == 0 ? true : false;
+            CmbCMD1.Visible = Index == 0;
             CmbCMD2.Visible = !CmbCMD1.Visible ;
             RefRegUserShow();
             if(DGRegUser.RowCount>0)
@@ -570,11 +568,11 @@ namespace Lift
                     {
                         for (int j = 0; j < DeviceList1.ColumnCount; j += 2)
                         {
-                            int rint = i * (int)(DeviceList1.ColumnCount * 0.5) + (int)(j * 0.5);
-                            if (rint < dtLift.Rows.Count)
+                            int DevIndex = i * (DeviceList1.ColumnCount / 2) + j / 2;
+                            if (DevIndex < dtLift.Rows.Count)
                             {
-                                DeviceList1.Rows[i].Cells[j + 1].Value = dtLift.Rows[rint]["ID"];
-                                DeviceList1.Rows[i].Cells[j + 1].ToolTipText = dtLift.Rows[rint]["Address"].ToString();
+                                DeviceList1.Rows[i].Cells[j + 1].Value = dtLift.Rows[DevIndex]["ID"];
+                                DeviceList1.Rows[i].Cells[j + 1].ToolTipText = dtLift.Rows[DevIndex]["Address"].ToString();
                                 DeviceList1.Rows[i].Cells[j].ReadOnly = false;
                                 DeviceList1.Rows[i].Cells[j].Style.BackColor = Color.White;
                                 DeviceList1.Rows[i].Cells[j + 1].Style.BackColor = Color.White;
@@ -599,25 +597,23 @@ namespace Lift
             if (e.RowIndex < 0) return;
             try
             {
-                int RegionCode;
-                int.TryParse(CmbRegRegionCode.Text.Trim(), out RegionCode);
                 DataTable dtLift = ClsDeviceTB.LoadRegionDev(this, -1, (byte)MainTab0.SelectedIndex, -1, -1, null);//加载本地标准电梯设备表信息;    
                 if (e.ColumnIndex == 0)
                 {
-                    string TrueFloor=FrmFloor.ShowMe(0, dtLift,"",false,this);
-                    if (TrueFloor  != "")//实际楼层不为空;
+                    string LiftNo=FrmFloor.ShowMe(0, dtLift,"",false,this);
+                    if (LiftNo  != "")//选了电梯
                     {
                        for (int i = 0; i < 9; i++)
                         {
                             if (DeviceList2.Rows[i].Cells[e.ColumnIndex + 1].Value == null) continue;
-                            if (DeviceList2.Rows[i].Cells[e.ColumnIndex + 1].Value.ToString() == TrueFloor)
+                            if (DeviceList2.Rows[i].Cells[e.ColumnIndex + 1].Value.ToString() == LiftNo)
                             {
                                 MessageBox.Show(clsmain.SysInfo[188], clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Warning);
                                 return;
                             }
                         }
                     }
-                    DeviceList2.Rows[e.RowIndex].Cells[e.ColumnIndex + 1].Value = TrueFloor;   
+                    DeviceList2.Rows[e.RowIndex].Cells[e.ColumnIndex + 1].Value = LiftNo;   
                 }
 
                 if (e.ColumnIndex == 2)

@@ -86,14 +86,14 @@ namespace Lift
         {
             if (e.ColumnIndex > -1 && ClsCheckTB.Alltable.Rows.Count > 0 && e.ColumnIndex < ClsCheckTB.Alltable.Columns.Count && e.RowIndex < ClsCheckTB.Alltable.Rows.Count)
             {
-                int NoCnt = 0;
+                int iType = 0;
                 switch (ClsCheckTB.Alltable.Columns[e.ColumnIndex].ColumnName.ToUpper())
                 {
                     case "CKTYPE":
                         try
                         {
-                            NoCnt = int.Parse(ClsCheckTB.Alltable.Rows[e.RowIndex][e.ColumnIndex].ToString());
-                            if (NoCnt == 0)
+                            iType = int.Parse(ClsCheckTB.Alltable.Rows[e.RowIndex][e.ColumnIndex].ToString());
+                            if (iType == 0)
                                 e.Value = RdCk01.Text;
                             else
                                 e.Value = RdCk02.Text;
@@ -103,9 +103,9 @@ namespace Lift
                     case "STEUPTYPE":
                         try
                         {
-                            NoCnt = int.Parse(ClsCheckTB.Alltable.Rows[e.RowIndex][e.ColumnIndex].ToString());
-                            if (NoCnt > 0)
-                                e.Value = CmbCheckSetup.Items[NoCnt - 1];
+                            iType = int.Parse(ClsCheckTB.Alltable.Rows[e.RowIndex][e.ColumnIndex].ToString());
+                            if (iType > 0)
+                                e.Value = CmbCheckSetup.Items[iType - 1];
                             else
                                 e.Value = "";
                         }
@@ -125,8 +125,7 @@ namespace Lift
             int RegeionCode = 0, SecondDelay = 0, NumOfCard = 0;
             byte LiftUpType = 0;
 
-            string subString = DateTime.Now.ToString("yyMMddHHmmss") + Convert.ToInt32(DateTime.Now.DayOfWeek).ToString("00");
-            CurDateTime = subString;
+            CurDateTime = DateTime.Now.ToString("yyMMddHHmmss") + Convert.ToInt32(DateTime.Now.DayOfWeek).ToString("00");
 
             if (!clsmain.IsNumeric(TxtCheckDelay.Text.Trim(), 0))
                 return;
@@ -204,14 +203,14 @@ namespace Lift
                 else if (!bEsc)
                 {
                     string swhere = "DeviceType =0 and CommType=0";
-                    string s1 = "update Devices set RegionCode = ";
+                    string sqlcmd = "update Devices set RegionCode = ";
                     if (RdCk01.Checked)
                     {
                         clsmain.MySet.SysCheckDate1 = (clsmain.CDate(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"))).ToString();
                         clsmain.MySet.Delay1 = SecondDelay;
                         clsmain.MySet.RegeionCode1 = RegeionCode;
                         clsmain.MySet.Section1 = Section;
-                        s1 += RegeionCode + " where DeviceType =0 and CommType=0";
+                        sqlcmd += RegeionCode + " where DeviceType =0 and CommType=0";
                     }
                     else
                     {
@@ -220,11 +219,11 @@ namespace Lift
                         clsmain.MySet.RegeionCode2 = RegeionCode;
                         clsmain.MySet.Section2 = Section;
                         clsmain.MySet.LiftSetup = Step-1;
-                        s1 += RegeionCode + " where DeviceType =1 and CommType=0";
+                        sqlcmd += RegeionCode + " where DeviceType =1 and CommType=0";
                         swhere = "DeviceType =1 and CommType=0";
                     }
 
-                    if (ClsDataBase.ModifyData(this, s1, 0, CommandType.Text, null) == "")
+                    if (ClsDataBase.ModifyData(this, sqlcmd, 0, CommandType.Text, null) == "")
                     {
                         DataRow[] adr = ClsDeviceTB.Alltable.Select(swhere);
                         for (int i = 0; i < adr.Length; i++)
@@ -235,16 +234,16 @@ namespace Lift
                     }
                    
                     ClsRegionCode RegNow = ClsRegionCodeTB.GetObj(this, RegeionCode);
-                    DataTable say = new DataTable();
+                    DataTable RegionTable = new DataTable();
                     RegNow.Section = Section;
                     if (RegNow.RegionCode == -1)
                     {
                         RegNow.RegionCode = RegeionCode;
-                        RegNow.AddNew(ref say);
+                        RegNow.AddNew(ref RegionTable);
                     }
                     else
                     {
-                        RegNow.UpdateMe(ref say);
+                        RegNow.UpdateMe(ref RegionTable);
                     }
                     clsmain.WriteDAT();
                     ClsCheckTB.AddNewObj(this, CkType, SecondDelay, RegeionCode, Section, Step, ref ClsCheckTB.Alltable,true);
@@ -571,7 +570,6 @@ namespace Lift
         private void LoadUserInfodata(int Mode)
         {
             #region 查询
-            DataTable aTable = new DataTable();
             int RemianDays = -1;
             try
             {
@@ -757,7 +755,6 @@ namespace Lift
                     if (GridUserInfo0.RowCount == 0)
                         return;
                     ClsUser aUser = new ClsUser();
-                    int RowNum = this.GridUserInfo0.SelectedRows.Count;
                     int i = this.GridUserInfo0.CurrentRow.Index; string FastCard = "";
                     if ( this.GridUserInfo0.Rows[i].Cells[7].Style.NullValue != null )
                                 FastCard = this.GridUserInfo0.Rows[i].Cells[7].Style.NullValue.ToString();
