@@ -1,6 +1,5 @@
 using System;
 using System.ComponentModel;
-using System.ComponentModel;
 using System.Windows.Forms;
 
 namespace Lift
@@ -24,18 +23,18 @@ namespace Lift
                 ClsUserTB.LoadUserWithCardComb(this, user.UserName, "", TableIndex, -1);
                 switch (TableIndex)
                 {
-                    case 0: // Manager A
+                    case 0: //职工
                         bBlacklisted = (user.Card[0].Blacklist == 1 || user.Card[0].Blacklist == 2 || user.Card[0].Blacklist == 3); // 1 or 2 or 3
                         break;
-                    case 1: // Manager B
+                    case 1: //访客
                         break;
-                    case 2: // Custom
+                    case 2: //黑名单
                         break;
-                    case 3: // Apartment
+                    case 3: //门禁发卡
                         bBlacklisted = (user.Card[0].Blacklist == 1 || user.Card[0].Blacklist == 3); // 1 or 3
                         bHasDevices = user.Card[0].Devices1 != "";
                         break;
-                    case 4: // Visiter
+                    case 4: //电梯发卡
                         bBlacklisted = (user.Card[0].Blacklist == 2 || user.Card[0].Blacklist == 3); // 2 or 3
                         bHasDevices = user.Card[0].Devices2 != "";
                         break;
@@ -55,21 +54,14 @@ namespace Lift
             {
                 MessageBox.Show(this, clsmain.SysInfo[45] + user.UserName + "(" + user.ID + ")", clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
             }
-            // check if lift card available for devices
+            //此卡在本页(门禁/电梯)的设备上没有权限
             if (!bHasDevices)
             {
-                // enduser and visiter only check lift card
+                //门禁、电梯发卡页: 只有一行时清掉卡号
                 if ((TableIndex >= 3 && DGRegUser.RowCount == 1))
                 {
                     DGRegUser.Rows[0].Cells[7].Style.NullValue = "";
-                    if (TableIndex == 3)
-                    {
-                        DGRegUser.Rows[0].Cells[8].Style.NullValue = "";
-                    }
-                    else
-                    {
-                        DGRegUser.Rows[0].Cells[8].Style.NullValue = "";
-                    }
+                    DGRegUser.Rows[0].Cells[8].Style.NullValue = "";
                 }
                 MessageBox.Show(this, clsmain.SysInfo[193] + sCardNum, clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
@@ -85,7 +77,7 @@ namespace Lift
                 {
                     if (ClsUserTB.DefaultCard.CardID != "" && ClsUserTB.DefaultCard.CardID != null)
                     {
-                        // enduser and visiter only check lift card
+                        //门禁、电梯发卡页: 只有一行时显示这张卡
                         if ((TableIndex >= 3 && DGRegUser.RowCount == 1))
                         {
                             DGRegUser.Rows[0].Cells[7].Style.NullValue = ClsUserTB.DefaultCard.CardID;
@@ -98,7 +90,7 @@ namespace Lift
                                 DGRegUser.Rows[0].Cells[8].Style.NullValue = ClsUserTB.DefaultCard.EndDate2.ToString();
                             }
                         }
-                        // Personal Manager A or B
+                        //职工页
                         else if (GridUserInfo0.RowCount == 1 && TableIndex < 3)
                         {
                             GridUserInfo0.Rows[0].Cells[7].Style.NullValue = ClsUserTB.DefaultCard.CardID;
@@ -157,7 +149,7 @@ namespace Lift
             MessageBox.Show(this, show, "Copyright", MessageBoxButtons.OK, MessageBoxIcon.Information);
         }
 
-        private void TxtValue_Validating(object sender, System.ComponentModel.CancelEventArgs e)
+        private void TxtValue_Validating(object sender, CancelEventArgs e)
         {
             TextBox Txt = (TextBox)sender;
             if(!ClsConvert.CheckValue(this, Txt, "0"))

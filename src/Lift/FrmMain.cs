@@ -86,7 +86,7 @@ namespace Lift
             if(clsmain.MySet.CmpName.Trim()!="") TxtCmpName.Text = clsmain.MySet.CmpName.Trim();
 		}
 
-		private void FrmMain_KeyUp(object sender, System.Windows.Forms.KeyEventArgs e)
+		private void FrmMain_KeyUp(object sender, KeyEventArgs e)
 		{
 			if (e.KeyCode == Keys.Escape)
 				bEsc = true;
@@ -242,7 +242,7 @@ namespace Lift
 			}
 			catch (Exception Err)
             {
-                Debug.WriteLine(System.String.Concat(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ":", Err.Message));
+                Debug.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + ":" + Err.Message);
 			}
         }
 		private void TimMain_Tick(object sender, EventArgs e)
@@ -306,7 +306,7 @@ namespace Lift
 			}
 			catch(Exception Err)
 			{
-                Debug.WriteLine(System.String.Concat(System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"), ":", Err.Message));
+                Debug.WriteLine(DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + ":" + Err.Message);
             }
 			if ((DateTime.Now - CHECKST[0]).TotalMinutes < 0 - 5)
 			{
@@ -652,11 +652,11 @@ namespace Lift
 		{
 			if (!ClsDeviceTB.ComPort.StartReader(1000, 1))
 			{
-				FrmNotice.ShowMe(this, clsmain.SysInfo[21], Color.Red,(float)0.01);
+				FrmNotice.ShowMe(this, clsmain.SysInfo[21], Color.Red, 0.01f);
 			}
 			else
 			{
-				FrmNotice.ShowMe(this, clsmain.SysInfo[22], Color.Green, (float)0.01);
+				FrmNotice.ShowMe(this, clsmain.SysInfo[22], Color.Green, 0.01f);
 			}
 		}
 
@@ -674,7 +674,7 @@ namespace Lift
 		{
 			if (!clsmain.CheckIP(TxtGBIP.Text))
 			{
-				FrmNotice.ShowMe(this, clsmain.SysInfo[289], Color.Red, (float)0.01);
+				FrmNotice.ShowMe(this, clsmain.SysInfo[289], Color.Red, 0.01f);
 				TxtGBIP.Focus();
 				return;
 			}
@@ -686,7 +686,7 @@ namespace Lift
 			}
 			catch
 			{
-				FrmNotice.ShowMe(this, clsmain.SysInfo[261] + "0~65535", Color.Red, (float)0.01);
+				FrmNotice.ShowMe(this, clsmain.SysInfo[261] + "0~65535", Color.Red, 0.01f);
 				TxtGBPort.Focus();
 				return;
 			}
