@@ -386,7 +386,7 @@ namespace Lift
                 if (sfdb.FileName == "")
                     return;
                 ClsDataBase.CloseDataBase();
-                ClsDataBase.BackupDataBase(sfdb.FileName + ".mdb", this, true);
+                ClsDataBase.BackupDataBase(sfdb.FileName + ".db", this, true);
             }
             catch (System.Exception ex)
             {
@@ -399,7 +399,7 @@ namespace Lift
             try
             {
                 OpenFileDialog sfdb = new OpenFileDialog();
-                sfdb.Filter = "Database (*.mdb)|*.mdb";
+                sfdb.Filter = "Database (*.db)|*.db";
                 sfdb.ShowDialog(this);
                 if (sfdb.FileName == "")
                     return;
