@@ -1,7 +1,7 @@
 /*
  Stand-in for the hardware this machine lacks (Lift program, F12门禁梯控):
-   - door/lift controllers reached over TCP (src/mod/valvolin/Lift/TCP_Client.cs), one TCP port each on 127.0.0.1,
-   - the UDP search/modify/factory-reset service of those controllers (src/________/UDP_Server.cs), 127.0.0.1:50002,
+   - door/lift controllers reached over TCP (src/Lift/TCP_Client.cs), one TCP port each on 127.0.0.1,
+   - the UDP search/modify/factory-reset service of those controllers (src/Lift/UDP_Server.cs), 127.0.0.1:50002,
    - controllers on the RS485 bus and the serial card issuer (发卡器), both reached by class clscom through a pty.
  It does not use the program's code. Started by stubs/start.sh.
 
