@@ -1237,8 +1237,8 @@ namespace Lift
             ClsDevice[] ArrDevObj = new ClsDevice[Alltable.Rows.Count];
             
             ComPort.EmgStop();
-            UDPServer.GbIDAdress = clsmain.MySet.GbIPAdress;
-            UDPServer.IPProt = int.Parse(clsmain.MySet.GbPort);
+            UDPServer.GbIPAdress = clsmain.MySet.GbIPAdress;
+            UDPServer.IPPort = int.Parse(clsmain.MySet.GbPort);
             UDPServer.EmgStop();
             for (int i = 0; i < Alltable.Rows.Count; i++) 
             {
@@ -1259,8 +1259,8 @@ namespace Lift
         {
             ClsDevice[] ArrDevObj = new ClsDevice[Alltable.Rows.Count];
             ComPort.Restore();
-            UDPServer.GbIDAdress = clsmain.MySet.GbIPAdress;
-            UDPServer.IPProt = int.Parse(clsmain.MySet.GbPort);
+            UDPServer.GbIPAdress = clsmain.MySet.GbIPAdress;
+            UDPServer.IPPort = int.Parse(clsmain.MySet.GbPort);
             UDPServer.Restore();
             for (int i = 0; i < Alltable.Rows.Count; i++)
             {

@@ -691,8 +691,8 @@ namespace Lift
 				return;
 			}
 			ClsDeviceTB.ClearUDPRetTB();
-			ClsDeviceTB.UDPServer.GbIDAdress = strGBip;
-			ClsDeviceTB.UDPServer.IPProt = iPort;
+			ClsDeviceTB.UDPServer.GbIPAdress = strGBip;
+			ClsDeviceTB.UDPServer.IPPort = iPort;
 			BtnUDPFind.Enabled = false;
 			ClsDeviceTB.UDPServer.SearchDev();
 			DateTime StartTime = DateTime.Now;

@@ -6,7 +6,7 @@ namespace Lift
 
         private System.Windows.Forms.GroupBox GpDev0;
         private System.Windows.Forms.TextBox TxtRegionCode;
-        private System.Windows.Forms.Label LblDevAddress;
+        private System.Windows.Forms.Label LblRegionCode;
         private System.Windows.Forms.TextBox TxtPort;
         private System.Windows.Forms.Label LblPort;
         private System.Windows.Forms.Label LblGate;
@@ -40,7 +40,7 @@ namespace Lift
             this.TxtID = new System.Windows.Forms.TextBox();
             this.LblID = new System.Windows.Forms.Label();
             this.TxtRegionCode = new System.Windows.Forms.TextBox();
-            this.LblDevAddress = new System.Windows.Forms.Label();
+            this.LblRegionCode = new System.Windows.Forms.Label();
             this.contentPanel.SuspendLayout();
             this.GpDev0.SuspendLayout();
             this.SuspendLayout();
@@ -69,7 +69,7 @@ namespace Lift
             this.GpDev0.Controls.Add(this.TxtID);
             this.GpDev0.Controls.Add(this.LblID);
             this.GpDev0.Controls.Add(this.TxtRegionCode);
-            this.GpDev0.Controls.Add(this.LblDevAddress);
+            this.GpDev0.Controls.Add(this.LblRegionCode);
             this.GpDev0.Font = new System.Drawing.Font("Arial", 10.5F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.GpDev0.Location = new System.Drawing.Point(3, 3);
             this.GpDev0.Name = "GpDev0";
@@ -230,16 +230,16 @@ namespace Lift
             this.TxtRegionCode.Tag = "0,65535";
             this.TxtRegionCode.TextChanged += new System.EventHandler(this.txtIP_TextChanged);
             // 
-            // LblDevAddress
+            // LblRegionCode
             // 
-            this.LblDevAddress.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.LblDevAddress.ImeMode = System.Windows.Forms.ImeMode.NoControl;
-            this.LblDevAddress.Location = new System.Drawing.Point(-3, 18);
-            this.LblDevAddress.Name = "LblDevAddress";
-            this.LblDevAddress.Size = new System.Drawing.Size(182, 18);
-            this.LblDevAddress.TabIndex = 0;
-            this.LblDevAddress.Text = "区域码(0~65535):";
-            this.LblDevAddress.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
+            this.LblRegionCode.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.LblRegionCode.ImeMode = System.Windows.Forms.ImeMode.NoControl;
+            this.LblRegionCode.Location = new System.Drawing.Point(-3, 18);
+            this.LblRegionCode.Name = "LblRegionCode";
+            this.LblRegionCode.Size = new System.Drawing.Size(182, 18);
+            this.LblRegionCode.TabIndex = 0;
+            this.LblRegionCode.Text = "区域码(0~65535):";
+            this.LblRegionCode.TextAlign = System.Drawing.ContentAlignment.MiddleRight;
             // 
             // FrmModifyUDPDev
             // 
@@ -257,7 +257,7 @@ namespace Lift
             this.Text = "修改设备信息";
             this.TitlePoint = new System.Drawing.Point(125, 5);
             this.TransparencyKey = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(0)))), ((int)(((byte)(255)))));
-            this.Shown += new System.EventHandler(this.FrmSelDevice_Shown);
+            this.Shown += new System.EventHandler(this.FrmModifyUDPDev_Shown);
             this.contentPanel.ResumeLayout(false);
             this.GpDev0.ResumeLayout(false);
             this.GpDev0.PerformLayout();

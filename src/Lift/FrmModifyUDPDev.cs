@@ -41,7 +41,7 @@ namespace Lift
             return Ins.DevObj;
         }
 
-        private void FrmSelDevice_Shown(object sender, EventArgs e)
+        private void FrmModifyUDPDev_Shown(object sender, EventArgs e)
         {
             TxtRegionCode.Text=DevObj.RegionCode.ToString();
             txtIP.Text=DevObj.IPAddress;

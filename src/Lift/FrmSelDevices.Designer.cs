@@ -80,7 +80,7 @@ namespace Lift
             this.BtnRead.Text = " 确认读取";
             this.BtnRead.TextImageRelation = System.Windows.Forms.TextImageRelation.ImageBeforeText;
             this.BtnRead.UseVisualStyleBackColor = true;
-            this.BtnRead.Click += new System.EventHandler(this.BtnUpdateDev_Click);
+            this.BtnRead.Click += new System.EventHandler(this.BtnRead_Click);
             // 
             // CkAll
             // 

@@ -81,7 +81,7 @@ namespace Lift
             }
             GridDevices.Refresh();
         }
-        private void BtnUpdateDev_Click(object sender, EventArgs e)
+        private void BtnRead_Click(object sender, EventArgs e)
         {
             for (int a = 0; a < ShowTB.Rows.Count; a++)
             {

@@ -50,7 +50,7 @@ namespace Lift
 			}
 		}
 		
-        public TCP_Client(string IP, uint Port, int iTimeout, int BlDevPkId)
+        public TCP_Client(string IP, uint Port, int iTimeout, int iDevPkId)
         {
             Control.CheckForIllegalCrossThreadCalls = false;
             try
@@ -62,7 +62,7 @@ namespace Lift
             _hostname = IP;
             _timeout_ms = iTimeout;
 
-			DevPkId = BlDevPkId;
+			DevPkId = iDevPkId;
 		}
 		
 		protected void BeginConnect()

@@ -20,13 +20,13 @@ namespace Lift
         /// UDP设置IP,端口等基础信息
         /// 对应KEY为 IP
         /// </summary>
-        public Dictionary<string, string> UDBDviceInfo = new Dictionary<string, string>();
+        public Dictionary<string, string> UDPDeviceInfo = new Dictionary<string, string>();
 
         bool bSearchDev = false;
 
-        public int IPProt = 50002;                  //发送端口
+        public int IPPort = 50002;                  //发送端口
 
-        public string GbIDAdress = "255.255.255.255";       //广播地址
+        public string GbIPAdress = "255.255.255.255";       //广播地址
 
         private Byte[] _RevLstBytes = new Byte[512];
 
@@ -34,12 +34,12 @@ namespace Lift
 
 
         /// <summary>
-        /// 默认构造实例,绑定到本地任意端口,IPProt 为发送端口
+        /// 默认构造实例,绑定到本地任意端口,IPPort 为发送端口
         /// </summary>
         /// <param name="port"></param>
         public UDP_Server(int port = 50002)
         {
-            IPProt = port;
+            IPPort = port;
             Client = new UdpClient(new IPEndPoint(IPAddress.Any, 0));
         }
 
@@ -55,7 +55,7 @@ namespace Lift
                 try
                 {
                     _RevLstBytes = Client.Receive(ref RecPoint);
-                    if (bSearchDev) lock (UDBDviceInfo) GetDev(_RevLstBytes, RecPoint.Address.ToString());
+                    if (bSearchDev) lock (UDPDeviceInfo) GetDev(_RevLstBytes, RecPoint.Address.ToString());
                     ClsLog.Write_Trace(234, "UDP:Client=" + RecPoint.Address.ToString() + ",Bytes=" + ClsConvert.BytesToHexString(_RevLstBytes, 0, _RevLstBytes.Length),1);
                     Thread.Sleep(1);
                 }
@@ -73,12 +73,12 @@ namespace Lift
             if ((RecByte.Length != 54) || (RecByte[0] != 0x03) )
             {
                 //分包
-                if (!UDBDviceInfo.ContainsKey(IP))
+                if (!UDPDeviceInfo.ContainsKey(IP))
                 {
-                    UDBDviceInfo.Add(IP, Encoding.ASCII.GetString(RecByte));
+                    UDPDeviceInfo.Add(IP, Encoding.ASCII.GetString(RecByte));
                 }
                 else
-                    UDBDviceInfo[IP] += Encoding.ASCII.GetString(RecByte);
+                    UDPDeviceInfo[IP] += Encoding.ASCII.GetString(RecByte);
 
                 GetDev();
             }
@@ -92,13 +92,13 @@ namespace Lift
 
         public  void GetDev()
         {
-            foreach (KeyValuePair<string, string> KP in new List<KeyValuePair<string, string>>(UDBDviceInfo))
+            foreach (KeyValuePair<string, string> KP in new List<KeyValuePair<string, string>>(UDPDeviceInfo))
             {
                 if (KP.Value.Length > 50)
                 {
                     DecodeDev(KP.Value);
-                    UDBDviceInfo.Remove(KP.Key);
-                    if (UDBDviceInfo.Count == 0) break;
+                    UDPDeviceInfo.Remove(KP.Key);
+                    if (UDPDeviceInfo.Count == 0) break;
                 }
             }
         }
@@ -176,7 +176,7 @@ namespace Lift
             ClsConvert.AddBCC(ref SendBytes, 0, 50, true);
             #endregion
 
-            this.SendBytes(SendBytes, GbIDAdress, IPProt);
+            this.SendBytes(SendBytes, GbIPAdress, IPPort);
         }
         #endregion
 
@@ -208,7 +208,7 @@ namespace Lift
             ClsConvert.AddBCC(ref SendBytes, 0, 10, true);
             #endregion
 
-            this.SendBytes(SendBytes, GbIDAdress, IPProt);
+            this.SendBytes(SendBytes, GbIPAdress, IPPort);
         }
         #endregion
 
@@ -237,7 +237,7 @@ namespace Lift
             SendBytes[13] = 0x0d;      //结束符
 
             bSearchDev = true;
-            this.SendBytes(SendBytes, GbIDAdress, IPProt);
+            this.SendBytes(SendBytes, GbIPAdress, IPPort);
             
         }
         #endregion
@@ -271,7 +271,7 @@ namespace Lift
             #endregion
 
 
-            this.SendBytes(SendBytes, GbIDAdress, IPProt);
+            this.SendBytes(SendBytes, GbIPAdress, IPPort);
         }
 
 
@@ -300,7 +300,7 @@ namespace Lift
             ClsConvert.AddBCC(ref SendBytes, 0, 10, true);
             #endregion
 
-            this.SendBytes(SendBytes, GbIDAdress, IPProt);
+            this.SendBytes(SendBytes, GbIPAdress, IPPort);
         }
         #endregion
 
@@ -318,7 +318,7 @@ namespace Lift
             try
             {
                 IPEndPoint SenIP = new IPEndPoint(IPAddress.Parse(IP), Port);
-                lock (UDBDviceInfo) UDBDviceInfo.Clear();
+                lock (UDPDeviceInfo) UDPDeviceInfo.Clear();
                 ThStop = false;
                 Client.Send(buffer, buffer.Length, SenIP);
 

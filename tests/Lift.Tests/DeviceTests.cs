@@ -157,8 +157,8 @@ namespace Lift.Tests
         public void UdpSearch_ListsTheControllers()
         {
             ClsDeviceTB.ClearUDPRetTB();
-            ClsDeviceTB.UDPServer.GbIDAdress = "127.0.0.1";
-            ClsDeviceTB.UDPServer.IPProt = 50102;
+            ClsDeviceTB.UDPServer.GbIPAdress = "127.0.0.1";
+            ClsDeviceTB.UDPServer.IPPort = 50102;
             for (int i = 0; i < 2; i++)      //第二次搜索也要收到
             {
                 ClsDeviceTB.UDPServer.SearchDev();
