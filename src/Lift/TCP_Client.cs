@@ -166,7 +166,6 @@ namespace Lift
             this.STC_RESULT.SENDST = DateTime.Now;
             this.STC_RESULT.RESULT = enumCmdResult.R_WAITING_RET;
             this.sendBytes = SBytes;
-            this.STC_RESULT.RESULT = enumCmdResult.R_WAITING_RET;
 
             Thread thSend = new Thread(SendBytes);
             thSend.IsBackground = true;
@@ -240,7 +239,6 @@ namespace Lift
                     if (length == 0) { this.connected = false; this.Disconnect(); return; }
 					stream.Flush();
 
-                    byte[] temBytes = new byte[length];
                     int Index=0;
                     for(int i=0;i<length;i++)
                     {
@@ -250,7 +248,7 @@ namespace Lift
                             break;
                         }
                     }
-                    temBytes = new byte[length - Index]; Array.Copy(bytes,Index,temBytes,0,length - Index);
+                    byte[] temBytes = new byte[length - Index]; Array.Copy(bytes,Index,temBytes,0,length - Index);
                     lock (RevLstBytes)      //发送线程的 ClearRec 同时清空接收缓冲
                     {
                         this.RevLstBytes.InsertRange(this.RevLstBytes.Count,temBytes);
@@ -468,8 +466,7 @@ namespace Lift
 			sABCmd += ClsConvert.EncodeIPAddressString(TemDev.IPAddress);
 			sABCmd += String.Format("{0:X}",TemDev.PortNo).PadLeft(4,'0');
 
-            byte[] bytetemp1 = System.Text.Encoding.ASCII.GetBytes(sABCmd);
-            bytetemp1.CopyTo(CmdBytes,1);
+            Encoding.ASCII.GetBytes(sABCmd).CopyTo(CmdBytes, 1);
 			ClsConvert.AddBCC(ref CmdBytes,0,34,true);
             SendBytesTH(CmdBytes);
         }
@@ -486,8 +483,7 @@ namespace Lift
 			sABCmd += "DA"; // 链接
 			sABCmd += DateTime.Now.ToString("yyyyMMddHHmmss");
 			sABCmd += String.Format("{0:X}",(int)DateTime.Now.DayOfWeek).PadLeft(2,'0');
-            byte[] bytetemp1 = System.Text.Encoding.ASCII.GetBytes(sABCmd);
-            bytetemp1.CopyTo(CmdBytes,1);
+            Encoding.ASCII.GetBytes(sABCmd).CopyTo(CmdBytes, 1);
 			ClsConvert.AddBCC(ref CmdBytes,0,26,true);
             SendBytesTH(CmdBytes);
 		}
@@ -502,8 +498,7 @@ namespace Lift
 			string sABCmd = ClsConvert.GetBaseCmdStringForTCP(TemDev);
 			
 			sABCmd += "EB"; // 查询
-            byte[] bytetemp1 = System.Text.Encoding.ASCII.GetBytes(sABCmd);
-            bytetemp1.CopyTo(CmdBytes,1);
+            Encoding.ASCII.GetBytes(sABCmd).CopyTo(CmdBytes, 1);
 			ClsConvert.AddBCC(ref CmdBytes,0,10,true);
             SendBytesTH(CmdBytes);
 		}
@@ -520,8 +515,7 @@ namespace Lift
 
 
 
-            byte[] bytetemp1 = System.Text.Encoding.ASCII.GetBytes(sABCmd);
-            bytetemp1.CopyTo(CmdBytes,1);
+            Encoding.ASCII.GetBytes(sABCmd).CopyTo(CmdBytes, 1);
 			ClsConvert.AddBCC(ref CmdBytes,0,10,true);
             SendBytesTH(CmdBytes);
 		}
@@ -541,8 +535,7 @@ namespace Lift
 			sABCmd += String.Format("{0:X}",iDelay).PadLeft(2,'0');
 			sABCmd += ClsConvert.EncodeRegionCodeString(NewRegionCode);
 
-            byte[] bytetemp1 = System.Text.Encoding.ASCII.GetBytes(sABCmd);
-            bytetemp1.CopyTo(CmdBytes,1);
+            Encoding.ASCII.GetBytes(sABCmd).CopyTo(CmdBytes, 1);
 			ClsConvert.AddBCC(ref CmdBytes,0,34,true);
             SendBytesTH(CmdBytes);
 		}
@@ -561,8 +554,7 @@ namespace Lift
             else
                 sABCmd += "IB";    // 实时上传
 			
-            byte[] bytetemp1 = System.Text.Encoding.ASCII.GetBytes(sABCmd);
-            bytetemp1.CopyTo(CmdBytes,1);
+            Encoding.ASCII.GetBytes(sABCmd).CopyTo(CmdBytes, 1);
 			ClsConvert.AddBCC(ref CmdBytes,0,10,true);
             SendBytesTH(CmdBytes);
 		}
@@ -583,8 +575,7 @@ namespace Lift
 			sABCmd += ClsConvert.EncodeCardIDBString(CardNum);
 
 			
-			byte[] bytetemp1 = System.Text.Encoding.ASCII.GetBytes(sABCmd);
-			bytetemp1.CopyTo(CmdBytes,1);
+			Encoding.ASCII.GetBytes(sABCmd).CopyTo(CmdBytes, 1);
 			ClsConvert.AddBCC(ref CmdBytes,0,18,true);
 			SendBytesTH(CmdBytes);
 		}
@@ -601,8 +592,7 @@ namespace Lift
 			sABCmd += "EA"; 
 			sABCmd += String.Format("{0:X}",OpenTime).PadLeft(2,'0');
 
-			byte[] bytetemp1 = System.Text.Encoding.ASCII.GetBytes(sABCmd);
-			bytetemp1.CopyTo(CmdBytes,1);
+			Encoding.ASCII.GetBytes(sABCmd).CopyTo(CmdBytes, 1);
 			ClsConvert.AddBCC(ref CmdBytes,0,12,true);
 			SendBytesTH(CmdBytes);
 		}
@@ -616,8 +606,7 @@ namespace Lift
 
             sABCmd += "GA";
             sABCmd += sSpan;
-            byte[] bytetemp1 = System.Text.Encoding.ASCII.GetBytes(sABCmd);
-            bytetemp1.CopyTo(CmdBytes, 1);
+            Encoding.ASCII.GetBytes(sABCmd).CopyTo(CmdBytes, 1);
             ClsConvert.AddBCC(ref CmdBytes, 0, 18, true);
             SendBytesTH(CmdBytes);
         }
@@ -637,8 +626,7 @@ namespace Lift
             sABCmd += sSpan3;
             sABCmd += sSpan4;
             sABCmd += String.Format("{0:X}", (bWeek - 0x30)).PadLeft(2, '0');
-            byte[] bytetemp1 = System.Text.Encoding.ASCII.GetBytes(sABCmd);
-            bytetemp1.CopyTo(CmdBytes, 1);
+            Encoding.ASCII.GetBytes(sABCmd).CopyTo(CmdBytes, 1);
             ClsConvert.AddBCC(ref CmdBytes, 0, 44, true);
             SendBytesTH(CmdBytes);
         }
@@ -652,8 +640,7 @@ namespace Lift
             string sABCmd = ClsConvert.GetBaseCmdStringForTCP(TemDev);
 
             sABCmd += "QA";
-            byte[] bytetemp1 = System.Text.Encoding.ASCII.GetBytes(sABCmd);
-            bytetemp1.CopyTo(CmdBytes, 1);
+            Encoding.ASCII.GetBytes(sABCmd).CopyTo(CmdBytes, 1);
             ClsConvert.AddBCC(ref CmdBytes, 0, 10, true);
             SendBytesTH(CmdBytes);
         }
@@ -672,8 +659,7 @@ namespace Lift
 			else
 				sABCmd += "FB"; // 允许常开
 
-			byte[] bytetemp1 = System.Text.Encoding.ASCII.GetBytes(sABCmd);
-			bytetemp1.CopyTo(CmdBytes,1);
+			Encoding.ASCII.GetBytes(sABCmd).CopyTo(CmdBytes, 1);
 			ClsConvert.AddBCC(ref CmdBytes,0,10,true);
 
 			SendBytesTH(CmdBytes);
@@ -691,8 +677,7 @@ namespace Lift
 			sABCmd += "LA"; // 设置地址
 			sABCmd += String.Format("{0:X}",NewID).PadLeft(3,'0');
 
-			byte[] bytetemp1 = System.Text.Encoding.ASCII.GetBytes(sABCmd);
-			bytetemp1.CopyTo(CmdBytes,1);
+			Encoding.ASCII.GetBytes(sABCmd).CopyTo(CmdBytes, 1);
 			ClsConvert.AddBCC(ref CmdBytes,0,13,true);
 
 			SendBytesTH(CmdBytes);
@@ -712,8 +697,7 @@ namespace Lift
             else
                 sABCmd += "RA"; // 开门
 
-            byte[] bytetemp1 = System.Text.Encoding.ASCII.GetBytes(sABCmd);
-            bytetemp1.CopyTo(CmdBytes, 1);
+            Encoding.ASCII.GetBytes(sABCmd).CopyTo(CmdBytes, 1);
             ClsConvert.AddBCC(ref CmdBytes, 0, 10, true);
 
             SendBytesTH(CmdBytes);
@@ -730,8 +714,7 @@ namespace Lift
 
             sABCmd += "PA"; // 应急开门
 
-            byte[] bytetemp1 = System.Text.Encoding.ASCII.GetBytes(sABCmd);
-            bytetemp1.CopyTo(CmdBytes, 1);
+            Encoding.ASCII.GetBytes(sABCmd).CopyTo(CmdBytes, 1);
             ClsConvert.AddBCC(ref CmdBytes, 0, 10, true);
 
             SendBytesTH(CmdBytes);
@@ -747,8 +730,7 @@ namespace Lift
             string sABCmd = ClsConvert.GetBaseCmdStringForTCP(TemDev);
             sABCmd += "FC"; // 恢复正常
 
-            byte[] bytetemp1 = System.Text.Encoding.ASCII.GetBytes(sABCmd);
-            bytetemp1.CopyTo(CmdBytes, 1);
+            Encoding.ASCII.GetBytes(sABCmd).CopyTo(CmdBytes, 1);
             ClsConvert.AddBCC(ref CmdBytes, 0, 10, true);
 
             SendBytesTH(CmdBytes);
@@ -782,8 +764,7 @@ namespace Lift
 			sABCmd += String.Format("{0:X}",CardTypeFlag[CardObj.CardType1]).PadLeft(2,'0'); // 卡类型
 			sABCmd += ClsConvert.EncodeRegionCodeString(CardObj.RegionCode1);
 
-			byte[] bytetemp1 = System.Text.Encoding.ASCII.GetBytes(sABCmd);
-			bytetemp1.CopyTo(CmdBytes,1);
+			Encoding.ASCII.GetBytes(sABCmd).CopyTo(CmdBytes, 1);
 			ClsConvert.AddBCC(ref CmdBytes,0,42,true);
 
 			SendBytesTH(CmdBytes);
@@ -807,8 +788,7 @@ namespace Lift
 				sABCmd += "HG";  // 清空
 
 			
-			byte[] bytetemp1 = System.Text.Encoding.ASCII.GetBytes(sABCmd);
-			bytetemp1.CopyTo(CmdBytes,1);
+			Encoding.ASCII.GetBytes(sABCmd).CopyTo(CmdBytes, 1);
 			ClsConvert.AddBCC(ref CmdBytes,0,10,true);
 
 			SendBytesTH(CmdBytes);

@@ -169,9 +169,7 @@ namespace Lift
             BaseCmdStr = BaseCmdStr + string.Format("{0:X}", TemDev.PortNo).PadLeft(4, '0');
 
             #region "校验生成"
-            Byte[] TemByte;
-            TemByte = System.Text.Encoding.ASCII.GetBytes(BaseCmdStr);
-            TemByte.CopyTo(SendBytes, 1);
+            Encoding.ASCII.GetBytes(BaseCmdStr).CopyTo(SendBytes, 1);
             //对于非 005846开始的新配置型 ，需要重新计算BCC 以便兼容早期配置
             ClsConvert.AddBCC(ref SendBytes, 0, 50, true);
             #endregion
@@ -201,9 +199,7 @@ namespace Lift
             BaseCmdStr = BaseCmdStr + "FD";
 
             #region "校验生成"
-            Byte[] TemByte;
-            TemByte = System.Text.Encoding.ASCII.GetBytes(BaseCmdStr);
-            TemByte.CopyTo(SendBytes, 1);
+            Encoding.ASCII.GetBytes(BaseCmdStr).CopyTo(SendBytes, 1);
             //对于非 005846开始的新配置型 ，需要重新计算BCC 以便兼容早期配置
             ClsConvert.AddBCC(ref SendBytes, 0, 10, true);
             #endregion
@@ -263,9 +259,7 @@ namespace Lift
             BaseCmdStr = BaseCmdStr + "PA";
 
             #region "校验生成"
-            Byte[] TemByte;
-            TemByte = System.Text.Encoding.ASCII.GetBytes(BaseCmdStr);
-            TemByte.CopyTo(SendBytes, 1);
+            Encoding.ASCII.GetBytes(BaseCmdStr).CopyTo(SendBytes, 1);
             //对于非 005846开始的新配置型 ，需要重新计算BCC 以便兼容早期配置
             ClsConvert.AddBCC(ref SendBytes, 0, 10, true);
             #endregion
@@ -293,9 +287,7 @@ namespace Lift
             BaseCmdStr = BaseCmdStr + "FC";
 
             #region "校验生成"
-            Byte[] TemByte;
-            TemByte = System.Text.Encoding.ASCII.GetBytes(BaseCmdStr);
-            TemByte.CopyTo(SendBytes, 1);
+            Encoding.ASCII.GetBytes(BaseCmdStr).CopyTo(SendBytes, 1);
             //对于非 005846开始的新配置型 ，需要重新计算BCC 以便兼容早期配置
             ClsConvert.AddBCC(ref SendBytes, 0, 10, true);
             #endregion
