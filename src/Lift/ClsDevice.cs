@@ -90,7 +90,6 @@ namespace Lift
             CommType = 0;
             RegionCode = 0;
             DeviceType = 0;          
-            DeviceType = 0;
             IPAddress = "";
             DevDate = DateTime.Now;
             EanbleTimeSpanST = new [] { clsmain.CDate("08:00:00"), clsmain.CDate("13:00:00"), clsmain.CDate("18:00:00"), clsmain.CDate("22:00:00") };
@@ -131,7 +130,7 @@ namespace Lift
             }
             try
             {
-                PKid = (int)ClsDataBase.GetNextID(owner,"PKid", TableName, ref DBErr);
+                PKid = ClsDataBase.GetNextID(owner,"PKid", TableName, ref DBErr);
                 if (DBErr != "") return DBErr;
                 strcmdtext = strcmdtext + "([PKid],[ID],[Address],[Status],[Enabled],[OnOff],[DeviceType],[RegionCode],[CommType],[IPAddress],[PortNo])";
                 strcmdtext = strcmdtext + " values(" + PKid;

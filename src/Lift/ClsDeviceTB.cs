@@ -140,11 +140,11 @@ namespace Lift
         {
             foreach (ClsDevice mDev in TCPDevices.Values)
             {
-                mDev.TCPClient.STC_RESULT.RESULT = 0;
+                mDev.TCPClient.STC_RESULT.RESULT = enumCmdResult.R_SUCCESS;
             }
             try
             {
-                ComPort.STC_RESULT.RESULT = 0;
+                ComPort.STC_RESULT.RESULT = enumCmdResult.R_SUCCESS;
             }
             catch { }
         }
@@ -160,11 +160,11 @@ namespace Lift
         {
             foreach (ClsDevice mDev in TCPDevices.Values)
             {
-                if (mDev.TCPClient.STC_RESULT.RESULT == 1)
+                if (mDev.TCPClient.STC_RESULT.RESULT == enumCmdResult.R_WAITING_RET)
                 {
                     if ((DateTime.Now - mDev.TCPClient.STC_RESULT.SENDST).Seconds > 1)
                     {
-                        mDev.TCPClient.STC_RESULT.RESULT = 4;
+                        mDev.TCPClient.STC_RESULT.RESULT = enumCmdResult.R_TIMEOUT;
                     }
                     return true;
                 }
@@ -183,11 +183,11 @@ namespace Lift
             string RetValue = "";
             foreach (ClsDevice mDev in TCPDevices.Values)
             {
-                if (mDev.TCPClient.STC_RESULT.RESULT != 0)
+                if (mDev.TCPClient.STC_RESULT.RESULT != enumCmdResult.R_SUCCESS)
                 {
                     RetValue += mDev.ID + "|";
                     FailCount++;//因为命令一直是忙，所以返回没有成功
-                    mDev.TCPClient.STC_RESULT.RESULT = 0;
+                    mDev.TCPClient.STC_RESULT.RESULT = enumCmdResult.R_SUCCESS;
                 }
                 else
                 {
@@ -206,13 +206,8 @@ namespace Lift
             string ErrMessage = "";
             string SQLStr = "select PKid,RegionCode,ID,Address,Status,Enabled,OnOff,DeviceType,CommType,IPAddress,PortNo from Devices order by RegionCode,ID asc ";
             Alltable = ClsDataBase.LoadData(Owner, SQLStr, 0, ref ErrMessage);
-            if (ErrMessage != "")
-            {
-            }
-            else
-            {
+            if (ErrMessage == "")
                 CreateTCPdevice();
-            }
             return ErrMessage;
         }
         /// <summary>
@@ -222,7 +217,7 @@ namespace Lift
         public static void ResetStatus(IWin32Window Owner)
         {
             string SQLStr = "update Devices set Status=0,OnOff=0";
-            string ErrMessage = ClsDataBase.ModifyData(Owner, SQLStr, 0, CommandType.Text, null);
+            ClsDataBase.ModifyData(Owner, SQLStr, 0, CommandType.Text, null);
         }
         /// <summary>
         /// 对控制器进行排序
@@ -328,7 +323,6 @@ namespace Lift
         }
         public static int [] GetObjRegionlst(byte DevType, int DevID)
         {
-            ClsDevice mDevice = new ClsDevice();
             string SqlStr = "";
             int[] RetValue = new int[]{-1};
             
@@ -358,26 +352,26 @@ namespace Lift
         public static DataTable LoadRegionDev(IWin32Window Owner,int RegionCode,int DevType,int Status,int CommType=-1,ComboBox Cmblist=null)
         {
             DataView mDV = Alltable.DefaultView;
-            string Fliter = "";
+            string Filter = "";
             if (RegionCode >= 0)
             {
-                Fliter =Fliter + " and RegionCode = " + RegionCode;                
+                Filter =Filter + " and RegionCode = " + RegionCode;                
             }
 
             if (DevType >= 0)
             {
-                Fliter =Fliter + " and DeviceType = " + DevType;                
+                Filter =Filter + " and DeviceType = " + DevType;                
             }
             if (Status >= 0)
             {
-                Fliter = Fliter + " and Status = " + Status;
+                Filter = Filter + " and Status = " + Status;
             }
             if (CommType >= 0)
             {
-                Fliter = Fliter + " and CommType = " + CommType;
+                Filter = Filter + " and CommType = " + CommType;
             }
-            if (Fliter.Length > 0) Fliter = Fliter.Substring(4);
-            mDV.RowFilter = Fliter;
+            if (Filter.Length > 0) Filter = Filter.Substring(4);
+            mDV.RowFilter = Filter;
             mDV.Sort = "ID ASC";
             DataTable AimTable = mDV.ToTable();
             if (Cmblist != null)
@@ -401,22 +395,20 @@ namespace Lift
         }
         public static bool AddNewObj(IWin32Window Owner, ClsDevice NewObj,ref DataTable DT)
         {
-            string EE = "";
-            EE = NewObj.AddNew(Owner, ref  DT);
-            if (EE == "")
+            string Err = NewObj.AddNew(Owner, ref  DT);
+            if (Err == "")
             {                
                 FrmNotice.ShowMe(Owner, clsmain.SysInfo[246], Color.Green, 0.02f);
                 if ((NewObj.CommType == 1) && (NewObj.IPAddress != ""))
                 {
                     if (TCPDevices.ContainsKey(NewObj.PKid) == false)
                     {
-                        NewObj.TCPClient = new TCP_Client(NewObj.IPAddress, (uint)NewObj.PortNo, 100, NewObj.PKid);
+                        NewObj.TCPClient = new TCP_Client(NewObj.IPAddress, NewObj.PortNo, 100, NewObj.PKid);
                         ClsDevice mClsDevice = new ClsDevice();
-                        mClsDevice.TCPClient = new TCP_Client(NewObj.IPAddress, (uint)NewObj.PortNo, 100, NewObj.PKid);
+                        mClsDevice.TCPClient = new TCP_Client(NewObj.IPAddress, NewObj.PortNo, 100, NewObj.PKid);
                         mClsDevice.RegionCode = NewObj.RegionCode;
                         mClsDevice.Address = NewObj.Address;
                         mClsDevice.PKid = NewObj.PKid;
-                        mClsDevice.Address = NewObj.Address;
                         mClsDevice.IPAddress = NewObj.IPAddress;
                         mClsDevice.PortNo = NewObj.PortNo;
                         mClsDevice.CommType = NewObj.CommType;
@@ -434,7 +426,7 @@ namespace Lift
             }
             else
             {
-                FrmNotice.ShowMe(Owner, clsmain.SysInfo[247] + EE, Color.Red,0.01f);
+                FrmNotice.ShowMe(Owner, clsmain.SysInfo[247] + Err, Color.Red,0.01f);
                 return false;
             }
         }
@@ -449,8 +441,8 @@ namespace Lift
         /// <returns></returns>
         public static bool ModifyObj(IWin32Window Owner, ClsDevice NewObj, ref DataTable DT,int NewID,int NewRgion,bool ShowMsg)
         {
-            string EE = NewObj.UpdateMe(Owner, ref  DT, NewID, NewRgion);
-            if (EE == "")
+            string Err = NewObj.UpdateMe(Owner, ref  DT, NewID, NewRgion);
+            if (Err == "")
             {
                 if ((NewObj.CommType == 1) && (NewObj.IPAddress != ""))
                 {
@@ -459,7 +451,7 @@ namespace Lift
                         if ((TCPDevices[NewObj.PKid].IPAddress != NewObj.IPAddress) || (TCPDevices[NewObj.PKid].PortNo != NewObj.PortNo))
                         {
                             TCPDevices[NewObj.PKid].TCPClient.Disconnect();
-                            TCPDevices[NewObj.PKid].TCPClient = new TCP_Client(NewObj.IPAddress, (uint)NewObj.PortNo, 100, NewObj.PKid);                            
+                            TCPDevices[NewObj.PKid].TCPClient = new TCP_Client(NewObj.IPAddress, NewObj.PortNo, 100, NewObj.PKid);                            
                             TCPDevices[NewObj.PKid].TCPClient.Start_Connect();
                         }
                         TCPDevices[NewObj.PKid].IPAddress = NewObj.IPAddress;
@@ -470,7 +462,7 @@ namespace Lift
                     }                    
                     else
                     {
-                        NewObj.TCPClient = new TCP_Client(NewObj.IPAddress, (uint)NewObj.PortNo, 100, NewObj.PKid);
+                        NewObj.TCPClient = new TCP_Client(NewObj.IPAddress, NewObj.PortNo, 100, NewObj.PKid);
                         TCPDevices.Add(NewObj.PKid, NewObj);
  
                         TCPDevices[NewObj.PKid].TCPClient.Start_Connect();
@@ -490,7 +482,7 @@ namespace Lift
             }
             else
             {
-                if (ShowMsg) MessageBox.Show(Owner, clsmain.SysInfo[249] +EE, clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (ShowMsg) MessageBox.Show(Owner, clsmain.SysInfo[249] +Err, clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Error);
                 return false;
             }
         }
@@ -575,7 +567,7 @@ namespace Lift
                         ErrorCount++;
                         continue;
                     }
-                    mObj.DeviceType = (byte)bType;
+                    mObj.DeviceType = bType;
                     mObj.Address = mDataTable.Rows[i][2].ToString();
                     if (bType == 0)
                     {
@@ -866,7 +858,6 @@ namespace Lift
                 }
                 Application.DoEvents();
             }
-            string tRetValue = "";
             DevBusy = true;
             while (DevBusy)
             {
@@ -919,7 +910,6 @@ namespace Lift
                 Application.DoEvents();
                 MessageBox.Show(mMsg, clsmain.SysInfo[28 + CmdIndex * 2] + (ArrDevObj.Length - unReach), clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             }
-            RetValue += tRetValue;
             try
             {
                 if (mMsg != null) mMsg.Close();
@@ -937,7 +927,7 @@ namespace Lift
             {
                 mKeyV.Value.TCPClient.CheckOnOff(mKeyV.Value);
                 mKeyV.Value.TCPClient.STC_RESULT.SENDST = DateTime.Now;
-                mKeyV.Value.TCPClient.STC_RESULT.RESULT = 1;
+                mKeyV.Value.TCPClient.STC_RESULT.RESULT = enumCmdResult.R_WAITING_RET;
                 Application.DoEvents();
             }
             bool DevIsBusy = true;
@@ -947,11 +937,11 @@ namespace Lift
                 DevIsBusy = false;
                 foreach (KeyValuePair<int, ClsDevice> mKeyV in TCPDevices)
                 {
-                    if (mKeyV.Value.TCPClient.STC_RESULT.RESULT == 1)
+                    if (mKeyV.Value.TCPClient.STC_RESULT.RESULT == enumCmdResult.R_WAITING_RET)
                     {
                         if ((DateTime.Now - mKeyV.Value.TCPClient.STC_RESULT.SENDST).TotalMilliseconds > 1000)
                         {
-                            mKeyV.Value.TCPClient.STC_RESULT.RESULT = 4;
+                            mKeyV.Value.TCPClient.STC_RESULT.RESULT = enumCmdResult.R_TIMEOUT;
                         }
                         DevIsBusy = true;
                     }
@@ -986,7 +976,7 @@ namespace Lift
                 {
                     if ((ArrDevObj[i].CommType == 1) && (TCPDevices[ArrDevObj[i].PKid].TCPClient != null))
                     {
-                        if (TCPDevices[ArrDevObj[i].PKid].TCPClient.STC_RESULT.RESULT != 1)
+                        if (TCPDevices[ArrDevObj[i].PKid].TCPClient.STC_RESULT.RESULT != enumCmdResult.R_WAITING_RET)
                         {
                             RetValue++;
                         }
@@ -994,7 +984,7 @@ namespace Lift
                         {
                             if ((DateTime.Now - TCPDevices[ArrDevObj[i].PKid].TCPClient.STC_RESULT.SENDST).Seconds > 1)
                             {
-                                TCPDevices[ArrDevObj[i].PKid].TCPClient.STC_RESULT.RESULT =4;
+                                TCPDevices[ArrDevObj[i].PKid].TCPClient.STC_RESULT.RESULT =enumCmdResult.R_TIMEOUT;
                                 RetValue++;
                             }
                             else
@@ -1003,7 +993,7 @@ namespace Lift
                             }
                         }
                     }
-                    if (TCPDevices[ArrDevObj[i].PKid].TCPClient.STC_RESULT.RESULT == 0) SuccCount++;
+                    if (TCPDevices[ArrDevObj[i].PKid].TCPClient.STC_RESULT.RESULT == enumCmdResult.R_SUCCESS) SuccCount++;
                 }
                 catch (Exception)
                 {
@@ -1062,7 +1052,7 @@ namespace Lift
                     }
                     else if ((TCPDevices.ContainsKey(mClsDevice.PKid)) && (TCPDevices[mClsDevice.PKid].TCPClient != null))
                     {
-                        TCPDevices[mClsDevice.PKid].TCPClient.WriteDevice(mClsDevice, (byte)NSection, (byte)Ndelay, (int)NReginCode);
+                        TCPDevices[mClsDevice.PKid].TCPClient.WriteDevice(mClsDevice, (byte)NSection, (byte)Ndelay, NReginCode);
                     }
                     else
                     {
@@ -1105,7 +1095,7 @@ namespace Lift
                     if (mClsDevice.CheckRepeatID(Owner, mClsDevice.ID, NReginCode)) continue;
                     if ((TCPDevices.ContainsKey(mClsDevice.PKid)) && (TCPDevices[mClsDevice.PKid].TCPClient != null))
                     {
-                        if (TCPDevices[mClsDevice.PKid].TCPClient.STC_RESULT.RESULT == 0)
+                        if (TCPDevices[mClsDevice.PKid].TCPClient.STC_RESULT.RESULT == enumCmdResult.R_SUCCESS)
                         {
                             ModifyObj(Owner, mClsDevice, ref Alltable, mClsDevice.ID, NReginCode, false);
                         }
@@ -1128,7 +1118,7 @@ namespace Lift
                     ClsCheckTB.AddNewObj(Owner, 0, Ndelay, NReginCode, (byte)NSection, 0,ref ClsCheckTB.Alltable, false);
                     clsmain.WriteDAT();
                 }
-                OperateLogTB.AddNewObj(Owner, (byte)(2 + CmdIndex), clsmain.SysInfo[42] + mCount + ";"+clsmain.SysInfo[43] + FailedCount+":"+clsmain.SysInfo[258]+RetErrList,ref OperateLogTB.ShowTable);
+                OperateLogTB.AddNewObj(Owner, (byte)(OPLOG_TYPE.WriteDev + (byte)CmdIndex), clsmain.SysInfo[42] + mCount + ";"+clsmain.SysInfo[43] + FailedCount+":"+clsmain.SysInfo[258]+RetErrList,ref OperateLogTB.ShowTable);
                 MessageBox.Show(Owner, clsmain.SysInfo[42] + mCount + ";"+clsmain.SysInfo[43]+FailedCount+":"+clsmain.SysInfo[258]+RetErrList, clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                 return;
             }
@@ -1145,7 +1135,7 @@ namespace Lift
                 }
                 if ((TCPDevices.ContainsKey(mClsDevice.PKid)) && (TCPDevices[mClsDevice.PKid].TCPClient != null))
                 {
-                    TCPDevices[mClsDevice.PKid].TCPClient.WriteDevice(TCPDevices[mClsDevice.PKid], (byte)NSection, (byte)Ndelay, (int)NReginCode);
+                    TCPDevices[mClsDevice.PKid].TCPClient.WriteDevice(TCPDevices[mClsDevice.PKid], (byte)NSection, (byte)Ndelay, NReginCode);
                     DateTime mDT=DateTime.Now;
                     bool Timeout=false;
                     while (CheckTCPDevBusy() && !Timeout)
@@ -1154,7 +1144,7 @@ namespace Lift
                         Thread.Sleep(100);
                         Application.DoEvents();
                     }
-                    if (TCPDevices[mClsDevice.PKid].TCPClient.STC_RESULT.RESULT == 0) Succ = true;
+                    if (TCPDevices[mClsDevice.PKid].TCPClient.STC_RESULT.RESULT == enumCmdResult.R_SUCCESS) Succ = true;
                 }
                 else
                 {
@@ -1163,14 +1153,14 @@ namespace Lift
 
                 if (Succ)
                 {
-                    OperateLogTB.AddNewObj(Owner, (byte)(2 + CmdIndex), clsmain.SysInfo[9] + aimInfo,ref OperateLogTB.ShowTable);
+                    OperateLogTB.AddNewObj(Owner, (byte)(OPLOG_TYPE.WriteDev + (byte)CmdIndex), clsmain.SysInfo[9] + aimInfo,ref OperateLogTB.ShowTable);
                     FrmNotice.ShowMe(Owner, clsmain.SysInfo[9], Color.Green, 0.01f);
                     ModifyObj(Owner, mClsDevice, ref Alltable, DevID, NReginCode, false);
 
                 }
                 else
                 {
-                    OperateLogTB.AddNewObj(Owner, (byte)(2 + CmdIndex), clsmain.SysInfo[10] + aimInfo,ref OperateLogTB.ShowTable);
+                    OperateLogTB.AddNewObj(Owner, (byte)(OPLOG_TYPE.WriteDev + (byte)CmdIndex), clsmain.SysInfo[10] + aimInfo,ref OperateLogTB.ShowTable);
                     FrmNotice.ShowMe(Owner, clsmain.SysInfo[10], Color.Red, 0.01f);
                     FailedCount = 1;
                 }

@@ -188,7 +188,7 @@ namespace Lift
                 if (ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient != null)
                 {
 
-                    if (ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient.STC_RESULT.RESULT == 0)
+                    if (ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient.STC_RESULT.RESULT == enumCmdResult.R_SUCCESS)
                         result = true;
                 }
                 else
@@ -308,7 +308,7 @@ namespace Lift
                     Thread.Sleep(100);
                     Application.DoEvents();
                 }
-                if (ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient.STC_RESULT.RESULT == 0)
+                if (ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient.STC_RESULT.RESULT == enumCmdResult.R_SUCCESS)
                     result = true;
                 res = ClsDeviceTB.TCPDevices[curdev.PKid].TCPClient.STC_RESULT;
 
@@ -316,7 +316,7 @@ namespace Lift
             else
             {
                 ClsDeviceTB.ComPort.ReadDevice(curdev.ID, 1000, 1);
-                if (ClsDeviceTB.ComPort.STC_RESULT.RESULT == 0)
+                if (ClsDeviceTB.ComPort.STC_RESULT.RESULT == enumCmdResult.R_SUCCESS)
                     result = true;
                 res = ClsDeviceTB.ComPort.STC_RESULT;
             }

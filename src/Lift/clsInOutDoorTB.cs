@@ -129,7 +129,7 @@ namespace Lift
                 {
                     System.Threading.Thread.Sleep(10);
                     if ((DateTime.Now - Client.STC_RESULT.SENDST).TotalMilliseconds > 1000)
-                        Client.STC_RESULT.RESULT = 4;
+                        Client.STC_RESULT.RESULT = enumCmdResult.R_TIMEOUT;
                 }
                 if (Client.STC_RESULT.RESULT == enumCmdResult.R_SUCCESS || Client.STC_RESULT.RESULT == enumCmdResult.R_SUCCESS_MEMORY)
                     Answered.Add(Dev.PKid);
