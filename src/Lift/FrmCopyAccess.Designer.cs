@@ -66,7 +66,7 @@ namespace Lift
             this.BtnOK.Name = "BtnOK";
             this.BtnOK.Tag = "0";
             this.BtnOK.UseVisualStyleBackColor = false;
-            this.BtnOK.Click += new System.EventHandler(this.BtnEnabled_Click);
+            this.BtnOK.Click += new System.EventHandler(this.BtnOK_Click);
             // 
             // GP0
             // 
@@ -324,7 +324,7 @@ namespace Lift
             this.ShowInTaskbar = false;
             this.SizeAble = false;
             this.TransparencyKey = System.Drawing.Color.FromArgb(255, 0, 255);
-            this.Load += new System.EventHandler(this.FrmUserAccess_Load);
+            this.Load += new System.EventHandler(this.FrmCopyAccess_Load);
             this.contentPanel.ResumeLayout(false);
             this.GP0.ResumeLayout(false);
             this.GP0.PerformLayout();

@@ -208,7 +208,7 @@ namespace Lift{
         }
         #endregion
         #region 窗体自身服务函数
-        private void FrmUserAccess_Load(object sender, EventArgs e)
+        private void FrmCopyAccess_Load(object sender, EventArgs e)
         {
             LUserTB = ClsUserTB.LoadUserForAccess(this, "", "", false);
             RUserTB0 = LUserTB.Clone();
@@ -243,96 +243,95 @@ namespace Lift{
         /// </summary>
         /// <param name="sender"></param>
         /// <param name="e"></param>
-        private void BtnEnabled_Click(object sender, EventArgs e)
+        private void BtnOK_Click(object sender, EventArgs e)
         {
             Button Sender = (Button)sender;
-            string cardbeg = "\""+Sender.Text+"\"";
-            ClsCard ThisCard1 = new ClsCard();
-            ClsCard ThisCard0 = new ClsCard();
+            string BtnText = "\""+Sender.Text+"\"";
+            ClsCard SourceCard;
+            ClsCard TargetCard;
             ClsDevice[] TempDevices;
             //加载起始卡权限，权限下发设备所需信息，如果起始卡设备为0则提示返回
-            int DevInd = RUser0.SelectedRows[0].Index;
-            ThisCard1 = ClsCardTB.GetObj(this, RUserTB0.Rows[DevInd]["CardID"].ToString());
-            if (ThisCard1.TCPPkList1.Count == 0)
+            int SourceRow = RUser0.SelectedRows[0].Index;
+            SourceCard = ClsCardTB.GetObj(this, RUserTB0.Rows[SourceRow]["CardID"].ToString());
+            if (SourceCard.TCPPkList1.Count == 0)
             {
-                MessageBox.Show((IWin32Window)this, clsmain.SysInfo[301], clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                MessageBox.Show(this, clsmain.SysInfo[301], clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Hand);
                 return;
             }
 
             Sender.Enabled = false;
             this.Enabled = false;   //执行中不可再改动名单
             //显示进度条
-            FrmMsg frm = null;
-            frm = new FrmMsg(clsmain.SysInfo[299] + cardbeg, true, RUserTB1.Rows.Count,true,true, ThisCard1.TCPPkList1.Count);
+            FrmMsg frm = new FrmMsg(clsmain.SysInfo[299] + BtnText, true, RUserTB1.Rows.Count,true,true, SourceCard.TCPPkList1.Count);
             frm.iProgvalue = 0;
             frm.Show(base.Owner);
 
 
             //设备对象
-            TempDevices = new ClsDevice[ThisCard1.TCPPkList1.Count];
+            TempDevices = new ClsDevice[SourceCard.TCPPkList1.Count];
             bool Stop = false;
             for (int Row = 0; Row <RUserTB1.Rows.Count; Row++)
             {
                 frm.iProgvalue = Row;
                 frm.iProgvalue2 = 0;
                 frm.Message = clsmain.SysInfo[301] + RUserTB1.Rows[Row]["UserName"] + "-" + RUserTB1.Rows[Row]["CardID"];
-                ThisCard0 = ClsCardTB.GetObj(this, RUserTB1.Rows[Row]["CardID"].ToString());
+                TargetCard = ClsCardTB.GetObj(this, RUserTB1.Rows[Row]["CardID"].ToString());
                 //权限几个关键内容赋值
-                ThisCard0.EndDate1 = ThisCard1.EndDate1;
-                ThisCard0.CardType1 = ThisCard1.CardType1;
-                ThisCard0.InOutSTime1 = ThisCard1.InOutSTime1;
-                ThisCard0.InOutETime1 = ThisCard1.InOutETime1;
-                ThisCard0.Times1 = ThisCard1.Times1;
-                ThisCard0.Devices1 = CombDevices(ThisCard0.Devices1, ThisCard1.Devices1);
-                ThisCard0.RegionCode1 = ThisCard1.RegionCode1;
+                TargetCard.EndDate1 = SourceCard.EndDate1;
+                TargetCard.CardType1 = SourceCard.CardType1;
+                TargetCard.InOutSTime1 = SourceCard.InOutSTime1;
+                TargetCard.InOutETime1 = SourceCard.InOutETime1;
+                TargetCard.Times1 = SourceCard.Times1;
+                TargetCard.Devices1 = CombDevices(TargetCard.Devices1, SourceCard.Devices1);
+                TargetCard.RegionCode1 = SourceCard.RegionCode1;
                 int Index = 0;
                 int SetCount = 0;
-                foreach (int PKid in ThisCard1.TCPPkList1.Values)
+                foreach (int PKid in SourceCard.TCPPkList1.Values)
                 {
                     TempDevices[Index] = ClsDeviceTB.GetObj(PKid);
                     //权限存入
                     ClsDeviceTB.TCPDevices[TempDevices[Index].PKid].TCPClient.SetCardAcess(
-                        TempDevices[Index], 0, ThisCard0);
-                    System.Windows.Forms.Application.DoEvents();
+                        TempDevices[Index], 0, TargetCard);
+                    Application.DoEvents();
                     DateTime Dtime = DateTime.Now;
-                    while (ClsDeviceTB.TCPDevices[TempDevices[Index].PKid].TCPClient.STC_RESULT.RESULT == 1)
+                    while (ClsDeviceTB.TCPDevices[TempDevices[Index].PKid].TCPClient.STC_RESULT.RESULT == enumCmdResult.R_WAITING_RET)
                     {
                         System.Threading.Thread.Sleep(10);
-                        System.Windows.Forms.Application.DoEvents();
+                        Application.DoEvents();
                         //等待返回超时
                         if ((DateTime.Now - Dtime).TotalMilliseconds > 1000)
-                            ClsDeviceTB.TCPDevices[TempDevices[Index].PKid].TCPClient.STC_RESULT.RESULT = 4;
+                            ClsDeviceTB.TCPDevices[TempDevices[Index].PKid].TCPClient.STC_RESULT.RESULT = enumCmdResult.R_TIMEOUT;
                     }
                     switch (ClsDeviceTB.TCPDevices[TempDevices[Index].PKid].TCPClient.STC_RESULT.RESULT)
                     {
-                        case 2:
+                        case enumCmdResult.R_SENDING_FAIL:
                             if (frm != null)
                                 frm.Hide();
-                            if (MessageBox.Show((IWin32Window)this, cardbeg +
+                            if (MessageBox.Show(this, BtnText +
                             clsmain.SysInfo[306] +
                             TempDevices[Index].ID + "|" + clsmain.SysInfo[259] + ":" + TempDevices[Index].RegionCode
                             , clsmain.SysInfo[4], MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                 Stop = true;
                             break;
-                        case 3:
+                        case enumCmdResult.R_CARD_FULL_STOP:
                             if (frm != null)
                                 frm.Hide();
-                            if (MessageBox.Show((IWin32Window)this, cardbeg +
+                            if (MessageBox.Show(this, BtnText +
                             clsmain.SysInfo[306] +
                             TempDevices[Index].ID + "|" + clsmain.SysInfo[259] + ":" + TempDevices[Index].RegionCode +
                             clsmain.SysInfo[307], clsmain.SysInfo[4], MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                 Stop = true;
                             break;
-                        case 4:
+                        case enumCmdResult.R_TIMEOUT:
                             if (frm != null)
                                 frm.Hide();
-                            if (MessageBox.Show((IWin32Window)this, cardbeg +
+                            if (MessageBox.Show(this, BtnText +
                             clsmain.SysInfo[306] +
                             TempDevices[Index].ID + "|" + clsmain.SysInfo[259] + ":" + TempDevices[Index].RegionCode +
                             clsmain.SysInfo[308], clsmain.SysInfo[4], MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                 Stop = true;
                             break;
-                        case 0:
+                        case enumCmdResult.R_SUCCESS:
                             SetCount++;
                             break;
                     }
@@ -353,7 +352,7 @@ namespace Lift{
                     break;
                 if (SetCount == TempDevices.Length)
                 {
-                    ThisCard0.UpdateAccess(this);
+                    TargetCard.UpdateAccess(this);
                     RUserTB1.Rows[Row].Delete();
                     RUserTB1.AcceptChanges();
                     Row--;                    
@@ -368,7 +367,7 @@ namespace Lift{
             { }
             GridRef();
             if (!Stop)
-                MessageBox.Show((IWin32Window)this, "“" + Sender.Text + "”" + clsmain.SysInfo[9], clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                MessageBox.Show(this, "“" + Sender.Text + "”" + clsmain.SysInfo[9], clsmain.SysInfo[4], MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
             Sender.Enabled = true;
             this.Enabled = true;
         }
@@ -382,25 +381,25 @@ namespace Lift{
         private string CombDevices(string Devices1, string Devices2)
         {
             string Devices = "";
-            List<int> RequestWay = new List<int>();
+            List<int> DevIDs = new List<int>();
             string[] SplitStringIntA = Devices1.Split('|');
             string[] SplitStringIntB = Devices2.Split('|');
             for (int n = 0; n < SplitStringIntA.Length; n++)
             {
-                RequestWay.Add(int.Parse(SplitStringIntA[n]));
+                DevIDs.Add(int.Parse(SplitStringIntA[n]));
             }
 
             for (int n = 0; n < SplitStringIntB.Length; n++)
             {
-                if (RequestWay.IndexOf(int.Parse(SplitStringIntB[n])) < 0)
+                if (DevIDs.IndexOf(int.Parse(SplitStringIntB[n])) < 0)
                 {
-                    RequestWay.Add(int.Parse(SplitStringIntB[n]));
+                    DevIDs.Add(int.Parse(SplitStringIntB[n]));
                 }
             }
-            RequestWay.Sort();
-            for (int n = 0; n < RequestWay.Count; n++)
+            DevIDs.Sort();
+            for (int n = 0; n < DevIDs.Count; n++)
             {
-                Devices = Devices == "" ? RequestWay[n].ToString() : Devices + "|" + RequestWay[n].ToString();
+                Devices = Devices == "" ? DevIDs[n].ToString() : Devices + "|" + DevIDs[n].ToString();
             }
             return Devices;
         }
@@ -444,8 +443,8 @@ namespace Lift{
 
         private void BtnSelBuild_Click(object sender, EventArgs e)
         {
-            string RegionCode = FrmBuilds.ShowMe(this);
-            txtUser1.Text = RegionCode;
+            string SelBuild = FrmBuilds.ShowMe(this);
+            txtUser1.Text = SelBuild;
         }
     }
 }

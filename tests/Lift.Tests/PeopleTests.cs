@@ -358,7 +358,7 @@ namespace Lift.Tests
                 Select(PeopleTests.Get<DataGridView>(f, "LUser"), 0);
                 PeopleTests.Call(f, "BtnAdd1_Click", null, EventArgs.Empty);
                 Select(PeopleTests.Get<DataGridView>(f, "RUser0"), 0);
-                PeopleTests.Answer(DialogResult.Yes, () => PeopleTests.Call(f, "BtnEnabled_Click", PeopleTests.Get<Button>(f, "BtnOK"), EventArgs.Empty));
+                PeopleTests.Answer(DialogResult.Yes, () => PeopleTests.Call(f, "BtnOK_Click", PeopleTests.Get<Button>(f, "BtnOK"), EventArgs.Empty));
             }
             Assert.Equal("1", Field("select Devices1 from Cards where CardID='0001234567'"));
         }
