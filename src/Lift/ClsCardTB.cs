@@ -56,7 +56,7 @@ namespace Lift
                     System.Threading.Thread.Sleep(10);
                     Application.DoEvents();
                     if ((DateTime.Now - ST).TotalMilliseconds > 1000)
-                        Dev.TCPClient.STC_RESULT.RESULT = 4;
+                        Dev.TCPClient.STC_RESULT.RESULT = enumCmdResult.R_TIMEOUT;
                 }
                 if (Dev.TCPClient.STC_RESULT.RESULT != enumCmdResult.R_SUCCESS)
                 {

@@ -58,16 +58,16 @@ namespace Lift
         /// </summary>
         /// <param name="owner"></param>
         /// <param name="sID"></param>
-        /// <param name="Indebtedness">查询出错时的错误信息</param>
+        /// <param name="Err">查询出错时的错误信息</param>
         /// <returns></returns>
-        private bool CheckRepeatID(IWin32Window owner, string sID, ref string Indebtedness)
+        private bool CheckRepeatID(IWin32Window owner, string sID, ref string Err)
         {
             string str = "select ID  from " + TableName + " where ID ='" + SqlText(sID) + "'";
-            if (ClsDataBase.CheckExsit(owner, str, ref Indebtedness))
+            if (ClsDataBase.CheckExsit(owner, str, ref Err))
                 return true;
             else
             {
-                if (Indebtedness != "")
+                if (Err != "")
                 {
                     return true;
                 }
@@ -79,9 +79,8 @@ namespace Lift
         private string CheckRepeatNamePhone(IWin32Window owner, string sName,string Phone)
         {
             string str = "select ID  from " + TableName + " where UserName ='" + SqlText(UserName) + "' and Tel='" + SqlText(Phone) + "' and ID <> '" + SqlText(ID) + "'";
-            string Indebtedness = "";
-            DataTable TB = new DataTable();
-            TB = ClsDataBase.LoadData(owner, str,0,ref Indebtedness);
+            string Err = "";
+            DataTable TB = ClsDataBase.LoadData(owner, str,0,ref Err);
             if (TB.Rows.Count > 0)
             {
                 return TB.Rows[0][0].ToString();  //返回与当前ID不相同的用户ID
@@ -99,7 +98,7 @@ namespace Lift
         public string AddNew(IWin32Window owner, ref DataTable TB,ref  string ReaptID)
         {
             string str = "insert into " + TableName;
-            string Indebtedness = "";
+            string Err = "";
             ReaptID = "";
 
             while (true)          //保证ID唯一性；
@@ -107,10 +106,10 @@ namespace Lift
                 iCount++;
                 ID = DateTime.Now.ToString("yyMMddHHmmss") + iCount.ToString("00");
                 if (UserName == "") UserName = ID;
-                if (!CheckRepeatID(owner, ID, ref Indebtedness))
+                if (!CheckRepeatID(owner, ID, ref Err))
                     break;
-                else if (Indebtedness != "")
-                    return Indebtedness;        //查询出错,不能保证ID唯一
+                else if (Err != "")
+                    return Err;        //查询出错,不能保证ID唯一
                 else
                     iCount++; if (iCount > 99) iCount = 0;  //否则增加
             }
@@ -134,8 +133,8 @@ namespace Lift
                    + ",'" + SqlText(Address) + "'"
                    + ",'" + SqlText(Tel) + "'"
                    + ",'" + SqlText(Remark) + "')";
-                Indebtedness = ClsDataBase.ModifyData(owner, str, 0, CommandType.Text, null);
-                if (Indebtedness == "" && TB.Columns.Count > 0)
+                Err = ClsDataBase.ModifyData(owner, str, 0, CommandType.Text, null);
+                if (Err == "" && TB.Columns.Count > 0)
                 {
                     DataRow TR = TB.NewRow();
                     TR["ID"] = ID;
@@ -153,9 +152,9 @@ namespace Lift
             }
             catch (Exception e)
             {
-                Indebtedness = e.Message;
+                Err = e.Message;
             }
-            return Indebtedness;
+            return Err;
 
         }
         /// <summary>
@@ -167,7 +166,7 @@ namespace Lift
         public string UpdateMe(IWin32Window owner, ref DataTable TB)
         {
             string str = "update " + TableName + " set ";
-            string Indebtedness = "";
+            string Err = "";
 
             //验证重复 ,检测姓名加电话号码相同算为重复添加
             string repID = CheckRepeatNamePhone(owner, UserName,Tel) ;
@@ -187,8 +186,8 @@ namespace Lift
                 str = str + ",Remark ='" + SqlText(Remark) + "'";
                 str = str + " where ID ='" + SqlText(ID) + "'";
 
-                Indebtedness = ClsDataBase.ModifyData(owner, str, 0, CommandType.Text, null);
-                if (Indebtedness == "" && TB.Rows.Count > 0)
+                Err = ClsDataBase.ModifyData(owner, str, 0, CommandType.Text, null);
+                if (Err == "" && TB.Rows.Count > 0)
                 {
                     DataRow[] DRs = TB.Select("ID  ='" + ID + "'");
                     for (int iK = 0; iK < DRs.Length; iK++)
@@ -206,9 +205,9 @@ namespace Lift
             }
             catch (Exception e)
             {
-                Indebtedness = e.Message;
+                Err = e.Message;
             }
-            return Indebtedness;
+            return Err;
 
         }
         /// <summary>
@@ -220,12 +219,12 @@ namespace Lift
         public string DeleteMe(IWin32Window owner, ref DataTable TB)
         {
             string str = "delete from " + TableName + " where ID  ='" + SqlText(ID) + "'";
-            string Indebtedness = "";
+            string Err = "";
 
             try
             {
-                Indebtedness = ClsDataBase.ModifyData(owner, str, 0, CommandType.Text, null);
-                if (Indebtedness == "" && TB.Rows.Count > 0)
+                Err = ClsDataBase.ModifyData(owner, str, 0, CommandType.Text, null);
+                if (Err == "" && TB.Rows.Count > 0)
                 {
                     ClsCardTB.DeleteCardsByUserID(owner, ID);
 
@@ -241,9 +240,9 @@ namespace Lift
             }
             catch (Exception e)
             {
-                Indebtedness = e.Message;
+                Err = e.Message;
             }
-            return Indebtedness;
+            return Err;
         }
         /// <summary>
         /// 设置基本信息到此实体；
@@ -253,7 +252,7 @@ namespace Lift
         public string SetMeInfo(DataRow DR)
         {
 
-            string Indebtedness="";
+            string Err="";
             try
             {
                 ID = DR["ID"].ToString();
@@ -267,9 +266,9 @@ namespace Lift
             }
             catch (Exception e)
             {
-                Indebtedness = e.Message;
+                Err = e.Message;
             }
-            return Indebtedness;
+            return Err;
         }
 
         /// <summary>

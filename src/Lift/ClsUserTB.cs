@@ -293,7 +293,6 @@ namespace Lift
             {
                 String sID = "";
                 String sTempID = "";
-                Int32 itemF;
                 //Set the aimtable according to the aimindex..
                 for (int i = 0; i < temTB.Rows.Count; i++)
                 {
@@ -371,7 +370,6 @@ namespace Lift
                         temRow["Floors"] += "," + temTB.Rows[i]["Floors"].ToString();
                     }
                 }
-                itemF = AimTB.Rows.Count;
                 AimTB.AcceptChanges();
                 switch (AimIndex)
                 {
@@ -512,17 +510,14 @@ namespace Lift
         /// <returns>DataTable.</returns>
         public static DataTable SortTable(DataTable DT, string sFind1, string sFind2, string SortStr)
         {
-            DataTable temDT = new DataTable();//销毁垃圾数据
             DataView DVTem = new DataView(DT);
             DVTem.RowFilter = sFind1;
             DVTem.Sort = SortStr;
             DataView DVTem2 = new DataView(DT);
             DVTem2.RowFilter = sFind2;
             DVTem2.Sort = SortStr;
-            DateTime temTime = DateTime.Now;
-            temDT = DVTem.ToTable();
+            DataTable temDT = DVTem.ToTable();
             temDT.Merge(DVTem2.ToTable());
-            double timeTS = (DateTime.Now - temTime).TotalMilliseconds;
             return temDT;//合并二者
         }
         #endregion
@@ -1038,10 +1033,10 @@ namespace Lift
                     DelectSel(Owner, DG.SelectedRows, ref UserInfoShowTB[0]);//框架按钮中有AP
                     break;
                 case 3://设黑单击
-                    NetSetBlackList(Owner, DG.SelectedRows, 7, 1, 0); ;//框架按钮中有AP
+                    NetSetBlackList(Owner, DG.SelectedRows, 7, 1, 0);//框架按钮中有AP
                     break;
                 case 4://设白单击
-                    NetSetBlackList(Owner, DG.SelectedRows, 7, 0, 0); ;//框架按钮中有AP
+                    NetSetBlackList(Owner, DG.SelectedRows, 7, 0, 0);//框架按钮中有AP
                     break;
                 case 6://导入
                     ImportDT(Owner, (byte)iIndex);//框架按钮中有AP

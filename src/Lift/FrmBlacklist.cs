@@ -80,7 +80,7 @@ namespace Lift
         private void BtnAdd_Click(object sender, EventArgs e)
         {
             if (GridBlacklist0.SelectedRows.Count == 0) return;
-            int SCount = CommandType < 3 ? RightShowTB.Rows.Count + GridBlacklist0.SelectedRows.Count : RightShowTB.Rows.Count + GridBlacklist0.SelectedRows.Count;
+            int SCount = RightShowTB.Rows.Count + GridBlacklist0.SelectedRows.Count;
             if (SCount > 15)
             {
                 if (CommandType < 3)
@@ -152,7 +152,7 @@ namespace Lift
         private void BtnSend_Click(object sender, EventArgs e)
         {
             int TransOKRows = RightShowTB.Rows.Count;
-            string[] LoadUserGap = new string[TransOKRows];
+            string[] CardIDs = new string[TransOKRows];
             bool b = false;
             byte DevType = 49;
             if(CommandType > 2)
@@ -161,15 +161,15 @@ namespace Lift
             }
             for (int i = 0; i < RightShowTB.Rows.Count; i++)
             {
-                LoadUserGap[i] = RightShowTB.Rows[i]["CardID"].ToString();
+                CardIDs[i] = RightShowTB.Rows[i]["CardID"].ToString();
             }
             if (CommandType == 1 || CommandType == 3)
             {
-                b = ClsDeviceTB.ComPort.SetDoorBlacklist(1000, 1, clsmain.MySet.Section1, LoadUserGap, DevType, clsmain.MySet.RegeionCode1);
+                b = ClsDeviceTB.ComPort.SetDoorBlacklist(1000, 1, clsmain.MySet.Section1, CardIDs, DevType, clsmain.MySet.RegeionCode1);
             }
             else
             {
-                b = ClsDeviceTB.ComPort.SetLifterBlacklist(1000, 1, clsmain.MySet.Section2, LoadUserGap, DevType, clsmain.MySet.RegeionCode2);
+                b = ClsDeviceTB.ComPort.SetLifterBlacklist(1000, 1, clsmain.MySet.Section2, CardIDs, DevType, clsmain.MySet.RegeionCode2);
             }
             if (b == true)
             {

@@ -205,31 +205,31 @@ namespace Lift
                                 //发送数据 更新权限
                                 Application.DoEvents();
                                 DateTime dateTime = DateTime.Now;
-                                while (ClsDeviceTB.TCPDevices[dvs[k].PKid].TCPClient.STC_RESULT.RESULT == 1)
+                                while (ClsDeviceTB.TCPDevices[dvs[k].PKid].TCPClient.STC_RESULT.RESULT == enumCmdResult.R_WAITING_RET)
                                 {
                                     System.Threading.Thread.Sleep(10);
                                     Application.DoEvents();
                                     if ((DateTime.Now - dateTime).TotalMilliseconds > 1000)
                                     {
                                         //操作超时
-                                        ClsDeviceTB.TCPDevices[dvs[k].PKid].TCPClient.STC_RESULT.RESULT = 4;
+                                        ClsDeviceTB.TCPDevices[dvs[k].PKid].TCPClient.STC_RESULT.RESULT = enumCmdResult.R_TIMEOUT;
                                     }
                                 }
                                 //响应
                                 switch (ClsDeviceTB.TCPDevices[dvs[k].PKid].TCPClient.STC_RESULT.RESULT)
                                 {
-                                    case 2://控制器未响应
+                                    case enumCmdResult.R_SENDING_FAIL://控制器未响应
                                         if (fmsg != null)
                                             fmsg.Hide();
                                         if (MessageBox.Show(this, msg +clsmain.SysInfo[306] + dvs[k].ID +"|"+clsmain.SysInfo[259] +":"+ dvs[k].RegionCode, clsmain.SysInfo[4], MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                             stop = true;
                                         break;
-                                    case 3://控制器响应 操作失败
+                                    case enumCmdResult.R_CARD_FULL_STOP://控制器响应 操作失败
                                         if (fmsg != null) fmsg.Hide();
                                         if (MessageBox.Show(this, msg + clsmain.SysInfo[306] + dvs[k].ID +"|"+clsmain.SysInfo[259] +":"+dvs[k].RegionCode + clsmain.SysInfo[307], clsmain.SysInfo[4], MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                             stop = true;
                                         break;
-                                    case 4://控制器响应 响应超时
+                                    case enumCmdResult.R_TIMEOUT://控制器响应 响应超时
                                         if (fmsg != null) fmsg.Hide();
                                         if (MessageBox.Show(this, msg + clsmain.SysInfo[306] + dvs[k].ID + "|" + clsmain.SysInfo[259] + ":" + dvs[k].RegionCode + clsmain.SysInfo[308], clsmain.SysInfo[4], MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                             stop = true;
@@ -323,27 +323,27 @@ namespace Lift
                             //发送数据 清空(2)门1/陌2
                             Application.DoEvents();
                             DateTime dateTime = DateTime.Now;
-                            while (ClsDeviceTB.TCPDevices[dvs[i].PKid].TCPClient.STC_RESULT.RESULT == 1)
+                            while (ClsDeviceTB.TCPDevices[dvs[i].PKid].TCPClient.STC_RESULT.RESULT == enumCmdResult.R_WAITING_RET)
                             {
                                 System.Threading.Thread.Sleep(10);
                                 Application.DoEvents();
                                 if ((DateTime.Now - dateTime).TotalMilliseconds > 1000)
                                 {
                                     //操作超时
-                                    ClsDeviceTB.TCPDevices[dvs[i].PKid].TCPClient.STC_RESULT.RESULT = 4;
+                                    ClsDeviceTB.TCPDevices[dvs[i].PKid].TCPClient.STC_RESULT.RESULT = enumCmdResult.R_TIMEOUT;
                                 }
                             }
                             //响应
                             switch (ClsDeviceTB.TCPDevices[dvs[i].PKid].TCPClient.STC_RESULT.RESULT)
                             {
-                                case 2://控制器未响应
-                                case 3://控制器响应 操作失败
+                                case enumCmdResult.R_SENDING_FAIL://控制器未响应
+                                case enumCmdResult.R_CARD_FULL_STOP://控制器响应 操作失败
                                     if (fmsg != null)
                                         fmsg.Hide();
                                     if (MessageBox.Show(this, msg + clsmain.SysInfo[306] + dvs[i].ID + "|" + clsmain.SysInfo[259] + ":" + dvs[i].RegionCode, clsmain.SysInfo[4], MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                         stop = true;
                                     break;
-                                case 4://控制器响应 响应超时
+                                case enumCmdResult.R_TIMEOUT://控制器响应 响应超时
                                     if (fmsg != null) fmsg.Hide();
                                     if (MessageBox.Show(this, msg + clsmain.SysInfo[306] + dvs[i].ID + "|" + clsmain.SysInfo[259] + ":" + dvs[i].RegionCode + clsmain.SysInfo[308], clsmain.SysInfo[4], MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
                                         stop = true;
