@@ -122,7 +122,6 @@ namespace Lift
                 if(strFileName == "") return TB;
 
                 string fileExtend = Path.GetExtension(strFileName);//得到文件扩展名
-                string fileName = Path.GetFileName(strFileName);//得到文件名
 
                 //确定文件类型(0:Excel文件; 1:文本文件)
                 if(fileExtend.ToLower().IndexOf("xls") >= 0 )
@@ -179,10 +178,10 @@ namespace Lift
             }
 
         }
-        public static void GridExportCVS(IWin32Window Owner, DataGridView DGList, int SkipCols, string VisbleFalseSplit = "")
+        public static void GridExportCSV(IWin32Window Owner, DataGridView DGList, int SkipCols, string VisbleFalseSplit = "")
         {
             SaveFileDialog saveFileDialog1 = new SaveFileDialog();
-            saveFileDialog1.Filter = "Execl files (*.csv)|*.csv";
+            saveFileDialog1.Filter = "Excel files (*.csv)|*.csv";
             saveFileDialog1.FilterIndex = 0;
             saveFileDialog1.RestoreDirectory = true;
             saveFileDialog1.CreatePrompt = true;

@@ -189,7 +189,7 @@ namespace Lift
             this.DgLog.TabStop = false;
             this.DgLog.VirtualMode = true;
             this.DgLog.CellValueNeeded += new System.Windows.Forms.DataGridViewCellValueEventHandler(this.DgLog_CellValueNeeded);
-            this.DgLog.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.DGRec_ColumnHeaderMouseClick);
+            this.DgLog.ColumnHeaderMouseClick += new System.Windows.Forms.DataGridViewCellMouseEventHandler(this.DgLog_ColumnHeaderMouseClick);
             // 
             // GdLog0
             // 

@@ -45,13 +45,12 @@ namespace Lift
             DTET.Value = DateTime.Now.Date.AddDays(1);
             DTST.Value = DTET.Value.AddDays(-15);
         }
-        private void DGRec_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        private void DgLog_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             ClsTable.ColumnHeaderOperate(ref ShowTB, sender, e);
         }
         private void DgLog_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
         {
-            DataGridView DG = (DataGridView)sender;
             try
             {
                 if (e.ColumnIndex > -1 && e.RowIndex > -1 &&
@@ -98,7 +97,7 @@ namespace Lift
         }
         private void RbMnu1_Click(object sender, EventArgs e)
         {
-            ClsExImPort.GridExportCVS(this, DgLog, 0, "");
+            ClsExImPort.GridExportCSV(this, DgLog, 0, "");
             RefDG();
         }
         private void RbMnu_Opening(object sender, CancelEventArgs e)
@@ -160,13 +159,12 @@ namespace Lift
             DTET.Value = DateTime.Now.Date.AddDays(1);
             DTST.Value = DTET.Value.AddDays(-15);
         }
-        private void DGRec_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
+        private void DgLog_ColumnHeaderMouseClick(object sender, DataGridViewCellMouseEventArgs e)
         {
             ClsTable.ColumnHeaderOperate(ref ShowTB, sender, e);
         }
         private void DgLog_CellValueNeeded(object sender, DataGridViewCellValueEventArgs e)
         {
-            DataGridView DG = (DataGridView)sender;
             if (e.ColumnIndex > -1 && e.RowIndex > -1 &&
                 e.RowIndex < ShowTB.Rows.Count && e.ColumnIndex < ShowTB.Columns.Count)
             {
@@ -206,7 +204,7 @@ namespace Lift
         }
         private void RbMnu1_Click(object sender, EventArgs e)
         {
-            ClsExImPort.GridExportCVS(this, DgLog, 0, "");
+            ClsExImPort.GridExportCSV(this, DgLog, 0, "");
             RefDG();
         }
         private void RbMnu_Opening(object sender, CancelEventArgs e)
