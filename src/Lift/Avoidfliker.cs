@@ -31,7 +31,7 @@ namespace Lift
                     {
                         NativeMethods.SendMessage(
                             toFreezeControl.Handle,
-                            (int)NativeMethods.WM_SETREDRAW,
+                            NativeMethods.WM_SETREDRAW,
                             0,
                             0);
                     }
@@ -46,8 +46,8 @@ namespace Lift
                 {
                     NativeMethods.SendMessage(
                         toFreezeControl.Handle,
-                        (int)NativeMethods.WM_SETREDRAW,
-                        (UInt32) 1,
+                        NativeMethods.WM_SETREDRAW,
+                        1,
                         0);
                     toFreezeControl.Invalidate(true);
                 }

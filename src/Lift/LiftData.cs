@@ -4,28 +4,6 @@ using System.Diagnostics;
 
 namespace Lift
 {
-    #region Win32API
-    public struct tagRECT
-    {
-        public int left;
-        public int top;
-        public int right;
-        public int bottom;
-    };
-    public struct HWND__
-    {
-        public int unused;
-    }
-    public struct HRGN__
-    {
-        public int unused;
-    }
-    public struct HMENU__
-    {
-        public int unused;
-    }
-    #endregion
-
     public struct InOutRecord
     {
         public string CardID;
