@@ -23,8 +23,8 @@ namespace Lift
         private bool CheckRepeatID(IWin32Window owner, string sValue)
         {
             string sCmd = "select *  from " + TableName + " where KeyValue ='" + SqlText(sValue) + "'";
-            string iErrCode = "";
-            if(ClsDataBase.CheckExsit(owner, sCmd, ref iErrCode) || iErrCode != "")
+            string sErr = "";
+            if(ClsDataBase.CheckExsit(owner, sCmd, ref sErr) || sErr != "")
                 return true;
             else
                 return false;

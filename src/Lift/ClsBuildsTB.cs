@@ -257,14 +257,14 @@ namespace Lift
                         ClsBuilds cbuilds = new ClsBuilds();
                         cbuilds.KeyValue = sKey;
                 //循环遍历、集中修改构建名字
-                string forf = (Nd.Parent == null ? "" : Nd.Parent.FullPath + "\\") + sNewName;
+                string sNewPath = (Nd.Parent == null ? "" : Nd.Parent.FullPath + "\\") + sNewName;
                 int i = sKey.Length;
-                if (sKey != forf)
+                if (sKey != sNewPath)
                 {
-                        string ICmd = "select KeyValue from Builds where KeyValue='" + ClsBuilds.SqlText(forf) + "' or KeyValue like'" + ClsBuilds.LikeText(forf) + "\\%' escape '!'";
+                        string ICmd = "select KeyValue from Builds where KeyValue='" + ClsBuilds.SqlText(sNewPath) + "' or KeyValue like'" + ClsBuilds.LikeText(sNewPath) + "\\%' escape '!'";
                         if (ClsDataBase.CheckExsit(owner, ICmd, ref Err))
                         {
-                            FrmNotice.ShowMe(owner, clsmain.SysInfo[179] + forf + clsmain.SysInfo[180], Color.Red);
+                            FrmNotice.ShowMe(owner, clsmain.SysInfo[179] + sNewPath + clsmain.SysInfo[180], Color.Red);
                             return;
                         }
                         ICmd = "select KeyValue from Builds where KeyValue='" + ClsBuilds.SqlText(sKey) + "' or KeyValue like'" + ClsBuilds.LikeText(sKey) + "\\%' escape '!'";
@@ -273,7 +273,7 @@ namespace Lift
                         for (int j = 0; j < TB.Rows.Count; j++)
                         {
                             cbuilds.KeyValue = TB.Rows[j][0].ToString();
-                            sUpdatekey = forf + cbuilds.KeyValue.Substring(i);
+                            sUpdatekey = sNewPath + cbuilds.KeyValue.Substring(i);
                             Err = cbuilds.UpdateMe(owner, ref AllDTbuilds, sUpdatekey);
                             if (Err != "")
                             {

@@ -10,18 +10,18 @@ namespace Lift
         public static ClsRegionCode GetObj(IWin32Window Owner, int RegionCode)
         {
             string Errmsg = "";
-            ClsRegionCode gu = new ClsRegionCode();
+            ClsRegionCode Region = new ClsRegionCode();
             string sql = "select *  from Region where RegionCode =" + RegionCode;
             DataTable TB = ClsDataBase.LoadData(Owner, sql, 0, ref Errmsg);
             if (TB.Rows.Count > 0)
             {
-                gu.SetMeInfo(TB.Rows[0]);
+                Region.SetMeInfo(TB.Rows[0]);
             }
             else
             {
-                gu.RegionCode = -1;
+                Region.RegionCode = -1;
             }
-            return gu;
+            return Region;
         }
 
         public static DataTable Alltable = new DataTable();

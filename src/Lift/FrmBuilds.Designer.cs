@@ -43,7 +43,7 @@ namespace Lift
             this.TreeDepart.Name = "TreeDepart";
             this.TreeDepart.ShowNodeToolTips = true;
             this.TreeDepart.DoubleClick += new System.EventHandler(this.TreeDepart_DoubleClick);
-            this.TreeDepart.KeyDown += new System.Windows.Forms.KeyEventHandler(this.txtData_KeyDown);
+            this.TreeDepart.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TreeDepart_KeyDown);
             // 
             // RBMnu
             // 

@@ -15,7 +15,7 @@ namespace Lift
 
         string bRet = "";
 
-        private void txtData_KeyDown(object sender, KeyEventArgs e)
+        private void TreeDepart_KeyDown(object sender, KeyEventArgs e)
         {
             if (e.KeyCode == Keys.Return)
             {
@@ -27,10 +27,10 @@ namespace Lift
 
         public static string ShowMe(IWin32Window owner)
         {
-            string BD = "";
+            string Err = "";
             using (FrmBuilds fr = new FrmBuilds())
             {
-                DataTable B = ClsDataBase.LoadData(fr, "select * from Builds", 0, ref BD);
+                DataTable B = ClsDataBase.LoadData(fr, "select * from Builds", 0, ref Err);
                 ClsBuildsTB.ShowTrees(fr.TreeDepart, B);
                 fr.ShowDialog(owner);
                 return fr.bRet;

@@ -3,7 +3,6 @@ namespace Lift
     using System;
     using System.IO;
     using System.Runtime.InteropServices;
-    using System.Text;
     using System.Collections;
     using System.Windows.Forms;
 
@@ -354,27 +353,26 @@ namespace Lift
         {
             try
             {
-                StringBuilder retVal = new StringBuilder(0x100);
                 string[] lines = File.ReadAllLines(FilePath); //kernel32 的 GetPrivateProfileString 在 Linux 上没有, 两边都用这里的读法(UTF-8)
                 int at = IniFind(lines, Section, Key);
                 string v = at < 0 ? "" : lines[at].Substring(lines[at].IndexOf('=') + 1).Trim();
-                retVal.Append(v.Length > 1 && (v[0] == '"' || v[0] == '\'') && v[v.Length - 1] == v[0] ? v.Substring(1, v.Length - 2) : v);
-                if (retVal.ToString() == "")
+                string retVal = v.Length > 1 && (v[0] == '"' || v[0] == '\'') && v[v.Length - 1] == v[0] ? v.Substring(1, v.Length - 2) : v;
+                if (retVal == "")
                 {
                     return Default;
                 }
                 switch (DataType)
                 {
                     case 0:
-                        return retVal.ToString();
+                        return retVal;
 
                     case 1:
-                        return int.Parse(retVal.ToString()).ToString();
+                        return int.Parse(retVal).ToString();
 
                     case 2:
-                        return float.Parse(retVal.ToString()).ToString();
+                        return float.Parse(retVal).ToString();
                 }
-                return retVal.ToString();
+                return retVal;
             }
             catch
             {
@@ -427,7 +425,7 @@ namespace Lift
                 case 1:
                     try
                     {
-                        int num2 = int.Parse(sInput);
+                        int.Parse(sInput);
                     }
                     catch
                     {
@@ -439,7 +437,7 @@ namespace Lift
                 case 2:
                     try
                     {
-                        float num3 = float.Parse(sInput);
+                        float.Parse(sInput);
                     }
                     catch
                     {
@@ -524,7 +522,7 @@ namespace Lift
             if (!File.Exists(lagpath))
                 return;
             string temp;
-            for (int i = 0; i < 400; i++)
+            for (int i = 0; i < SysInfo.Length; i++)
             {
                 temp = clsmain.IniReadValue("SYSINFO", i.ToString(), lagpath, "", 0);
                 if (temp != "")
@@ -567,8 +565,6 @@ namespace Lift
         
         private static void GetControl(System.Windows.Forms.Control.ControlCollection PCtr, string IniPath, string FrmName)
         {
-            string lagpath = IniPath;
-            string frmname = FrmName;
             string info = "";
             foreach (System.Windows.Forms.Control ctr in PCtr)
             {
@@ -639,7 +635,7 @@ namespace Lift
                 }
                 if (ctr.HasChildren)
                 {
-                    GetControl(ctr.Controls, lagpath, frmname);
+                    GetControl(ctr.Controls, IniPath, FrmName);
                 }
         }
         }
@@ -722,7 +718,7 @@ namespace Lift
                 if (strarray.Length != 4) return false;
                 for (int i = 0; i < 4; i++)
                 {
-                    if (byte.Parse(strarray[i].ToString()) > 0xff)
+                    if (byte.Parse(strarray[i]) > 0xff)
                     {
                         return false;
                     }
